@@ -1,0 +1,12 @@
+namespace EmpyreanFrontier
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    class UpgradeBoosters
+    {
+        public UpgradeBoosters()
+        {
+        }
+    }
+}
