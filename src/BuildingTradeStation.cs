@@ -4,15 +4,10 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 
-using ProjectMercury;
-using ProjectMercury.Emitters;
-using ProjectMercury.Modifiers;
-using ProjectMercury.Renderers;
 
 using System.Runtime.Serialization.Formatters.Binary;
 

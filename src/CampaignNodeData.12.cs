@@ -3,10 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using System.Xml.Serialization;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.CoreAudioAPI;
-using CSCore.SoundOut;
 
 //This is the manager for a single node of the Campaign, its got to basically dictate the entire flow of the battle and process results from it so that it can send the
 //player back to the main campaign.

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Storage;
 using System.IO.IsolatedStorage;
 using System.Xml.Serialization;
-using Microsoft.Xna.Framework.GamerServices;
 
 namespace EmpyreanFrontier
 {

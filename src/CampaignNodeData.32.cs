@@ -4,9 +4,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using System.Xml.Serialization;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
 
 namespace EmpyreanFrontier
 {

@@ -8,7 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using System.Xml.Serialization;
-using System.Windows.Forms;
 using Microsoft.Xna.Framework.Storage;
 
 namespace EmpyreanFrontier

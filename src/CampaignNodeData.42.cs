@@ -7,9 +7,6 @@ using Microsoft.Xna.Framework.Graphics.PackedVector;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Storage;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
 
 namespace EmpyreanFrontier
 {

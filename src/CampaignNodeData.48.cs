@@ -6,8 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
 using System.Xml.Serialization;
-using System.Management;
-using System.Windows.Forms;
 using Steamworks;
 
 namespace EmpyreanFrontier

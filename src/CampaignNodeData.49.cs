@@ -6,11 +6,8 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using System.Linq;
 using System.Security.Cryptography;
-using System.IO.Ports;
 using System.Net.Sockets;
 using System.Xml.Serialization;
-using System.Management;
-using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 #pragma warning disable 109, 114, 219, 429, 168, 162

@@ -1,12 +1,9 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using Coherence.Engine;
-using Coherence.Engine.Core;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using System.Management;
 
 namespace EmpyreanFrontier
 {

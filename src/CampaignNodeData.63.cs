@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using Steamworks;
-using SpriteSystem;
 
 using Microsoft.Xna.Framework;
 

@@ -1,6 +1,5 @@
 using System;
 #if WINDOWS_PHONE
-using Microsoft.Xna.Framework.Net;
 #endif
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;

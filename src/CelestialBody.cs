@@ -8,12 +8,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
-using CSCore.Codecs.WAV;
-using CSCore.CoreAudioAPI;
-using CSCore.DSP;
 #endregion
 
 namespace EmpyreanFrontier

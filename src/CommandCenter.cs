@@ -7,7 +7,6 @@ using Microsoft.Xna.Framework.Storage;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Input;
-using System.Management;
 using System.Timers;
 
 namespace EmpyreanFrontier

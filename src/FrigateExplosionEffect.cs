@@ -1,6 +1,4 @@
 using System;
-using System.Windows.Forms;
-using System.Media;
 using System.Security.Cryptography;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

@@ -1,10 +1,7 @@
 using System;
 using System.IO.Compression;
 using System.Linq;
-using System.Windows.Forms;
 using System.Xml.Serialization;
-using CSCore;
-using CSCore.Codecs.OGG;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;

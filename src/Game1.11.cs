@@ -3,11 +3,9 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using System.Windows.Forms;
 using Microsoft.Xna.Framework.Storage;
 using System.IO.Compression;
 using System.Xml.Serialization;
-using System.Management;
 
 namespace EmpyreanFrontier {
     public class Game1 : Microsoft.Xna.Framework.Game {

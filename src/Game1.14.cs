@@ -3,7 +3,6 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
@@ -11,11 +10,6 @@ using Microsoft.Xna.Framework.Media;
 using System.Runtime.InteropServices;
 using System.Xml.Serialization;
 
-using CSCore;
-using CSCore.Codecs.WAV;
-using CSCore.SoundOut;
-using System.Management;
-using System.Windows.Forms;
 using Microsoft.Xna.Framework.Storage;
 using Steamworks;
 

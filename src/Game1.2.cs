@@ -9,14 +9,10 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using System.IO;
-using System.Windows.Forms;
-using System.Drawing.Imaging;
-using System.Drawing;
 #endregion
 
 
 using EmpyreanFrontier;
-using EmpyreanFrontier.Shaders;
 
 using System.Xml.Serialization;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Management;
 using System.Threading;
 
 using Steamworks;
@@ -16,14 +15,11 @@ using Microsoft.Xna.Framework.Storage;
 using System.Xml;
 using System.Xml.Serialization;
 
-using System.Windows.Forms;
 
 using Vector3 = Microsoft.Xna.Framework.Vector3;
 using Rectangle = Microsoft.Xna.Framework.Rectangle;
 using Color = Microsoft.Xna.Framework.Color;
 
-using System.Drawing;
-using Ini;
 
 namespace EmpyreanFrontier
 {

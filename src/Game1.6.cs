@@ -7,15 +7,10 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
-using CSCore;
-using System.Media;
-using System.Windows.Forms;
 using Steamworks;
 using System.Xml.Serialization;
-using CSCore.SoundOut;
 using System.IO.Compression;
 using Microsoft.Win32;
-using System.Management;
 
 namespace EmpyreanFrontier
 {

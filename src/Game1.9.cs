@@ -8,11 +8,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
 using Steamworks;
-using CSCore;
-using CSCore.Codecs.WAV;
-using CSCore.Streams;
-using System.Windows.Forms;
-using CSCore.SoundOut;
 
 namespace EmpyreanFrontier
 {

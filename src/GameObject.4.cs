@@ -1,7 +1,6 @@
 using System;
 using Microsoft.Xna.Framework;
 using EmpyreanFrontier;
-using SpriteTest;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 

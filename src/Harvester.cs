@@ -6,18 +6,11 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Input.Touch;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
-using System.Windows.Forms;
 using Color = Microsoft.Xna.Framework.Color;
 using Steamworks;
-using System.Management;
 
 namespace EmpyreanFrontier
 {

@@ -4,16 +4,9 @@ using System.Linq;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using CSCore;
-using CSCore.CoreAudioAPI;
-using CSCore.DSP;
-using CSCore.SoundOut;
-using CSCore.Streams;
-using CSCore.Streams.Effects;
 
 namespace EmpyreanFrontier
 {

@@ -1,16 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.CoreAudioAPI;
-using CSCore.DMO;
-using CSCore.DMO.Effects;
-using CSCore.SoundOut;
-using CSCore.Streams;
-using CSCore.Streams.Effects;
-using CSCore.Streams.SampleConverter;
-using CSCore.Utils;
-using CSCore.Utils.Buffer;
 using CSCore.XAudio2;
 using CSCore.XAudio2.X3DAudio;
 using Microsoft.Xna.Framework;

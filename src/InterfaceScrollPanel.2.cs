@@ -1,14 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Drawing;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using CSCore;
-using CSCore.SoundOut;
-using CSCore.Codecs.OGG;
-using CSCore.Streams;
-using CSCore.Streams.Effects;
 
 namespace EmpyreanFrontier
 {

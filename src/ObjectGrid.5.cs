@@ -4,11 +4,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
-using CSCore.SoundOut;
-using CSCore.Streams;
-using CSCore.Streams.SampleConverter;
 using Microsoft.Xna.Framework.Graphics.PackedVector;
-using System.Windows.Forms;
 
 namespace EmpyreanFrontier
 {

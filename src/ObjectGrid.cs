@@ -7,7 +7,6 @@ namespace EmpyreanFrontier
     using System;
     using System.Collections.Generic;
     using System.Linq;
-    using System.Windows.Forms;
 
     public partial class ObjectGrid
     {

@@ -4,10 +4,6 @@ using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using CSCore;
-using CSCore.Codecs.OGG;
-using CSCore.SoundOut;
-using System.Windows.Forms;
 
 namespace EmpyreanFrontier
 {

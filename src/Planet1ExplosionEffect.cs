@@ -6,23 +6,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using EmpyreanFrontier.Effects;
-using EmpyreanFrontier.CombatAF;
-using EmpyreanFrontier.CombatAF.Database;
-using EmpyreanFrontier.AI;
-using EmpyreanFrontier.Effects.Specific;
-using EmpyreanFrontier.Effects.Text;
-using EmpyreanFrontier.Items;
-using EmpyreanFrontier.Items.Database;
-using EmpyreanFrontier.ScreenManagement;
-using EmpyreanFrontier.Dialogs;
-using EmpyreanFrontier.Dialogs.Choices;
-using EmpyreanFrontier.Quests;
-using EmpyreanFrontier.Quests.Database;
-using EmpyreanFrontier.Sounds;
-using EmpyreanFrontier.Skybox;
-using EmpyreanFrontier.PointsOfInterest;
-using EmpyreanFrontier.Effects.Specific.MissileWeapon;
 namespace EmpyreanFrontier
 {
     public class Planet1ExplosionEffect : ExplosionEffects

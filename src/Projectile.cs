@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
-using CSCore;
 using CSCore.XAudio2;
-using CSCore.Codecs;
-using CSCore.SoundOut;
 
 namespace EmpyreanFrontier
 {

@@ -1,14 +1,11 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
-using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 using Microsoft.Xna.Framework.Storage;
 
-using Material = EmpyreanFrontier.ModelMesh.MaterialInformation;
 using BFC = Microsoft.Xna.Framework.Graphics.BlendFunction;
 using BF = Microsoft.Xna.Framework.Graphics.Blend;
 using Steamworks;

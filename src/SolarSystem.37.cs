@@ -6,10 +6,6 @@ using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Storage;
-using System.Windows.Forms;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
 using Steamworks;
 
 namespace EmpyreanFrontier

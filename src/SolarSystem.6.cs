@@ -1,9 +1,7 @@
 using System;
-using CSCore;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using System.Windows.Forms;
 
 namespace EmpyreanFrontier {
     public partial class SolarSystem {

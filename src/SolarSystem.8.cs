@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Linq;
 using Microsoft.Xna.Framework;
@@ -7,8 +6,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Storage;
-using Microsoft.Xna.Framework.Net;
-using Microsoft.Xna.Framework.GamerServices;
 using System.Reflection.Emit;
 
 namespace EmpyreanFrontier

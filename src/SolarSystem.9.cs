@@ -1,5 +1,3 @@
-using EmpyreanFrontier.Units.EnemyUnits;
-using EmpyreanFrontier.Units.PlayerUnits;
 using Microsoft.Xna.Framework;
 using System;
 

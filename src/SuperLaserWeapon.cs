@@ -1,8 +1,6 @@
 namespace EmpyreanFrontier
 {
     using System;
-    using BloomPostprocess;
-    using CSCore.SoundOut;
     using CSCore.XAudio2.X3DAudio;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
@@ -10,11 +8,6 @@ namespace EmpyreanFrontier
     using Microsoft.Xna.Framework.Input;
     using Microsoft.Xna.Framework.Storage;
     using Steamworks;
-    using System.Management;
-    using System.Windows.Forms;
-    using System.Media;
-    using RC_Framework;
-    using CSCorePlayer = global::CSCore.SoundOut.ISoundOut;
     
     public class SuperLaserWeapon : BeamWeapon
     {

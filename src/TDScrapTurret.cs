@@ -1,14 +1,12 @@
 using System;
 using System.Collections.Generic;
 using System.Net.Sockets;
-using System.Windows;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Storage;
-using CSCore;
 
 namespace EmpyreanFrontier
 {

@@ -5,9 +5,6 @@ using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using CSCore;
-using CSCore.Codecs;
-using CSCore.SoundOut;
 
 namespace EmpyreanFrontier
 {

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using System;
 using Color = Microsoft.Xna.Framework.Color;
-using System.Windows.Forms;
 
 namespace EmpyreanFrontier
 {

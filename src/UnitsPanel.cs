@@ -1,9 +1,5 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
-using CSCore;
-using CSCore.SoundOut;
-using CSCore.Codecs.WAV;
-using CSCore.Streams;
 
 namespace EmpyreanFrontier {
     public partial class UnitsPanel : InterfaceObject {

@@ -6,12 +6,6 @@ using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Storage;
-using FarseerPhysics.Dynamics;
-using FarseerPhysics.Factories;
-using FarseerPhysics.Collision.Shapes;
-using CSCore;
-using CSCore.CoreAudioAPI;
-using CSCore.SoundOut;
 using CSCore.Codecs.MP3;
 namespace EmpyreanFrontier
 {

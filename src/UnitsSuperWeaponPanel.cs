@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CSCore;
 using System.Xml.Serialization;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;

@@ -1,4 +1,3 @@
-using EmpyreanFrontier.Networking;
 using System;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
