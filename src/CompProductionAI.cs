@@ -5014,6 +5014,7 @@ namespace EmpyreanFrontier
                 {
                     playerAI.thisPlayerData.credits = game.level1.players[i].credits;
                     playerAI.thisPlayerData.ore = game.level1.players[i].metal;
+                    playerAI.thisPlayerData.influencePoints = game.level1.players[i].influencePoints;
                 }
             }
 

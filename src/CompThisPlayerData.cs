@@ -53,6 +53,8 @@ namespace EmpyreanFrontier
 
         public float ore = 0;
 
+        public float influencePoints = 0;
+
         public float creditsConstructing = 0;
 
         public float oreConstructing = 0;

@@ -838,35 +838,107 @@ namespace EmpyreanFrontier
             }
             if (curMinIndex != -1)
             {
-                // The angle is taken in pixels, because percent units can differ on the two axes
-                // and would skew it on non-square screens.
-                float rotation = (float)Math.Atan2((double)(mapPanel.toggleButtons[curMinIndex2].pixelOffset.Y - mapPanel.toggleButtons[curMinIndex].pixelOffset.Y),
-                            (double)(mapPanel.toggleButtons[curMinIndex2].pixelOffset.X - mapPanel.toggleButtons[curMinIndex].pixelOffset.X));
-                Vector2 newPosition = mapPanel.toggleButtons[curMinIndex].percentOffset;
-                float newDist = Vector2.Distance(mapPanel.toggleButtons[curMinIndex].pixelOffset, mapPanel.toggleButtons[curMinIndex2].pixelOffset);
-                // The pixel length is converted to map fractions using this node's
-                // pixel-per-percent width. For example, a 40 px marker at 0.02 width gives 2000 px
-                // per unit, so a 200 px gap becomes 0.1.
-                newDist /= mapPanel.toggleButtons[curMinIndex].pixelDimensions.X / mapPanel.toggleButtons[curMinIndex].percentDimensions.X;
-                InterfaceToggleButton newButton = new InterfaceToggleButton();
-                // The bar starts at the centre of the first node and rotates from there toward the
-                // second node. 0.005 is its thickness.
-                newButton.Init("NewProfile", "easyCampaign", controller.controllerGame.Content, controller.controllerGame.graphics, Sw, Sh, newPosition.X + mapNodeDimensions.X / 2, newPosition.Y + mapNodeDimensions.Y / 2, newDist, 0.005, "MM\\WhiteBar", mapLinesPanel, controller);
-                newButton.rotation = rotation;
-                newButton.InitButton("MM\\BlankPanel", controller.controllerGame.Content);
-                newButton.fullscreen = false;
-                newButton.hasText = false;
-                newButton.textCentered = true;
-                newButton.textCenteredVert = true;
-                newButton.textColor = new Color(200, 200, 200, 255);
-                newButton.fontSize = 0.9f;
-                newButton.fontType = 2;
-                // The endpoint text "first,second" is the only record of the pair. GenerateMap
-                // later parses it into CampaignLineData, and the checks above search it.
-                newButton.objectText = curMinIndex.ToString() + "," + curMinIndex2.ToString();
-                newButton.buttonDown = false;
-                newButton.alpha = 0.85f;
-                mapLinesPanel.toggleButtons.Add(newButton);
+                ConnectTwoNodes(Sw, Sh, curMinIndex, curMinIndex2);
+            }
+        }
+        /// <summary>
+        /// Adds the line button between two map nodes: a bar from the centre of the first node,
+        /// rotated toward the second, carrying "first,second" as its text.
+        /// </summary>
+        public void ConnectTwoNodes(int Sw, int Sh, int curMinIndex, int curMinIndex2)
+        {
+            // The angle is taken in pixels, because percent units can differ on the two axes
+            // and would skew it on non-square screens.
+            float rotation = (float)Math.Atan2((double)(mapPanel.toggleButtons[curMinIndex2].pixelOffset.Y - mapPanel.toggleButtons[curMinIndex].pixelOffset.Y),
+                        (double)(mapPanel.toggleButtons[curMinIndex2].pixelOffset.X - mapPanel.toggleButtons[curMinIndex].pixelOffset.X));
+            Vector2 newPosition = mapPanel.toggleButtons[curMinIndex].percentOffset;
+            float newDist = Vector2.Distance(mapPanel.toggleButtons[curMinIndex].pixelOffset, mapPanel.toggleButtons[curMinIndex2].pixelOffset);
+            // The pixel length is converted to map fractions using this node's
+            // pixel-per-percent width. For example, a 40 px marker at 0.02 width gives 2000 px
+            // per unit, so a 200 px gap becomes 0.1.
+            newDist /= mapPanel.toggleButtons[curMinIndex].pixelDimensions.X / mapPanel.toggleButtons[curMinIndex].percentDimensions.X;
+            InterfaceToggleButton newButton = new InterfaceToggleButton();
+            // The bar starts at the centre of the first node and rotates from there toward the
+            // second node. 0.005 is its thickness.
+            newButton.Init("NewProfile", "easyCampaign", controller.controllerGame.Content, controller.controllerGame.graphics, Sw, Sh, newPosition.X + mapNodeDimensions.X / 2, newPosition.Y + mapNodeDimensions.Y / 2, newDist, 0.005, "MM\\WhiteBar", mapLinesPanel, controller);
+            newButton.rotation = rotation;
+            newButton.InitButton("MM\\BlankPanel", controller.controllerGame.Content);
+            newButton.fullscreen = false;
+            newButton.hasText = false;
+            newButton.textCentered = true;
+            newButton.textCenteredVert = true;
+            newButton.textColor = new Color(200, 200, 200, 255);
+            newButton.fontSize = 0.9f;
+            newButton.fontType = 2;
+            // The endpoint text "first,second" is the only record of the pair. GenerateMap
+            // later parses it into CampaignLineData, and the checks above search it.
+            newButton.objectText = curMinIndex.ToString() + "," + curMinIndex2.ToString();
+            newButton.buttonDown = false;
+            newButton.alpha = 0.85f;
+            mapLinesPanel.toggleButtons.Add(newButton);
+        }
+        /// <summary>
+        /// Gives node index one more route when it has fewer than maxLines lines: to the nearest of
+        /// its nearestCount closest nodes that it is not yet joined to and whose direction is at
+        /// least minAngle radians (in pixels, as in ConnectTwoNodes) away from each of its
+        /// existing lines.
+        /// </summary>
+        public void AddConnectingLine(int Sw, int Sh, int index, int maxLines, int nearestCount, float minAngle)
+        {
+            List<int> connected = new List<int>();
+            for (int j = 0; j < mapLinesPanel.toggleButtons.Count; j++)
+            {
+                string[] numbers = mapLinesPanel.toggleButtons[j].objectText.Split(',');
+                if (numbers.Length > 1)
+                {
+                    if (numbers[0] == index.ToString())
+                    {
+                        connected.Add(Convert.ToInt32(numbers[1], System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                    else if (numbers[1] == index.ToString())
+                    {
+                        connected.Add(Convert.ToInt32(numbers[0], System.Globalization.CultureInfo.InvariantCulture));
+                    }
+                }
+            }
+            if (connected.Count >= maxLines)
+            {
+                return;
+            }
+            List<int> candidates = new List<int>();
+            for (int j = 0; j < mapPanel.toggleButtons.Count; j++)
+            {
+                if (j != index)
+                {
+                    candidates.Add(j);
+                }
+            }
+            candidates.Sort((a, b) => Vector2.Distance(mapPanel.toggleButtons[index].percentOffset, mapPanel.toggleButtons[a].percentOffset)
+                .CompareTo(Vector2.Distance(mapPanel.toggleButtons[index].percentOffset, mapPanel.toggleButtons[b].percentOffset)));
+            for (int c = 0; c < candidates.Count && c < nearestCount; c++)
+            {
+                int other = candidates[c];
+                if (connected.Contains(other))
+                {
+                    continue;
+                }
+                float angle = (float)Math.Atan2(mapPanel.toggleButtons[other].pixelOffset.Y - mapPanel.toggleButtons[index].pixelOffset.Y,
+                    mapPanel.toggleButtons[other].pixelOffset.X - mapPanel.toggleButtons[index].pixelOffset.X);
+                bool tooClose = false;
+                for (int k = 0; k < connected.Count; k++)
+                {
+                    float lineAngle = (float)Math.Atan2(mapPanel.toggleButtons[connected[k]].pixelOffset.Y - mapPanel.toggleButtons[index].pixelOffset.Y,
+                        mapPanel.toggleButtons[connected[k]].pixelOffset.X - mapPanel.toggleButtons[index].pixelOffset.X);
+                    if (Math.Abs(MathHelper.WrapAngle(angle - lineAngle)) < minAngle)
+                    {
+                        tooClose = true;
+                    }
+                }
+                if (!tooClose)
+                {
+                    ConnectTwoNodes(Sw, Sh, index, other);
+                    return;
+                }
             }
         }
     }

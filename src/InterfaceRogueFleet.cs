@@ -1,7 +1,5 @@
 using System;
 using System.Xml.Serialization;
-using CSCore.XAudio2;
-using CSCore.XAudio2.X3DAudio;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;

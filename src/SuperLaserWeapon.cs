@@ -1,7 +1,6 @@
 namespace EmpyreanFrontier
 {
     using System;
-    using CSCore.XAudio2.X3DAudio;
     using Microsoft.Xna.Framework;
     using Microsoft.Xna.Framework.Content;
     using Microsoft.Xna.Framework.Graphics;

@@ -447,7 +447,7 @@ namespace EmpyreanFrontier
             goInterfaceTCT.triggerStrings.Add("objectivesComplete");
             goToMenu.conditions.Add(goInterfaceTCT);
             TriggerResultChangeScreen goInterfaceResult = new TriggerResultChangeScreen();
-            goInterfaceResult.nextScreen = (int)MainInterface.InterfaceType.mainMenu;
+            goInterfaceResult.nextScreen = (int)ScreenType.mainMenu;
             goInterfaceResult.exitToMain = true;
             goToMenu.results.Add(goInterfaceResult);
             level.triggers.Add(goToMenu);
