@@ -35,7 +35,7 @@ namespace EmpyreanFrontier
 
             for (int i = 0; i < 1; i++)
             {
-                game1.soundController.PlaySoundEffect("Sounds\\SE\\explosion3", sourceObject.position, 1, 0);
+                game1.soundController.PlaySoundEffect("Sounds\\SE\\explosion3", sourceObject.position, 1, 0, 5, false);
             }
 
         // Next's upper bound is exclusive, so this gives 1..9. The direction's Y component is
@@ -879,7 +879,7 @@ namespace EmpyreanFrontier
             // one at the start.
             for (int i = 0; i < 5; i++)
             {
-                game1.soundController.PlaySoundEffect("Sounds\\SE\\explosion2", sourceObject.position, 1, 0.75f);
+                game1.soundController.PlaySoundEffect("Sounds\\SE\\explosion2", sourceObject.position, 1, 0.75f, 5, false);
             }
 
 

@@ -6,6 +6,9 @@ namespace EmpyreanFrontier
 {
     //campaign encounter choiceData.
 
+    // An older CampaignDialogueData (type, imageFile, text, dialogueChoices) that nothing uses; the
+    // one the game builds is in BuildingTradeStation.cs. It stays here, out of the build.
+#if UNUSED_DUPLICATE
     [System.Xml.Serialization.XmlInclude(typeof(CampaignDialogueData))]
     [System.Xml.Serialization.XmlInclude(typeof(CampaignDialogueChoiceData))]
     [System.Xml.Serialization.XmlInclude(typeof(CampaignDialogueCheck))]
@@ -29,6 +32,7 @@ namespace EmpyreanFrontier
         {
         }
     }
+#endif
 
     [Serializable()]
     public class CampaignDialogueChoiceData

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
+using TechDataStruct = EmpyreanFrontier.InterfaceRogueFleet.TechDataStruct;
 
 namespace EmpyreanFrontier
 {

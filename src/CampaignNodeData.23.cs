@@ -689,7 +689,7 @@ namespace EmpyreanFrontier
             displayResult.typingSpeed = 90f;
             displayResult.timeRemaining = 10f;
             displayResult.fontSize = 0.9f;
-            displayResult.fontType = (int)DisplayMessageData.fontTypes.normal;
+            displayResult.fontType = (int)FontType.basicFont;
             // With infiniteTime set, the hint stays on screen until the player presses "Next"
             // instead of expiring after timeRemaining.
             displayResult.infiniteTime = true;

@@ -19,7 +19,7 @@ namespace EmpyreanFrontier
             this.levelTypeString2 = "armada1";
             this.levelSystemWidth = 2000000;
             this.levelSystemLength = 2000000;
-            this.levelType = (int)LevelTypes.CampaignSkirmish;
+            this.levelType = (int)LevelType.CampaignSkirmish;
             // Both salvage multipliers are zero here and again on the first battle option, so this
             // battle yields no ore or credits.
             this.salvagesOreMultiplier = 0;
@@ -238,7 +238,7 @@ namespace EmpyreanFrontier
             CampaignDialogueData tempCampaignDialogueData2 = new CampaignDialogueData();
             // The shared "battleResults1" dialogue is added first in the outcome's result list,
             // before the plain "Empty sector" screen.
-            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1");
+            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1", 0);
             tempBattleOutcome.resultDialogueData.Add(tempCampaignDialogueData2);
 
             tempCampaignDialogueData2 = new CampaignDialogueData();
@@ -282,7 +282,7 @@ namespace EmpyreanFrontier
             tempBattleOutcome.triggerSet = tempDialogueOption.triggerSet;
             tempBattleOutcome.reconDescription = "Empty sector";
             tempCampaignDialogueData2 = new CampaignDialogueData();
-            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1");
+            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1", 0);
             tempBattleOutcome.resultDialogueData.Add(tempCampaignDialogueData2);
             tempCampaignDialogueData2 = new CampaignDialogueData();
             tempCampaignDialogueData2.eventDescription = "Empty sector";
@@ -310,7 +310,7 @@ namespace EmpyreanFrontier
             tempBattleOutcome.triggerSet = tempDialogueOption.triggerSet;
             tempBattleOutcome.reconDescription = "Empty sector";
             tempCampaignDialogueData2 = new CampaignDialogueData();
-            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1");
+            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1", 0);
             tempBattleOutcome.resultDialogueData.Add(tempCampaignDialogueData2);
             tempCampaignDialogueData2 = new CampaignDialogueData();
             tempCampaignDialogueData2.eventDescription = "Empty sector";
@@ -344,7 +344,7 @@ namespace EmpyreanFrontier
             tempBattleOutcome.triggerSet = tempDialogueOption.triggerSet;
             tempBattleOutcome.reconDescription = "Empty sector";
             tempCampaignDialogueData2 = new CampaignDialogueData();
-            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1");
+            tempCampaignDialogueData2.InitDialogue(inGame, inSeed, "battleResults1", 0);
             tempBattleOutcome.resultDialogueData.Add(tempCampaignDialogueData2);
             tempCampaignDialogueData2 = new CampaignDialogueData();
             tempCampaignDialogueData2.eventDescription = "Empty sector";
@@ -447,7 +447,7 @@ namespace EmpyreanFrontier
 
             tempCampaignDialogueData = new CampaignDialogueData();
             // Index 6: a results screen with no options added here.
-            tempCampaignDialogueData.InitDialogue(inGame, inSeed, "battleResults1");
+            tempCampaignDialogueData.InitDialogue(inGame, inSeed, "battleResults1", 0);
             this.dialogueScreens.Add(tempCampaignDialogueData);
 
             Trigger tempTrigger = new Trigger();

@@ -209,7 +209,7 @@ namespace EmpyreanFrontier
             makeup.number = 1;
             makeup.startInPortal = true;
             // shipInfo is looked up but nothing in this method reads it.
-            ShipTypeInfo shipInfo = inGame.LookupUnitTypeInfo(makeup.type);
+            UnitTypeInfo shipInfo = inGame.LookupUnitTypeInfo(makeup.type);
             makeup.startingExp = 0;
             CampaignUnitUpgrade upgrade = new CampaignUnitUpgrade();
             //add shield

@@ -194,7 +194,7 @@ namespace EmpyreanFrontier
             CampaignDialogueOption campaignDialogueOption = new CampaignDialogueOption();
             campaignDialogueOption.optionText = "1. Continue";
             campaignDialogueOption.resultType = "changeScreen";
-            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(1));
+            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(1, 1));
             campaignDialogueData.dialogueOptions.Add(campaignDialogueOption);
             dialogueScreens.Add(campaignDialogueData);
             campaignDialogueData = new CampaignDialogueData();
@@ -217,13 +217,13 @@ namespace EmpyreanFrontier
             campaignDialogueCondition.type = "spendOre";
             campaignDialogueCondition.oreToSpend = 1000;
             campaignDialogueOption.conditions.Add(campaignDialogueCondition);
-            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(3));
+            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(3, 1));
             campaignDialogueData.dialogueOptions.Add(campaignDialogueOption);
 
             campaignDialogueOption = new CampaignDialogueOption();
             campaignDialogueOption.optionText = "2. Fight your way out";
             campaignDialogueOption.resultType = "changeScreen";
-            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(2));
+            campaignDialogueOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(2, 1));
             campaignFactionAffect = new CampaignFactionAffect();
             campaignFactionAffect.factionName = "shipyard corp";
             campaignFactionAffect.relationshipChange = -2;
@@ -276,7 +276,7 @@ namespace EmpyreanFrontier
             campaignBattleOutcome.outcomeConditionTriggers.Add("victoryConditions");
             campaignBattleOutcome.outcomeConditionTriggers.Add("enemy1Defeated");
             campaignDialogueData2 = new CampaignDialogueData();
-            campaignDialogueData2.InitDialogue(inGame, inSeed, "battleResultsMessage1");
+            campaignDialogueData2.InitDialogue(inGame, inSeed, "battleResultsMessage1", 7);
             campaignBattleOutcome.resultDialogueData.Add(campaignDialogueData2);
             campaignDialogueData2 = new CampaignDialogueData();
             campaignDialogueData2.eventDescription = "After defeating the enemy fleet guarding the planet, you find a partially completed imperial cruiser and add it to your fleet.";
@@ -376,7 +376,7 @@ namespace EmpyreanFrontier
             // portal without wiping out enemy1.
             campaignBattleOutcome2.outcomeConditionTriggers.Add("victoryConditions");
             CampaignDialogueData campaignDialogueData3 = new CampaignDialogueData();
-            campaignDialogueData3.InitDialogue(inGame, inSeed, "battleResultsMessage1");
+            campaignDialogueData3.InitDialogue(inGame, inSeed, "battleResultsMessage1", 7);
             campaignBattleOutcome2.resultDialogueData.Add(campaignDialogueData3);
             campaignDialogueData3 = new CampaignDialogueData();
             campaignDialogueData3.eventDescription = "You manage to escape with your remaining ships.";
@@ -401,7 +401,7 @@ namespace EmpyreanFrontier
             // portal.
             campaignBattleOutcome3.outcomeConditionTriggers.Add("defeatConditions");
             CampaignDialogueData campaignDialogueData4 = new CampaignDialogueData();
-            campaignDialogueData4.InitDialogue(inGame, inSeed, "battleResultsMessage1");
+            campaignDialogueData4.InitDialogue(inGame, inSeed, "battleResultsMessage1", 7);
             campaignBattleOutcome3.resultDialogueData.Add(campaignDialogueData4);
             campaignDialogueData4 = new CampaignDialogueData();
             campaignDialogueData4.eventDescription = "The separated portion of your fleet was destroyed.";

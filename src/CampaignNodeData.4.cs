@@ -180,7 +180,7 @@ namespace EmpyreanFrontier
             introTriggerChoice.triggerSet = 1; //0 none, 1 or more triggers collections to run
             introTriggerChoice.enemiesList.Add("enemy1");
             introTriggerChoice.enemiesList.Add("enemy2");
-            introTriggerChoice.conditionsVictory = (int)Victory.Military;
+            introTriggerChoice.conditionsVictory = (int)CONDITIONS_VICTORY.DESTROY_ALL_ENEMIES;
             introTriggerChoice.salvagesCreditsMultiplier = 0;
             introTriggerChoice.salvagesOreMultiplier = 0;
             introTriggerChoice.salvagesCreditsAmount = 750;
@@ -482,7 +482,7 @@ namespace EmpyreanFrontier
             display.typingSpeed = 90.0f;
             display.timeRemaining = 10;
             display.fontSize = 1.5f;
-            display.fontType = (int)AlignHints.Center;
+            display.fontType = (int)FontType.basicFont;
             display.infiniteTime = true;
             display.heightScale = 1.0f;
             // The boss HP display is configured to select the enemy1 Command Center across the

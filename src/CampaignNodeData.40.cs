@@ -562,7 +562,7 @@ namespace EmpyreanFrontier
             tempResultDisplay.typingSpeed = 90f;
             tempResultDisplay.timeRemaining = 7;
             tempResultDisplay.fontSize = .9f;
-            tempResultDisplay.fontType = (int)FontTypeEnum.standard;
+            tempResultDisplay.fontType = (int)FontType.basicFont;
             tempResultDisplay.infiniteTime = false;
             tempResultDisplay.heightScale = .575f;
             tempResultDisplay.widthScale = .5f;
@@ -584,7 +584,7 @@ namespace EmpyreanFrontier
             tempResultDisplay.typingSpeed = 90f;
             tempResultDisplay.timeRemaining = 7;
             tempResultDisplay.fontSize = 1;
-            tempResultDisplay.fontType = (int)FontTypeEnum.standard;
+            tempResultDisplay.fontType = (int)FontType.basicFont;
             tempResultDisplay.infiniteTime = false;
             tempResultDisplay.heightScale = .2f;
             tempResultDisplay.widthScale = .75f;
@@ -699,7 +699,7 @@ namespace EmpyreanFrontier
             tempResultDisplay.typingSpeed = 90f;
             tempResultDisplay.timeRemaining = 12;
             tempResultDisplay.fontSize = .9f;
-            tempResultDisplay.fontType = (int)FontTypeEnum.standard;
+            tempResultDisplay.fontType = (int)FontType.basicFont;
             tempResultDisplay.infiniteTime = false;
             tempResultDisplay.heightScale = .575f;
             tempResultDisplay.widthScale = .5f;
@@ -721,7 +721,7 @@ namespace EmpyreanFrontier
             tempResultDisplay.typingSpeed = 90f;
             tempResultDisplay.timeRemaining = 12;
             tempResultDisplay.fontSize = 1;
-            tempResultDisplay.fontType = (int)FontTypeEnum.standard;
+            tempResultDisplay.fontType = (int)FontType.basicFont;
             tempResultDisplay.infiniteTime = false;
             tempResultDisplay.heightScale = .4f;
             tempResultDisplay.widthScale = .75f;

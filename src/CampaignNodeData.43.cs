@@ -891,22 +891,22 @@ namespace EmpyreanFrontier
             tempTriggerTimer.tiedToSystem = false;
             tempTrigger.conditions.Add(tempTriggerTimer);
 
-            TriggerResultDisplayMessagePanel tempTriggerScreen = new TriggerResultDisplayMessagePanel();
-            tempTriggerScreen.Init(inGame);
-            tempTriggerScreen.titleString = "Objectives:";
-            tempTriggerScreen.messageString = "Command Centers are able to build modules on any Outpost, no matter the distance. Additionally, the Power Transmitter Modules will allow any Outpost to use excess power supplied by our Command Center bases.\n\nUse the Command Centers to build defenses on the 3 remote Outposts. Use your strike force to defend the two Command Centers.";
+            TriggerResultDisplayMessagePanel tempTriggerMessagePanel = new TriggerResultDisplayMessagePanel();
+            tempTriggerMessagePanel.Init(inGame);
+            tempTriggerMessagePanel.titleString = "Objectives:";
+            tempTriggerMessagePanel.messageString = "Command Centers are able to build modules on any Outpost, no matter the distance. Additionally, the Power Transmitter Modules will allow any Outpost to use excess power supplied by our Command Center bases.\n\nUse the Command Centers to build defenses on the 3 remote Outposts. Use your strike force to defend the two Command Centers.";
 
-            tempTriggerScreen.buttonString = "Next";
-            tempTriggerScreen.scale = 1.15f;
-            tempTriggerScreen.typeText = false;
-            tempTriggerScreen.typingSpeed = 90;
-            tempTriggerScreen.timeRemaining = 10;
-            tempTriggerScreen.fontSize = 0.9f;
-            tempTriggerScreen.fontType = 2;
-            tempTriggerScreen.infiniteTime = true;
-            tempTriggerScreen.heightScale = 1f;
-            tempTriggerScreen.textColor = new Color(241, 227, 159, 255);
-            tempTrigger.results.Add(tempTriggerScreen);
+            tempTriggerMessagePanel.buttonString = "Next";
+            tempTriggerMessagePanel.scale = 1.15f;
+            tempTriggerMessagePanel.typeText = false;
+            tempTriggerMessagePanel.typingSpeed = 90;
+            tempTriggerMessagePanel.timeRemaining = 10;
+            tempTriggerMessagePanel.fontSize = 0.9f;
+            tempTriggerMessagePanel.fontType = 2;
+            tempTriggerMessagePanel.infiniteTime = true;
+            tempTriggerMessagePanel.heightScale = 1f;
+            tempTriggerMessagePanel.textColor = new Color(241, 227, 159, 255);
+            tempTrigger.results.Add(tempTriggerMessagePanel);
 
             triggers.Add(tempTrigger);
 
@@ -929,7 +929,7 @@ namespace EmpyreanFrontier
             tempTriggerPause.pauseState = false;
             tempTrigger.results.Add(tempTriggerPause);
 
-            tempTriggerScreen = new TriggerResultDisplayWaveInfo();
+            TriggerResultDisplayWaveInfo tempTriggerScreen = new TriggerResultDisplayWaveInfo();
             tempTriggerScreen.Init(inGame);
             tempTriggerScreen.titleString = "Wave 1:";
             tempTriggerScreen.messageString = "";

@@ -31,7 +31,7 @@ namespace EmpyreanFrontier
             enemy1.owner = "enemy1";
             enemy1.faction = "empire";
             enemy1.color = Color.Red;
-            enemy1.team = Player.Team.Enemy2;
+            enemy1.team = Team.Enemy2;
             enemy1.hasFleetPortal = true;
             enemy1.useNormalBehaviors = false;
             enemy1.productionEnabled = false;

@@ -4,31 +4,13 @@ using Microsoft.Xna.Framework;
 
 namespace EmpyreanFrontier
 {
-    [Serializable]
-    public class CampaignNodeData
+    public partial class CampaignNodeData
     {
-        public string reconDescription;
-        public string owner;
-
         public int levelSystemWidth;
         public int levelSystemLength;
         public int levelType;
         public string levelTypeString;
         public string levelTypeString2;
-        public bool hasFleetPortal;
-
-        public string retreatResult;
-        public float salvagesOreMultiplier;
-        public float salvagesCreditsMultiplier;
-
-        public List<CampaignDialogueData> dialogueScreens;
-        public List<CampaignFleetData> enemyPlayers;
-
-        public int triggerSet;
-        
-
-        public List<string> enemiesList;
-
 
         /// <summary>
         /// Builds the whole solar-flare event in place by appending to enemyPlayers and

@@ -4,7 +4,6 @@ using Microsoft.Xna.Framework;
 
 namespace EmpyreanFrontier
 {
-    [Serializable]
     public partial class CampaignNodeData
     {
         /// <summary>

@@ -1407,7 +1407,7 @@ namespace EmpyreanFrontier
                     supportPosToUse = new Vector3(-600000f, 0, -600000f);
                 }
 
-                Trigger triggerObject = new Trigger();
+                triggerObject = new Trigger();
                 triggerObject.idString = thisIDtoUse;
                 triggerObject.triggerSets.Add(1);
                 TriggerConditionUnitHealthCheck triggerConditionUnitHealth = new TriggerConditionUnitHealthCheck();
@@ -1526,7 +1526,7 @@ namespace EmpyreanFrontier
                 triggerObject2.results.Add(dispMessagePanel2c);
 
 
-                TriggerResultBuffUnits triggerResultObjectBU2 = new TriggerResultBuffUnits();
+                triggerResultObjectBU2 = new TriggerResultBuffUnits();
                 triggerResultObjectBU2.updateSelectedIDs = true;
                 triggerResultObjectBU2.triggerUpdateSelectedIDs.entireMap = false;
                 triggerResultObjectBU2.triggerUpdateSelectedIDs.position = new Vector3(0, 0, 0);
@@ -2399,7 +2399,7 @@ namespace EmpyreanFrontier
 
 
                 //***REMOVE!!!
-                TriggerResultBuffUnits triggerResultObjectBU5 = new TriggerResultBuffUnits();
+                triggerResultObjectBU5 = new TriggerResultBuffUnits();
                 triggerResultObjectBU5.updateSelectedIDs = true;
                 triggerResultObjectBU5.triggerUpdateSelectedIDs.entireMap = false;
                 triggerResultObjectBU5.triggerUpdateSelectedIDs.position = new Vector3(0, 0, 0);
@@ -2459,7 +2459,7 @@ namespace EmpyreanFrontier
 
 
                 //HIGHLIGHT BOSS!!!***
-                TriggerResultHighlightUnits triggerResultObjectHU2 = new TriggerResultHighlightUnits();
+                triggerResultObjectHU2 = new TriggerResultHighlightUnits();
                 triggerResultObjectHU2.updateSelectedIDs = true;
                 triggerResultObjectHU2.triggerUpdateSelectedIDs.entireMap = false;
                 triggerResultObjectHU2.triggerUpdateSelectedIDs.position = new Vector3(0, 0, 0);

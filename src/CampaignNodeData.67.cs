@@ -560,7 +560,7 @@ namespace EmpyreanFrontier
             tIntro.conditions.Add(trCondition);
 
             TriggerResultDisplayMessage tIntroMessage;
-            tIntroMessage = new TriggerResultDisplayMessagePanel();
+            tIntroMessage = new TriggerResultDisplayMessage();
             tIntroMessage.Init(inGame);
             ((TriggerResultDisplayMessagePanel)tIntroMessage).titleString = "Objectives:";
             ((TriggerResultDisplayMessagePanel)tIntroMessage).messageString = "-Destroy the enemy base";

@@ -9,8 +9,7 @@ namespace EmpyreanFrontier
     /// it from seed, index and the current zone, so those values together decide what the node
     /// sells.
     /// </summary>
-    [Serializable]
-    public class CampaignNodeData
+    public partial class CampaignNodeData
     {
         /// <summary>
         /// Seed for the store's Random. A given seed, index and zone produce the same sequence of
@@ -27,7 +26,7 @@ namespace EmpyreanFrontier
         /// SetupStore clears and refills this list but never creates it, so it must already exist
         /// before the first call.
         /// </summary>
-        public List<CampaignFleetUnit> storeUnitList;
+        public List<CampaignFleetUnit> storeUnitList = new List<CampaignFleetUnit>();
 
         /// <summary>
         /// Rebuilds the store in this order: weapon modules, flagship modules, one cruiser,

@@ -10,22 +10,12 @@ namespace EmpyreanFrontier
     /// Per-mission node settings. Player limits and enemy fleet templates are turned into concrete
     /// fleet units here.
     /// </summary>
-    [Serializable]
-    public class CampaignNodeData {
-        public bool hasLimitedSupplyAmount;
-        public bool hasLimitedUnitCount;
-        public bool hasForcedUnitSet;
-        public string owner;
-        public int limitedSupplyAmount;
-        public int limitedUnitCount;
-        public bool matchPlayerFleetStrength;
-        public float matchPlayerFleetMultiplier;
+    public partial class CampaignNodeData {
         /// <summary>
         /// Fleet templates for every computer player on this node. Only those whose owner appears
         /// in enemiesList are matched to the player's strength.
         /// </summary>
-        public List<CampaignFleetData> enemyPlayers;
-        public List<string> enemiesList;
+        public List<CampaignFleetData> enemyPlayers = new List<CampaignFleetData>();
         
         /// <summary>
         /// Rebuilds the given escort fleet in place and returns the same object. Each makeup entry

@@ -5,7 +5,6 @@ using Microsoft.Xna.Framework.Storage;
 
 namespace EmpyreanFrontier
 {
-    [Serializable()]
     public partial class CampaignNodeData
     {
         //Missions

@@ -5,11 +5,7 @@ namespace EmpyreanFrontier
     {
         public System.Int32 modifiedIndex;
 
-        public System.Int32 seed;
-
         public EmpyreanFrontier.CampaignNodeProperties nodeProperties;
-
-        public System.Int32 index;
 
         public Microsoft.Xna.Framework.Vector2 position;
         public System.String reconDescription;
@@ -26,6 +22,10 @@ namespace EmpyreanFrontier
         public System.Boolean hasExtraFleetPortals;
         public System.Boolean hasExtraSpawnPositions;
         public System.Boolean hasCustomSpawnPosition;
+        public Microsoft.Xna.Framework.Vector3 portalPosition;
+        public Microsoft.Xna.Framework.Vector3 spawnPosition;
+        public System.Single levelStartingCredits;
+        public System.Single levelStartingOre;
 
         public System.Single salvagesOreAmount;
 
@@ -33,6 +33,7 @@ namespace EmpyreanFrontier
 
         public System.Int32 currentDialogueScreen;
         public System.Boolean battleOver;
+        public System.Boolean playerWon;
 
         public System.Boolean visited;
 
@@ -74,9 +75,9 @@ namespace EmpyreanFrontier
 
         public System.Boolean hasFleetPortal;
 
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint> extraFleetPortalPositions;
+        public System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint> extraFleetPortalPositions = new System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint>();
 
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint> extraSpawnPositions;
+        public System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint> extraSpawnPositions = new System.Collections.Generic.List<EmpyreanFrontier.CampaignSpawnPoint>();
 
 
 
@@ -92,21 +93,17 @@ namespace EmpyreanFrontier
 
         public System.Single salvagesCreditsMultiplier;
 
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignDialogueData> dialogueScreens;
+        public System.Collections.Generic.List<EmpyreanFrontier.CampaignDialogueData> dialogueScreens = new System.Collections.Generic.List<EmpyreanFrontier.CampaignDialogueData>();
 
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignFleetUnit> storeUnitList;
+        public System.Collections.Generic.List<EmpyreanFrontier.CampaignFleetUnit> storeUnitListTemp = new System.Collections.Generic.List<EmpyreanFrontier.CampaignFleetUnit>();
 
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignFleetUnit> storeUnitListTemp;
-
-        public System.Collections.Generic.List<EmpyreanFrontier.CampaignFleetData> enemyPlayers;
-
-        public System.Collections.Generic.List<Trigger> triggers;
+        public System.Collections.Generic.List<Trigger> triggers = new System.Collections.Generic.List<Trigger>();
 
         public System.Int32 triggerSet;
 
-        public System.Collections.Generic.List<System.String> enemiesList;
+        public System.Collections.Generic.List<System.String> enemiesList = new System.Collections.Generic.List<System.String>();
 
-        public System.Collections.Generic.List<System.String> alliesList;
+        public System.Collections.Generic.List<System.String> alliesList = new System.Collections.Generic.List<System.String>();
 
         /// <summary>
         /// Chooses the setup path from the campaign's zone type and then copies this node's level

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.Input;
 
 namespace EmpyreanFrontier
 {
-    [Serializable]
     public partial class CampaignNodeData
     {
 		/// <summary>

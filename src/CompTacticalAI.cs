@@ -1023,7 +1023,7 @@ namespace EmpyreanFrontier
         public bool CheckForAlwaysReform(CompControlGroup inControlGroup)
             {
             bool used = false;
-            int indexOfPlayer = compAI.owner;
+            string indexOfPlayer = compAI.owner;
 
             if (inControlGroup.nearestEnemyGroup != null && inControlGroup.timeSinceReformed > inControlGroup.timeSinceReformedMax)
                 {
@@ -1673,7 +1673,7 @@ namespace EmpyreanFrontier
         public bool CheckForRegroup(CompControlGroup inControlGroup)
             {
             bool used = false;
-            int indexOfPlayer = compAI.owner;
+            string indexOfPlayer = compAI.owner;
 
             if (inControlGroup.nearestEnemyGroup != null)
                 {

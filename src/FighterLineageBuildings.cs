@@ -276,7 +276,7 @@ namespace EmpyreanFrontier
             currentSystem.objectGrid.AddID(tempSpawnedUnit);
 
             firingSoundType = "Sounds\\SE\\rocket1";
-            game.soundController.PlaySoundEffect(firingSoundType, this.position, 1.0f, 0, 5);
+            game.soundController.PlaySoundEffect(firingSoundType, this.position, 1.0f, 0, 5, false);
             if (particlesEnabled == true)
             {
                 //Animations

@@ -24,6 +24,18 @@ namespace EmpyreanFrontier
 
         public bool isUnlockedFlagship;
 
+        /// <summary>
+        /// Names for gameSettings values: particleQuality 0 is the lowest setting, which turns
+        /// launch effects off.
+        /// </summary>
+        public static class gameSettingTerms
+        {
+            public enum ParticleQuality
+            {
+                Low = 0
+            }
+        }
+
         public ConnectingGhostModel sellGhost = new ConnectingGhostModel();
         public string sellGhostType = "null";
         public bool flagShipMouseInScreen;
@@ -305,7 +317,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -337,7 +349,7 @@ namespace EmpyreanFrontier
                     BuildingNode buildingNode1 = new BuildingNode();
                     Vector3 nPosition = new Vector3(0, 0, 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -385,7 +397,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -415,7 +427,7 @@ namespace EmpyreanFrontier
                     BuildingNode buildingNode1 = new BuildingNode();
                     Vector3 nPosition = new Vector3(0, 0, 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -471,7 +483,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     nPosition.Y = 0;
@@ -534,7 +546,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(-Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     nPosition.Y = 0;
@@ -639,7 +651,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -671,7 +683,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -801,7 +813,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -832,7 +844,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -860,7 +872,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -935,7 +947,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;
@@ -968,7 +980,7 @@ namespace EmpyreanFrontier
 
                     Vector3 nRotation = new Vector3(0, (float)(Math.PI * 0.5f), 0);
 
-                    int buildingRadius1 = buildingRadius;
+                    int buildingRadius1 = (int)buildingRadius;
                     Random random = new Random(game.RandomSeed());
 
                     int offset = 900;

@@ -8,8 +8,27 @@ using System.IO.Compression;
 using System.Xml.Serialization;
 
 namespace EmpyreanFrontier {
-    public class Game1 : Microsoft.Xna.Framework.Game {
+    public partial class Game1 : Microsoft.Xna.Framework.Game {
         public Level1 level1;
+        /// <summary>
+        /// planetType numbers that Planet.Initialize and CelestialBody test: 0 is the standard planet
+        /// model (moons use 0 too), 2 the gas giant with rings.
+        /// </summary>
+        public enum planetTypes
+        {
+            Moon = 0,
+            GasGiant = 2
+        }
+        /// <summary>
+        /// upgradeWith module numbers of GameObject.UpgradeWeaponNode's cruiser1 table: 1 the gatling
+        /// turret, 2 the plasma cannon, 6 the artillery cannon.
+        /// </summary>
+        public enum upgradeTypes
+        {
+            PlusRateTurrets = 1,
+            PlusDamage = 2,
+            PlusRange = 6
+        }
         /// <summary>
         /// Finds the tech named inType in the faction named playerName. Never returns null: a
         /// missing faction or tech yields a new default TechData instead.

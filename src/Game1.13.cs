@@ -621,7 +621,7 @@ namespace EmpyreanFrontier
             somethingSelected = false;
         }
 
-        protected override void OnExiting(object sender, EventArgs args)
+        protected override void OnExiting(object sender, ExitingEventArgs args)
 		{
 			// Steam is shut down before the base exit logic runs.
 			SteamAPI.Shutdown();
@@ -641,23 +641,15 @@ namespace EmpyreanFrontier
                 monitorCount++;
             }
 
-            try
-            {
-                // WMI lookup of Plug and Play devices whose service is "monitor"; a
-                // ManagementException here is swallowed and leaves the count at 0.
-                ManagementObjectSearcher driver_search = new ManagementObjectSearcher("root\\CIMV2", "SELECT * FROM Win32_PnPEntity where service=\"monitor\"");
+            // The monitors are counted as the displays MonoGame reports, one graphics adapter
+            // each.
+            int scanned_drivers = GraphicsAdapter.Adapters.Count;
 
-                int scanned_drivers = driver_search.Get().Count;
+            intGFX = scanned_drivers;
+            Console.WriteLine("Number of Monitors = " + scanned_drivers);
 
-                intGFX = scanned_drivers;
-                Console.WriteLine("Number of Monitors = " + scanned_drivers);
-            }
-            catch (ManagementException)
-            {
-            }
-
-            // Fails only when WMI reports more than two monitor devices and also more than the
-            // adapter count; if the WMI query throws, intGFX stays 0 and the check always passes.
+            // Fails only when more than two monitors are reported and also more than the adapter
+            // count.
             if (intGFX > 2 && intGFX > monitorCount)
             {
                 return false;

@@ -21,6 +21,71 @@ namespace EmpyreanFrontier
 
     public partial class Game1 : Microsoft.Xna.Framework.Game
     {
+        // Steam stats and achievements. While isSteamRunning is false, the achievement code below
+        // stays off.
+        public bool isSteamRunning;
+        private CGameID m_GameID;
+        protected Callback<UserStatsReceived_t> m_UserStatsReceived;
+        protected Callback<UserStatsStored_t> m_UserStatsStored;
+        protected Callback<UserAchievementStored_t> m_UserAchievementStored;
+        private bool m_bRequestedStats;
+        private bool m_bStatsValid;
+        private bool m_bStoreStats;
+        private float m_flGameFeetTraveled;
+
+        // One entry per Achievement member; the names and descriptions are replaced by Steam's
+        // when the stats arrive.
+        private Achievement_t[] m_Achievements = new Achievement_t[]
+        {
+            new Achievement_t(Achievement.NEW_ACHIEVEMENT_1_0, "NEW_ACHIEVEMENT_1_0", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Training, "Campaign Training", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Zone_Complete_1, "Campaign Zone Complete 1", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Zone_Complete_2, "Campaign Zone Complete 2", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Zone_Complete_3, "Campaign Zone Complete 3", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Zone_Complete_4, "Campaign Zone Complete 4", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Zone_Complete_5, "Campaign Zone Complete 5", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Easy, "Campaign Easy", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Normal, "Campaign Normal", ""),
+            new Achievement_t(Achievement.Achievement_Campaign_Hard, "Campaign Hard", ""),
+            new Achievement_t(Achievement.Achievement_The_Bastion, "The Bastion", ""),
+            new Achievement_t(Achievement.Achievement_The_Phoenix, "The Phoenix", ""),
+            new Achievement_t(Achievement.Achievement_The_Reclaimer, "The Reclaimer", ""),
+            new Achievement_t(Achievement.Achievement_The_Regent, "The Regent", ""),
+            new Achievement_t(Achievement.Achievement_Mining_Boss, "Mining Boss", ""),
+            new Achievement_t(Achievement.Achievement_Shipyard_Boss, "Shipyard Boss", ""),
+            new Achievement_t(Achievement.Achievement_Tech_Boss, "Tech Boss", ""),
+            new Achievement_t(Achievement.Achievement_Blockade_Runner, "Blockade Runner", ""),
+            new Achievement_t(Achievement.Achievement_Springing_The_Trap, "Springing The Trap", ""),
+            new Achievement_t(Achievement.Achievement_Best_Offense, "Best Offense", ""),
+            new Achievement_t(Achievement.Achievement_Not_A_Moon, "Not A Moon", ""),
+            new Achievement_t(Achievement.Achievement_Ultimate_Warship, "Ultimate Warship", ""),
+            new Achievement_t(Achievement.Achievement_Veteran_Fleet, "Veteran Fleet", ""),
+        };
+
+        // Local copies of the Steam stats, one per achievement, set to 1 on unlock.
+        private int Stat_Campaign_Training;
+        private int Stat_Campaign_Zone_Complete_1;
+        private int Stat_Campaign_Zone_Complete_2;
+        private int Stat_Campaign_Zone_Complete_3;
+        private int Stat_Campaign_Zone_Complete_4;
+        private int Stat_Campaign_Zone_Complete_5;
+        private int Stat_Campaign_Easy;
+        private int Stat_Campaign_Normal;
+        private int Stat_Campaign_Hard;
+        private int Stat_The_Bastion;
+        private int Stat_The_Phoenix;
+        private int Stat_The_Reclaimer;
+        private int Stat_The_Regent;
+        private int Stat_Mining_Boss;
+        private int Stat_Shipyard_Boss;
+        private int Stat_Tech_Boss;
+        private int Stat_Blockade_Runner;
+        private int Stat_Springing_The_Trap;
+        private int Stat_Best_Offense;
+        private int Stat_Not_A_Moon;
+        private int Stat_Ultimate_Warship;
+        private int Stat_Veteran_Fleet;
+
         public struct IconInfo
         {
             public bool fIcon;

@@ -127,21 +127,12 @@ namespace EmpyreanFrontier
                 //if the player wants this game to be windowed, do not allow the game to resize
                 if (!gameSettings.windowed)
                 {
-                    //get reference to windows form
-                    IntPtr formPtr = this.Window.Handle;
-                    System.Windows.Forms.Control mainForm = System.Windows.Forms.Control.FromHandle(formPtr);
-                    System.Windows.Forms.Form myForm = mainForm.FindForm();
-
-                    myForm.FormBorderStyle = FormBorderStyle.None;
+                    this.Window.IsBorderless = true;
                 }
                 else//player wants window resizable
                 {
-                    //get reference to windows form
-                    IntPtr formPtr = this.Window.Handle;
-                    System.Windows.Forms.Control mainForm = System.Windows.Forms.Control.FromHandle(formPtr);
-                    System.Windows.Forms.Form myForm = mainForm.FindForm();
-
-                    myForm.FormBorderStyle = FormBorderStyle.Sizable;
+                    this.Window.IsBorderless = false;
+                    this.Window.AllowUserResizing = true;
                 }
 
             }//if
@@ -153,26 +144,15 @@ namespace EmpyreanFrontier
             //if we are constricting the mouse cursor to the screen
             if (gameSettings.constrainMouse)
             {
-                //create rectangle for the clip - based on screen size
-                System.Drawing.Rectangle gameScreen = new System.Drawing.Rectangle(this.Window.ClientBounds.X, this.Window.ClientBounds.Y,
-                                                        this.Window.ClientBounds.Width, this.Window.ClientBounds.Height);
-
                 //clip mouse cursor to the game window only
-                Cursor.Clip = gameScreen;
+                ClipCursorToWindow(true);
             }
             else //not constricting the mouse to the screen
             {
 
-                // The virtual screen is the rectangle around all monitors, so clipping to it lets
-                // the cursor move anywhere. This undoes any earlier clip to the game window.
-                System.Drawing.Rectangle multiScreen = SystemInformation.VirtualScreen;
-
-                System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(multiScreen.X, SystemInformation.VirtualScreen.Y,
-                                                            SystemInformation.VirtualScreen.Width,
-                                                            SystemInformation.VirtualScreen.Height);
-
-                //clip the mouse cursor to all the available screens
-                Cursor.Clip = bounds;
+                // Releasing the clip lets the cursor move anywhere. This undoes any earlier clip to
+                // the game window.
+                ClipCursorToWindow(false);
             }//else
 
 
@@ -224,18 +204,18 @@ namespace EmpyreanFrontier
             graphicsResetCount += 1;
 
 
-            // This is the form re-read after the mode change, so its size is the new one. The
+            // The window is re-read after the mode change, so its size is the new one. The
             // window is moved to (0,0) when any edge falls outside the primary display mode. This
             // includes a negative X from a monitor placed left of the primary.
-            Form winForm = (Form)System.Windows.Forms.Control.FromHandle(this.Window.Handle);
+            GameWindow winForm = this.Window;
 
             //make sure the window will be in the bounds of the main monitor
-            if (winForm.Location.X < 0 || winForm.Location.Y < 0 ||
-                winForm.Location.X + winForm.Size.Width > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width ||
-                winForm.Location.Y + winForm.Size.Height > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height)
+            if (winForm.Position.X < 0 || winForm.Position.Y < 0 ||
+                winForm.Position.X + winForm.ClientBounds.Width > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width ||
+                winForm.Position.Y + winForm.ClientBounds.Height > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height)
             {
                 //put the window in the top left of the screen
-                winForm.Location = new System.Drawing.Point(0, 0);
+                winForm.Position = new Point(0, 0);
             }
 
 
@@ -423,21 +403,12 @@ namespace EmpyreanFrontier
                 //if the player wants this game to be windowed, do not allow the game to resize
                 if (!gameSettings.windowed)
                 {
-                    //get reference to windows form
-                    IntPtr formPtr = this.Window.Handle;
-                    System.Windows.Forms.Control mainForm = System.Windows.Forms.Control.FromHandle(formPtr);
-                    System.Windows.Forms.Form myForm = mainForm.FindForm();
-
-                    myForm.FormBorderStyle = FormBorderStyle.None;
+                    this.Window.IsBorderless = true;
                 }
                 else//player wants window resizable
                 {
-                    //get reference to windows form
-                    IntPtr formPtr = this.Window.Handle;
-                    System.Windows.Forms.Control mainForm = System.Windows.Forms.Control.FromHandle(formPtr);
-                    System.Windows.Forms.Form myForm = mainForm.FindForm();
-
-                    myForm.FormBorderStyle = FormBorderStyle.Sizable;
+                    this.Window.IsBorderless = false;
+                    this.Window.AllowUserResizing = true;
                 }
 
             }//if
@@ -449,24 +420,14 @@ namespace EmpyreanFrontier
             //if we are constricting the mouse cursor to the screen
             if (gameSettings.constrainMouse)
             {
-                //create rectangle for the clip - based on screen size
-                System.Drawing.Rectangle gameScreen = new System.Drawing.Rectangle(this.Window.ClientBounds.X, this.Window.ClientBounds.Y,
-                                                        this.Window.ClientBounds.Width, this.Window.ClientBounds.Height);
-
                 //clip mouse cursor to the game window only
-                Cursor.Clip = gameScreen;
+                ClipCursorToWindow(true);
             }
             else //not constricting the mouse to the screen
             {
 
-                System.Drawing.Rectangle multiScreen = SystemInformation.VirtualScreen;
-
-                System.Drawing.Rectangle bounds = new System.Drawing.Rectangle(multiScreen.X, SystemInformation.VirtualScreen.Y,
-                                                            SystemInformation.VirtualScreen.Width,
-                                                            SystemInformation.VirtualScreen.Height);
-
-                //clip the mouse cursor to all the available screens
-                Cursor.Clip = bounds;
+                //let the mouse cursor move over all the available screens
+                ClipCursorToWindow(false);
             }//else
 
 
@@ -628,7 +589,7 @@ namespace EmpyreanFrontier
 
         /// <summary>
         /// This loads the selection and range models, the buff icon list, the box-select sprite,
-        /// and the 3D markers. It also builds the Windows cursors used by the game.
+        /// and the 3D markers. It also builds the mouse cursors used by the game.
         /// </summary>
         public void LoadModels()
         {
@@ -713,62 +674,44 @@ namespace EmpyreanFrontier
             moveInFormationArrow.size = 60;
 
 
-            //set the memory stream
-            MemoryStream cursorStream = new MemoryStream();
-
             //create texture
             Texture2D cursorTexture = Content.Load<Texture2D>("Cursors\\Cursor1");
 
-            //save it as a png on the memory stream
-            cursorTexture.SaveAsPng(cursorStream,cursorTexture.Width,cursorTexture.Height);
-
-            //load the bitamp from the save stream
-            System.Drawing.Bitmap testCursor = new System.Drawing.Bitmap(cursorStream);
-
-            //create the windows cursor from the bitmap & save stream
-            windowsCursor = CreateCursor(testCursor, 3, 3);
+            //create the windows cursor from the texture
+            windowsCursor = CreateCursor(cursorTexture, 3, 3);
 
 
             //load the normal cursor
             IsMouseVisible = true;
-            // The game window is a Windows Forms form, so a GDI cursor can be set on it directly.
-            windowsForm = (Form)System.Windows.Forms.Control.FromHandle(this.Window.Handle);
+            // The cursor is set on the game window directly.
+            windowsForm = new WindowForm();
 
             //show the normal cursor
             windowsForm.Cursor = windowsCursor;
 
 
 
-            //reset the memory stream
-            cursorStream = new MemoryStream();
-
             //create texture
             Texture2D selectTexture = Content.Load<Texture2D>("Cursors\\Select1");
 
-            //save it as a png on the memory stream
-            selectTexture.SaveAsPng(cursorStream, selectTexture.Width, selectTexture.Height);
-
-            //load the bitamp from the save stream
-            System.Drawing.Bitmap selectCursor = new System.Drawing.Bitmap(cursorStream);
-
-            // The paths are built from the current working directory, not the executable's folder.
-            // Starting the game from another directory changes where these files are looked for.
-            string gameContentFolder = System.Environment.CurrentDirectory;
+            // The paths are built from the executable's folder, so the game finds these files
+            // from any working directory.
+            string gameContentFolder = System.AppContext.BaseDirectory;
 
 
             //create battle cursors
-            selectionCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Select1A.ani");
+            selectionCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Select1A.ani"));
             // Each cursor is read from a file at runtime rather than through the content pipeline.
-            moveCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Move1A.ani");
-            attackCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Attack1A.ani");
-            attackMoveCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\AttackMove1A.ani");
-            formationMoveCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\FormationMove1A.ani");
+            moveCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Move1A.ani"));
+            attackCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Attack1A.ani"));
+            attackMoveCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "AttackMove1A.ani"));
+            formationMoveCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "FormationMove1A.ani"));
             // The static .cur files go through the same loader as the .ani files.
-            sellCursorS = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Sell1.cur");
-            sellCursorA = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Sell1A.ani");
-            repairCursorS = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Repair1.cur");
-            repairCursorA = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Repair1A.ani");
-            targetCursor = LoadAnimatedCursor(gameContentFolder + @"\GameContent\Cursors\Target1A.ani");
+            sellCursorS = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Sell1.cur"));
+            sellCursorA = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Sell1A.ani"));
+            repairCursorS = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Repair1.cur"));
+            repairCursorA = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Repair1A.ani"));
+            targetCursor = LoadAnimatedCursor(Path.Combine(gameContentFolder, "GameContent", "Cursors", "Target1A.ani"));
 
 
             #endregion

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading;
+using System.Runtime.InteropServices;
 
 using Steamworks;
 
@@ -28,6 +29,55 @@ namespace EmpyreanFrontier
 	/// </summary>
 	public partial class Game1 : Game
 	{
+        /// <summary>
+        /// Stands where the Windows Forms form behind the game window was: setting its Cursor
+        /// shows that cursor on the game window.
+        /// </summary>
+        public class WindowForm
+        {
+            public MouseCursor Cursor
+            {
+                set { Mouse.SetCursor(value); }
+            }
+        }
+
+        public WindowForm windowsForm;
+
+        // The plain arrow, and the battle cursors read from GameContent/Cursors.
+        public MouseCursor windowsCursor;
+        public MouseCursor selectionCursor;
+        public MouseCursor moveCursor;
+        public MouseCursor attackCursor;
+        public MouseCursor attackMoveCursor;
+        public MouseCursor formationMoveCursor;
+        public MouseCursor sellCursorS;
+        public MouseCursor sellCursorA;
+        public MouseCursor repairCursorS;
+        public MouseCursor repairCursorA;
+        public MouseCursor targetCursor;
+
+        // The SDL library MonoGame runs its window on; a grabbed window keeps the pointer inside it.
+        [DllImport("libSDL2-2.0.so.0")]
+        private static extern void SDL_SetWindowGrab(IntPtr window, int grabbed);
+
+        /// <summary>
+        /// Keeps the pointer inside the game window (true) or lets it leave again (false). Where
+        /// the SDL library can't be found the pointer is simply left free.
+        /// </summary>
+        public void ClipCursorToWindow(bool inClip)
+        {
+            try
+            {
+                SDL_SetWindowGrab(this.Window.Handle, inClip ? 1 : 0);
+            }
+            catch (DllNotFoundException)
+            {
+            }
+            catch (EntryPointNotFoundException)
+            {
+            }
+        }
+
 		/// <summary>
 		/// Rebuilds the content pipeline before anything loads. The texture cache is cleared first
 		/// so it holds no entries for assets the old manager is about to unload. A disposed
@@ -127,18 +177,16 @@ namespace EmpyreanFrontier
 			mapSkirmishToggle = false;
             shipUpgradeType = -1;
 
-			// With constrainMouse on, the pointer is clipped to the game window. Otherwise it is
-			// clipped to the whole virtual screen, which spans every monitor. This releases any
-			// clip left over from an earlier setting.
+			// With constrainMouse on, the pointer is kept inside the game window. Otherwise it is
+			// let free over every monitor. This releases any clip left over from an earlier
+			// setting.
 			if (gameSettings.constrainMouse)
 			{
-				System.Drawing.Rectangle boundsRectangle = new System.Drawing.Rectangle(Window.ClientBounds.X, Window.ClientBounds.Y, Window.ClientBounds.Width, Window.ClientBounds.Height);
-				System.Windows.Forms.Cursor.Clip = boundsRectangle;
+				ClipCursorToWindow(true);
 			}
 			else
 			{
-				System.Drawing.Rectangle boundsRectangle = new System.Drawing.Rectangle(System.Windows.Forms.SystemInformation.VirtualScreen.X, System.Windows.Forms.SystemInformation.VirtualScreen.Y, System.Windows.Forms.SystemInformation.VirtualScreen.Width, System.Windows.Forms.SystemInformation.VirtualScreen.Height);
-				System.Windows.Forms.Cursor.Clip = boundsRectangle;
+				ClipCursorToWindow(false);
 			}
 
 			allowInput = true; // Initialize input
@@ -293,44 +341,38 @@ namespace EmpyreanFrontier
             LoadUnlocks();
             SetUnlocks();
 
-            // The content texture is written to PNG in memory so GDI+ can read it as a Bitmap. The
-            // cursor's hotspot is then placed 3 pixels in from the top-left corner.
-            MemoryStream stream = new MemoryStream();
+            // The content texture becomes the cursor image. The cursor's hotspot is placed 3 pixels
+            // in from the top-left corner.
             Texture2D aTexture = Content.Load<Texture2D>(@"Cursors\Cursor1");
-            aTexture.SaveAsPng(stream, aTexture.Width, aTexture.Height);
-            Bitmap aBitmap = new Bitmap(stream);
             // Create the screen cursor
-            windowsCursor = CreateCursor(aBitmap, 3, 3);
+            windowsCursor = CreateCursor(aTexture, 3, 3);
 
             // Switch to the native cursor
             IsMouseVisible = true;
 
-            // The native cursor is attached to the Windows Forms form behind the XNA window. This
-            // only has an effect while IsMouseVisible is true.
-            windowsForm = (Form)System.Windows.Forms.Form.FromHandle(Window.Handle);
+            // The cursor is set on the game window. This only has an effect while IsMouseVisible
+            // is true.
+            windowsForm = new WindowForm();
             windowsForm.Cursor = this.windowsCursor;
 
             //Load Animated Cursors
 
-            stream = new MemoryStream();
             Texture2D aTexture2 = Content.Load<Texture2D>(@"Cursors\Select1");
-            aTexture2.SaveAsPng(stream, aTexture2.Width, aTexture2.Height);
-            Bitmap aBitmap2 = new Bitmap(stream);
 
-            string currentDir = Environment.CurrentDirectory;
+            string currentDir = AppContext.BaseDirectory;
             
-            // Cursor files are read from GameContent under the current working directory. If the
-            // game starts from another directory, these loads throw.
-            selectionCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Select1A.ani");
-            moveCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Move1A.ani");
-            attackCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Attack1A.ani");
-            attackMoveCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\AttackMove1A.ani");
-            formationMoveCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\FormationMove1A.ani");
-			sellCursorS = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Sell1.cur");
-			sellCursorA = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Sell1A.ani");
-			repairCursorS = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Repair1.cur");
-			repairCursorA = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Repair1A.ani");
-			targetCursor = LoadAnimatedCursor(currentDir + "\\GameContent\\Cursors\\Target1A.ani");
+            // Cursor files are read from GameContent in the game's folder. If a file is missing,
+            // these loads throw.
+            selectionCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Select1A.ani"));
+            moveCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Move1A.ani"));
+            attackCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Attack1A.ani"));
+            attackMoveCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "AttackMove1A.ani"));
+            formationMoveCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "FormationMove1A.ani"));
+			sellCursorS = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Sell1.cur"));
+			sellCursorA = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Sell1A.ani"));
+			repairCursorS = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Repair1.cur"));
+			repairCursorA = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Repair1A.ani"));
+			targetCursor = LoadAnimatedCursor(Path.Combine(currentDir, "GameContent", "Cursors", "Target1A.ani"));
             
 
 			inputController.InitInput(this);
@@ -351,42 +393,101 @@ namespace EmpyreanFrontier
 		}
 
         /// <summary>
-        /// Loads a .cur or .ani file through the Win32 cursor loader. A null handle raises a
-        /// Win32Exception built from the last Win32 error.
+        /// Loads a .cur or .ani file as a cursor with the file's own hotspot; an .ani shows its
+        /// first frame. The image is a 32-bit BGRA bitmap with alpha, or a PNG, as Windows cursor
+        /// files hold them. A file of any other form raises an InvalidDataException.
         /// </summary>
-        public Cursor LoadAnimatedCursor(string filepath)
+        public MouseCursor LoadAnimatedCursor(string filepath)
         {
-            IntPtr hCursor = LoadCursorFromFile(filepath);
+            byte[] data = File.ReadAllBytes(filepath);
+            int start = 0;
 
-            if (hCursor == IntPtr.Zero)
-                throw new System.ComponentModel.Win32Exception();
+            // An animated cursor is a RIFF "ACON" file whose "fram" list holds one .cur file per
+            // frame, each in an "icon" chunk.
+            if (System.Text.Encoding.ASCII.GetString(data, 0, 4) == "RIFF")
+            {
+                start = FindCursorFrame(data, 12, data.Length);
+            }
 
-            var curs = new Cursor(hCursor);
+            // A cursor file is a directory (type 2) of images with their hotspots; the first is
+            // used.
+            if (start < 0 || BitConverter.ToUInt16(data, start + 2) != 2)
+                throw new InvalidDataException(filepath);
 
-            // Note: force the cursor to own the handle so it gets released properly
-            var fi = typeof(Cursor).GetField("ownHandle", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+            int hotX = BitConverter.ToUInt16(data, start + 10);
+            int hotY = BitConverter.ToUInt16(data, start + 12);
+            int imageSize = BitConverter.ToInt32(data, start + 14);
+            int image = start + BitConverter.ToInt32(data, start + 18);
 
-            fi.SetValue(curs, true);
+            Texture2D texture;
+            if (data[image] == 0x89 && data[image + 1] == (byte)'P')
+            {
+                using (MemoryStream pngStream = new MemoryStream(data, image, imageSize))
+                {
+                    texture = Texture2D.FromStream(GraphicsDevice, pngStream);
+                }
+            }
+            else
+            {
+                // A bitmap header, then the colour rows bottom-up; the height counts the mask rows
+                // after them too.
+                int width = BitConverter.ToInt32(data, image + 4);
+                int height = BitConverter.ToInt32(data, image + 8) / 2;
+                if (BitConverter.ToUInt16(data, image + 14) != 32)
+                    throw new InvalidDataException(filepath);
 
-           return curs;
+                int pixelStart = image + BitConverter.ToInt32(data, image);
+                Color[] pixels = new Color[width * height];
+                for (int y = 0; y < height; y++)
+                {
+                    for (int x = 0; x < width; x++)
+                    {
+                        int p = pixelStart + ((height - 1 - y) * width + x) * 4;
+                        pixels[y * width + x] = new Color(data[p + 2], data[p + 1], data[p], data[p + 3]);
+                    }
+                }
+                texture = new Texture2D(GraphicsDevice, width, height);
+                texture.SetData(pixels);
+            }
+
+            return MouseCursor.FromTexture2D(texture, hotX, hotY);
+        }
+
+        /// <summary>
+        /// Offset of the first "icon" chunk's data among the RIFF chunks from offset to end,
+        /// looking into LIST chunks; -1 when there is none.
+        /// </summary>
+        private static int FindCursorFrame(byte[] data, int offset, int end)
+        {
+            while (offset + 8 <= end)
+            {
+                string id = System.Text.Encoding.ASCII.GetString(data, offset, 4);
+                int size = BitConverter.ToInt32(data, offset + 4);
+                if (id == "icon")
+                {
+                    return offset + 8;
+                }
+                if (id == "LIST")
+                {
+                    int found = FindCursorFrame(data, offset + 12, offset + 8 + size);
+                    if (found >= 0)
+                    {
+                        return found;
+                    }
+                }
+                // Chunks start on even offsets.
+                offset += 8 + size + (size & 1);
+            }
+            return -1;
         }
 
 
         /// <summary>
-        /// Turns a bitmap into a cursor with a chosen hotspot. The HICON from GetHicon is read back
-        /// into an IconInfo, changed, and rebuilt. Setting fIcon to false makes the result a cursor
-        /// rather than an icon, which is what lets the hotspot take effect.
+        /// Turns a texture into a cursor with a chosen hotspot.
         /// </summary>
-        public static System.Windows.Forms.Cursor CreateCursor(Bitmap bmp, int xHotSpot, int yHotSpot)
+        public static MouseCursor CreateCursor(Texture2D texture, int xHotSpot, int yHotSpot)
         {
-            IntPtr ptr = bmp.GetHicon();
-            IconInfo tmp = new IconInfo();
-            GetIconInfo(ptr, ref tmp);
-            tmp.xHotspot = xHotSpot;
-            tmp.yHotspot = yHotSpot;
-            tmp.fIcon = false;
-            ptr = CreateIconIndirect(ref tmp);
-            return new System.Windows.Forms.Cursor(ptr);
+            return MouseCursor.FromTexture2D(texture, xHotSpot, yHotSpot);
         }
 
 		/// <summary>

@@ -248,8 +248,8 @@ namespace EmpyreanFrontier
 
             isActiveWindow = false;
             // Input, cursor clipping and interface updates only run while this game's own window
-            // is the active form, so clicks in other windows are ignored.
-            if (Form.ActiveForm == (Control.FromHandle(Window.Handle) as Form))
+            // is the active window, so clicks in other windows are ignored.
+            if (IsActive)
             {
                 isActiveWindow = true;
             }
@@ -264,17 +264,13 @@ namespace EmpyreanFrontier
                 //entire screen constrict
                 if (gameSettings.constrainMouse == true)
                 {
-                    System.Drawing.Rectangle contraintRectangle = new System.Drawing.Rectangle(this.Window.ClientBounds.X, this.Window.ClientBounds.Y,
-                                       this.Window.ClientBounds.Width, this.Window.ClientBounds.Height);
-
-                    // The cursor is kept inside the game window's client area; otherwise it is
-                    // freed across the whole virtual desktop of every monitor.
-                    Cursor.Clip = contraintRectangle;
+                    // The cursor is kept inside the game window; otherwise it is freed across
+                    // every monitor.
+                    ClipCursorToWindow(true);
                 }
                 else
                 {
-                    Cursor.Clip = new System.Drawing.Rectangle(System.Windows.Forms.SystemInformation.VirtualScreen.X, System.Windows.Forms.SystemInformation.VirtualScreen.Y,
-                           System.Windows.Forms.SystemInformation.VirtualScreen.Width, System.Windows.Forms.SystemInformation.VirtualScreen.Height);
+                    ClipCursorToWindow(false);
                 }
                 inputController.UpdatePCInput(this);
 

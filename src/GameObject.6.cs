@@ -77,10 +77,10 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    // Turret-style modules are a base plus a child UnitGun kept in
+                                    // Turret-style modules are a base plus a child weapon kept in
                                     // the base's own Weapons list. The child's relativePosition is
                                     // measured from the base, not from the hull.
-                                    UnitGun tWeapon = new GatlingLaser2Gun();
+                                    Weapon tWeapon = new GatlingLaser2Gun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -112,7 +112,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new PlasmaCannon3Gun();
+                                    Weapon tWeapon = new PlasmaCannon3Gun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -151,7 +151,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new HeavyGatlingLaser1Gun();
+                                    Weapon tWeapon = new HeavyGatlingLaser1Gun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -233,7 +233,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new Cruiser1RadarDish();
+                                    Weapon tWeapon = new Cruiser1RadarDish();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -304,7 +304,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new PlasmaCannon3UGun();
+                                    Weapon tWeapon = new PlasmaCannon3UGun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -407,7 +407,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new CruiserURadarDish();
+                                    Weapon tWeapon = new CruiserURadarDish();
                                     tWeapon.currentSystem = currentSystem;
                                     // The dish's world position is offset by this unit's size,
                                     // while its relativePosition uses the base's size. The two
@@ -464,7 +464,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new CruiserURadarDish();
+                                    Weapon tWeapon = new CruiserURadarDish();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition + new Vector3(50 * Weapons[i].size, -200 * Weapons[i].size, 0), Vector3.Zero, id);
                                     tWeapon.position = tPosition + new Vector3(50 * Weapons[i].size, -200 * Weapons[i].size, 0);
@@ -541,7 +541,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new PlasmaCannon3UGun();
+                                    Weapon tWeapon = new PlasmaCannon3UGun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;
@@ -599,7 +599,7 @@ namespace EmpyreanFrontier
                                     Weapons[i].ownerObject = this;
                                     activateOnce = true;
 
-                                    UnitGun tWeapon = new PlasmaCannon1UGun();
+                                    Weapon tWeapon = new PlasmaCannon1UGun();
                                     tWeapon.currentSystem = currentSystem;
                                     tWeapon.Initialize(game, game.Content, game.GraphicsDevice, tPosition, Vector3.Zero, id);
                                     tWeapon.position = tPosition;

@@ -110,7 +110,7 @@ namespace EmpyreanFrontier
                     {
                         // This starts the shell's default handler for the address, which normally
                         // opens the system browser.
-                        System.Diagnostics.Process.Start("http://www.studio.example");
+                        System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.studio.example") { UseShellExecute = true });
                     }
 
                     if (name == "mapAccept")
@@ -227,13 +227,13 @@ namespace EmpyreanFrontier
 
                     if (name == "hideBattleMenu")
                     {
-                        InterfaceController interface1 = controller.controllerGame.mainInterface;
+                        Interface interface1 = controller.controllerGame.mainInterface;
 
                         interface1.battleMenuHidden = true;
                     }
                     if (name == "showBattleMenu")
                     {
-                        InterfaceController interface1 = controller.controllerGame.mainInterface;
+                        Interface interface1 = controller.controllerGame.mainInterface;
 
                         interface1.battleMenuHidden = false;
                     }

@@ -10,7 +10,7 @@ namespace EmpyreanFrontier {
 	/// Options panel holding a reset-bindings button and a list of key-binding entries; the
 	/// constructor does nothing, so both start as empty defaults.
 	/// </summary>
-	public class InterfaceOptionsMenu:InterfaceObject {
+	public partial class InterfaceOptionsMenu:InterfaceObject {
 		InterfaceButton resetKeyBindings=new InterfaceButton();
 		public List<InterfaceObject> keyBindingsList=new List<InterfaceObject>();
 		public InterfaceOptionsMenu() {

@@ -679,7 +679,7 @@ namespace EmpyreanFrontier
         public List<ObjectGridQuadTree> CoordinatesInCircleQT(float circleRadius, Vector3 circleObjectCenter, List<string> inPlayers)
         {
             List<int> containers = new List<int>();
-            SolarSystemData solarSystem = gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)];
+            SolarSystem solarSystem = gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)];
             BoundingSphere range = new BoundingSphere(circleObjectCenter, circleRadius * 0.5f);
             List<ObjectGridQuadTree> containerList = new List<ObjectGridQuadTree>();
             containerList = gridQuadTree.FindContainersInRangeCircle(range, inPlayers);

@@ -732,7 +732,7 @@ namespace EmpyreanFrontier
 
                     // Fog boxes are three times the grid box scale so neighbouring fog boxes
                     // overlap.
-                    this.fogWorld = 3 * this.fogWorldScale * this.fogWorldRot * objectContainers[i].fogTranslationM;
+                    this.fogWorld = this.fogWorldScale * 3 * this.fogWorldRot * objectContainers[i].fogTranslationM;
 
                     this.instanceListFog.Add(this.fogWorld);
                     this.instanceListColorFog.Add(new Color(1f, 1f, 1f, alphaMod * 255f));

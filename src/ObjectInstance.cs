@@ -5,7 +5,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace EmpyreanFrontier
 {
-    public class ObjectInstance
+    public partial class ObjectInstance
     {
         private GameObject firstObject;
         private GameObject currentObject;
@@ -16,8 +16,6 @@ namespace EmpyreanFrontier
         public int instanceCounter = 0;
         private Microsoft.Xna.Framework.Matrix[] instanceTransforms;
         private Microsoft.Xna.Framework.Color[] colorArray;
-        private static VertexDeclaration instanceVertexDeclaration;
-        private static VertexDeclaration instanceVertexDeclaration2;
         private DynamicVertexBuffer instanceVertexBuffer;
         private DynamicVertexBuffer instanceVertexBuffer2;
         public Texture2D unionTexture;
@@ -42,10 +40,6 @@ namespace EmpyreanFrontier
         public Model fleetMCSModel;
         public Model fleetSegmentModel;
         public Model fighterModel;
-        public Vector3 diffuseLight;
-        public Vector3 ambientLight;
-        string lastTextureLoaded;
-        public float expandAmount;
 
         public void DrawModelHardwareInstancing(Model model, Matrix[] modelBones, Matrix[] instances, Color[] colorInstances, Matrix view, Matrix projection, float instanceAlpha, Texture2D texture, string inTextureName, bool reColor, Vector3 playerColor, string mName, bool useSpecular, bool isExpanded)
         {

@@ -212,7 +212,7 @@ namespace EmpyreanFrontier
             bleh = Quaternion.CreateFromAxisAngle(rotAxis, radAngle);
             // The rotation is applied twice: once as the matrix and once more through the
             // quaternion, which gives twice radAngle overall.
-            rotationM = Matrix.Transform(rotationM, bleh);
+            rotationM = rotationM * Matrix.CreateFromQuaternion(bleh);
 
 
             // The corners are already in world space around pos, and this matrix also translates

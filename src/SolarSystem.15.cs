@@ -127,7 +127,7 @@ namespace EmpyreanFrontier
 
             // Neutral players keep their own tech level. Every other faction, observers included,
             // is reset to 1.
-            foreach (Player currPlayer in game1.level1.players)
+            foreach (PlayerData currPlayer in game1.level1.players)
             {
                 if (currPlayer.factionName != "neutral")
                 {
@@ -494,7 +494,7 @@ namespace EmpyreanFrontier
             systemLight = new Vector3(.525f, .5f, .375f) * sunLightMod + new Vector3(.22f, .21f, .2f);
             systemLightA = new Vector3(.1f, .1f, .1f) * sunLightMod + new Vector3(.1f, .1f, .1f);
 
-            foreach (Player currPlayer in game1.level1.players)
+            foreach (PlayerData currPlayer in game1.level1.players)
             {
                 if (currPlayer.factionName != "neutral")
                 {

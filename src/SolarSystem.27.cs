@@ -26,14 +26,14 @@ namespace EmpyreanFrontier
             ObjectQuadTree quadTree = new ObjectQuadTree();
             // The quad trees take half extents here but full extents in SetupTree and Initialize.
             // The region therefore spans offset ±750000 on each axis.
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             ObjectGridQuadTree extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             // extraIndex must equal the position this grid gets in extraObjectGrids. The wormhole
             // code below looks regions up by that position.
             extraObjectGridQuadTree.extraIndex = 0;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             // 16 by 16 cells over 1500000 units gives cells 93750 units wide.
             extraObjectGridQuadTree.SetupTree(game1, 16, 16, width, height);
             extraObjectGridQuadTrees.Add(extraObjectGridQuadTree);
@@ -48,12 +48,12 @@ namespace EmpyreanFrontier
             width = 1600000;
             height = 800000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 1;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             // The cell counts follow the aspect ratio. 16 by 8 over 1600000 by 800000 keeps cells
             // square at 100000 units.
             extraObjectGridQuadTree.SetupTree(game1, 16, 8, width, height);
@@ -69,12 +69,12 @@ namespace EmpyreanFrontier
             width = 800000;
             height = 1600000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 2;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             // This region is tall rather than wide, so the cell counts swap to 8 by 16, again
             // giving 100000-unit square cells.
             extraObjectGridQuadTree.SetupTree(game1, 8, 16, width, height);
@@ -90,12 +90,12 @@ namespace EmpyreanFrontier
             width = 1600000;
             height = 800000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 3;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectGridQuadTree.SetupTree(game1, 16, 8, width, height);
             extraObjectGridQuadTrees.Add(extraObjectGridQuadTree);
             newExtraObjectGrid = new ObjectGrid();
@@ -109,12 +109,12 @@ namespace EmpyreanFrontier
             width = 1500000;
             height = 1500000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 4;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             // Region 4 gets no wormhole entrance below, so the path loop creates no trigger for
             // it.
             extraObjectGridQuadTree.SetupTree(game1, 16, 16, width, height);
@@ -549,12 +549,12 @@ namespace EmpyreanFrontier
             width = 1400000;
             height = 1400000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 0;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             // Region 0 gets 16 by 16 cells of 87500 units. The other three get 8 by 8 cells of
             // 175000 units.
             extraObjectGridQuadTree.SetupTree(game1, 16, 16, width, height);
@@ -570,12 +570,12 @@ namespace EmpyreanFrontier
             width = 1400000;
             height = 1400000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 1;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectGridQuadTree.SetupTree(game1, 8, 8, width, height);
             extraObjectGridQuadTrees.Add(extraObjectGridQuadTree);
             newExtraObjectGrid = new ObjectGrid();
@@ -589,12 +589,12 @@ namespace EmpyreanFrontier
             width = 1400000;
             height = 1400000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 2;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectGridQuadTree.SetupTree(game1, 8, 8, width, height);
             extraObjectGridQuadTrees.Add(extraObjectGridQuadTree);
             newExtraObjectGrid = new ObjectGrid();
@@ -608,12 +608,12 @@ namespace EmpyreanFrontier
             width = 1400000;
             height = 1400000;
             quadTree = new ObjectQuadTree();
-            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition);
+            quadTree.Init(game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectQuadTrees.Add(quadTree);
             extraObjectGridQuadTree = new ObjectGridQuadTree();
             extraObjectGridQuadTree.globalOffset = trialPosition;
             extraObjectGridQuadTree.extraIndex = 3;
-            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition);
+            extraObjectGridQuadTree.Init(game1, game1.Content, width / 2, height / 2, trialPosition, null);
             extraObjectGridQuadTree.SetupTree(game1, 8, 8, width, height);
             extraObjectGridQuadTrees.Add(extraObjectGridQuadTree);
             newExtraObjectGrid = new ObjectGrid();

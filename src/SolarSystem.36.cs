@@ -6,23 +6,11 @@ namespace EmpyreanFrontier
 {
     /// <summary>
     /// Holds one system's lighting, sun, celestial bodies and object grid. The InitCinematic
-    /// methods fill it in. systemGame, BackgroundPlane2, objectGrid and celestialBodies must
-    /// already be set, or the first access throws a NullReferenceException.
+    /// methods fill it in. systemGame must already be set, or the first access throws a
+    /// NullReferenceException (BackgroundPlane2, objectGrid and celestialBodies are created with the system).
     /// </summary>
-    public class SolarSystem
+    public partial class SolarSystem
     {
-        public float systemCloudStrength;
-        public int planetType;
-        public Game1 systemGame;
-        public Vector3 systemLight;
-        public Vector3 systemLightA;
-        public Vector3 systemCloudColor;
-        public float distanceToSun;
-        public BackgroundPlane BackgroundPlane2;
-        public List<CelestialBody> celestialBodies;
-        public ObjectGrid objectGrid;
-        public int systemWidth;
-        public SunBillboardEffect Sun;
 
         /// <summary>
         /// Builds scene two: scenery and lighting, a moon at the origin, then four upgraded player

@@ -61,7 +61,7 @@ namespace EmpyreanFrontier
                     // Ships scatter up to 10000 on X and Z around their fleet centre and stay at Y
                     // = 0.
                     Vector3 shipSpawnPos = fleetSpawnPos + new Vector3(rand.Next(-10000, 10000), 0, rand.Next(-10000, 10000));
-                    Ship newShip;
+                    Unit newShip;
                     newShip = new Cruiser1();
                     newShip.owner = "player";
                     newShip.Initialize(game1, game1.Content, game1.GraphicsDevice, shipSpawnPos, new Vector3(0, 1.57075f, 0), game1.FindNextNewIndex());
@@ -138,7 +138,7 @@ namespace EmpyreanFrontier
                 for (int x = 0; x < 5; x++)
                 {
                     Vector3 shipSpawnPos = enemyFleetSpawnPos + new Vector3(rand.Next(-10000, 10000), 0, rand.Next(-10000, 10000));
-                    Ship newShip;
+                    Unit newShip;
                     newShip = new Cruiser1();
                     newShip.owner = "enemy0";
                     newShip.Initialize(game1, game1.Content, game1.GraphicsDevice, shipSpawnPos, new Vector3(0, 1.57075f, 0), game1.FindNextNewIndex());

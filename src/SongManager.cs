@@ -1,6 +1,7 @@
 #region using
 
 using System;
+using System.IO;
 
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Content;
@@ -10,9 +11,7 @@ using Microsoft.Xna.Framework.Input;
 using CSCore.SoundOut;
 using CSCore.Streams;
 using CSCore.Codecs;
-using CSCore.Codecs.WAV;
 using CSCore;
-using CSCore.XAudio2;
 
 #endregion
 
@@ -61,9 +60,9 @@ namespace EmpyreanFrontier
         {
             mGame = game;
 
-            projectPath = Environment.CurrentDirectory;
+            projectPath = AppContext.BaseDirectory;
 
-            menuMusicPath = projectPath + "\\GameContent\\Music\\Vengeance.wma";
+            menuMusicPath = Path.Combine(projectPath, "GameContent", "Music", "Vengeance.ogg");
         }
 
         #endregion
@@ -154,73 +153,73 @@ namespace EmpyreanFrontier
 			switch (soundChoice)
 			{
 				case 0:
-				musicPath = "\\GameContent\\Music\\Collision.wma";
+				musicPath = "Collision.ogg";
 				break;
 
 				case 1:
-				musicPath = "\\GameContent\\Music\\02_Event_Horizon.wma";
+				musicPath = "02_Event_Horizon.ogg";
 				break;
 
 				case 2:
-				musicPath = "\\GameContent\\Music\\03_The_Magnetic_Fields_of_Saturn.wma";
+				musicPath = "03_The_Magnetic_Fields_of_Saturn.ogg";
 				break;
 
 				case 3:
-				musicPath = "\\GameContent\\Music\\Breaker.wma";
+				musicPath = "Breaker.ogg";
 				break;
 
 				case 4:
-				musicPath = "\\GameContent\\Music\\05_The_Lambda_Variant.wma";
+				musicPath = "05_The_Lambda_Variant.ogg";
 				break;
 
 				case 5:
-				musicPath = "\\GameContent\\Music\\06_Supernova.wma";
+				musicPath = "06_Supernova.ogg";
 				break;
 
 				case 6:
-				musicPath = "\\GameContent\\Music\\07_Space-Time_Vortex.wma";
+				musicPath = "07_Space-Time_Vortex.ogg";
 				break;
 
 				case 7:
-				musicPath = "\\GameContent\\Music\\08_Battlestations.wma";
+				musicPath = "08_Battlestations.ogg";
 				break;
 
 				case 8:
-				musicPath = "\\GameContent\\Music\\Vengeance.wma";
+				musicPath = "Vengeance.ogg";
 				break;
 
                 case 9:
-				musicPath = "\\GameContent\\Music\\08_Battlestations.wma";
+				musicPath = "08_Battlestations.ogg";
 				break;
 
                 case 10:
-				musicPath = "\\GameContent\\Music\\Breaker.wma";
+				musicPath = "Breaker.ogg";
 				break;
 
                 case 11:
-				musicPath = "\\GameContent\\Music\\Bullet_Rain.wma";
+				musicPath = "Bullet_Rain.ogg";
 				break;
 
                 case 12:
-				musicPath = "\\GameContent\\Music\\Collision.wma";
+				musicPath = "Collision.ogg";
 				break;
 
                 case 13:
-				musicPath = "\\GameContent\\Music\\Convinced.wma";
+				musicPath = "Convinced.ogg";
 				break;
 
                 case 14:
-				musicPath = "\\GameContent\\Music\\Fire_Eyes.wma";
+				musicPath = "Fire_Eyes.ogg";
 				break;
 
                 case 15:
-				musicPath = "\\GameContent\\Music\\Vengeance.wma";
+				musicPath = "Vengeance.ogg";
 				break;
 			}
 
             if (musicPath != " ")
             {
-                this.StartMusicTrack(projectPath + musicPath);
+                this.StartMusicTrack(Path.Combine(projectPath, "GameContent", "Music", musicPath));
             }
 
             // Ends any fade and restores full volume for the new track.
@@ -232,6 +231,30 @@ namespace EmpyreanFrontier
 		{
 		}
 	    }
+
+        /// <summary>
+        /// Plays the music file at musicPath from its start on the shared output, in place of the
+        /// track that was playing. The new track starts at master * music volume; Update then keeps
+        /// it at master * music * fade.
+        /// </summary>
+        public void StartMusicTrack(string musicPath)
+        {
+            soundOut.Stop();
+            if (volumeSource1 != null)
+            {
+                // Closes the previous track's file.
+                volumeSource1.Dispose();
+            }
+
+            IWaveSource waveSource = CodecFactory.Instance.GetCodec(musicPath);
+            volumeSource1 = new VolumeSource(waveSource.ToSampleSource());
+            volumeSource1.Volume = mGame.masterVolume * mGame.musicVolume;
+
+            soundOut.Initialize(volumeSource1.ToWaveSource());
+            soundOut.Play();
+
+            lastMusicPath = musicPath;
+        }
 
         #endregion
 

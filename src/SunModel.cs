@@ -21,6 +21,14 @@ namespace EmpyreanFrontier
 		public List<SunFlareData> sunFlares = new List<SunFlareData> { };
 		public int instanceCounter;
 
+		/// <summary>
+		/// planetType values for a sun; Initialize sets planetType to 0 in any case.
+		/// </summary>
+		public enum PlanetType
+		{
+			Sun = 0
+		}
+
         //hardware instancing
         static VertexDeclaration instanceVertexDeclaration = new VertexDeclaration
         (

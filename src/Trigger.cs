@@ -108,6 +108,11 @@ namespace EmpyreanFrontier
 
                 for (int i = 0; i < results.Count; i++)
                 {
+                    // A result the mission loader did not set up is set up on its first run.
+                    if (!results[i].hasInit)
+                    {
+                        results[i].Init(game);
+                    }
                     results[i].Update(game);
                 }
                 for (int i = 0; i < continuingResults.Count; i++)

@@ -52,7 +52,7 @@ namespace EmpyreanFrontier
 
             // The four numbers after the screen size are the panel's x, y, width and height as
             // fractions. 0, 0, 1, 1 covers the full back buffer.
-            imagePanel1.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.0, 0.0, 1.0, 1.0, "MM\\MenuPanelFullScreen1", null, level.levelGame.mainInterface.interfaceController);
+            imagePanel1.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.0, 0.0, 1.0, 1.0, "MM\\MenuPanelFullScreen1", null, level.levelGame.mainInterface.interfaceController);
             imagePanel1.visible = true;
             imagePanel1.hasText = true;
             imagePanel1.fontSize *= 1.75f;
@@ -70,7 +70,7 @@ namespace EmpyreanFrontier
             // This child panel passes imagePanel1 as its parent, so its fractional rectangle is
             // read against the title panel. It gets no id of its own and is drawn as part of
             // imagePanel1.interfaceObjects.
-            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.0, -0.015, 1.0, 0.2, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
+            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.0, -0.015, 1.0, 0.2, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
             imagePanel2.visible = true;
             imagePanel2.hasText = true;
             imagePanel2.fontSize *= 1.75f;
@@ -82,7 +82,7 @@ namespace EmpyreanFrontier
             imagePanel1.interfaceObjects.Add(imagePanel2);
 
             imagePanel2 = new InterfacePanel();
-            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.05, 0.2, 0.95, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
+            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.05, 0.2, 0.95, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
             imagePanel2.visible = true;
             imagePanel2.hasText = true;
             imagePanel2.fontSize *= 1.5f;
@@ -94,7 +94,7 @@ namespace EmpyreanFrontier
             imagePanel1.interfaceObjects.Add(imagePanel2);
 
             imagePanel2 = new InterfacePanel();
-            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.1, 0.3, 0.9, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
+            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.1, 0.3, 0.9, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
             imagePanel2.visible = true;
             imagePanel2.hasText = true;
             imagePanel2.fontSize *= 1.25f;
@@ -106,7 +106,7 @@ namespace EmpyreanFrontier
             imagePanel1.interfaceObjects.Add(imagePanel2);
 
             imagePanel2 = new InterfacePanel();
-            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.1, 0.4, 0.9, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
+            imagePanel2.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.1, 0.4, 0.9, 0.1, "MM\\BlankPanel", imagePanel1, level.levelGame.mainInterface.interfaceController);
             imagePanel2.visible = true;
             imagePanel2.hasText = true;
             imagePanel2.fontSize *= 1.25f;
@@ -218,7 +218,7 @@ namespace EmpyreanFrontier
 
             TriggerResultDisplayImage result2disp = new TriggerResultDisplayImage();
             InterfacePanel imagePanel3 = new InterfacePanel();
-            imagePanel3.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.05, 0.0, 0.5, 0.1, "MM\\BlankPanel", null, level.levelGame.mainInterface.interfaceController);
+            imagePanel3.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.05, 0.0, 0.5, 0.1, "MM\\BlankPanel", null, level.levelGame.mainInterface.interfaceController);
             imagePanel3.visible = true;
             imagePanel3.hasText = true;
             imagePanel3.fontSize *= 1.5f;
@@ -727,7 +727,7 @@ namespace EmpyreanFrontier
             InterfacePanel imagePanel4 = new InterfacePanel();
             // This rectangle sits at the bottom-left of the screen, 0.225 wide and 0.13 high, over
             // the Unit Commands panel that the message mentions.
-            imagePanel4.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.0, 0.87, 0.225, 0.13, "IB\\ButtonWideBrightDownL", null, level.levelGame.mainInterface.interfaceController);
+            imagePanel4.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.0, 0.87, 0.225, 0.13, "IB\\ButtonWideBrightDownL", null, level.levelGame.mainInterface.interfaceController);
             imagePanel4.visible = true;
             imagePanel4.hasText = false;
             imagePanel4.fontSize *= 1.25f;
@@ -1543,7 +1543,7 @@ namespace EmpyreanFrontier
             InterfacePanel imagePanel5 = new InterfacePanel();
             // A small square near the bottom bar, at x 0.232 and y 0.86, flashes over the ability
             // button.
-            imagePanel5.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.232, 0.86, 0.0435, 0.0775, "IB\\ButtonSquareBrightDown", null, level.levelGame.mainInterface.interfaceController);
+            imagePanel5.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.232, 0.86, 0.0435, 0.0775, "IB\\ButtonSquareBrightDown", null, level.levelGame.mainInterface.interfaceController);
             imagePanel5.visible = true;
             imagePanel5.hasText = false;
             imagePanel5.fontSize *= 1.25f;
@@ -1705,7 +1705,7 @@ namespace EmpyreanFrontier
             InterfacePanel imagePanel6 = new InterfacePanel();
             // The results panel is centred: 0.25 + 0.5 spans the middle half of the width,
             // starting 0.2 down with a height of 0.35.
-            imagePanel6.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.25, 0.2, 0.5, 0.35, "MM\\MenuPanel2WideDark", null, level.levelGame.mainInterface.interfaceController);
+            imagePanel6.Init("Game", "triggerMessage", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.25, 0.2, 0.5, 0.35, "MM\\MenuPanel2WideDark", null, level.levelGame.mainInterface.interfaceController);
             imagePanel6.visible = true;
             imagePanel6.hasText = true;
             imagePanel6.fontSize *= 1.25f;
@@ -1732,7 +1732,7 @@ namespace EmpyreanFrontier
 
             // The text panels take imagePanel6 as their parent. Their rectangles are fractions of
             // that panel, sized from the viewport rather than from the preferred back buffer.
-            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.GraphicsDevice.Viewport.Width, (double)level.levelGame.GraphicsDevice.Viewport.Height, 0.02, 0.035, 0.96, 0.15, "MM\\BlankExtraWideButtonUp", imagePanel6, level.levelGame.mainInterface.interfaceController);
+            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, level.levelGame.GraphicsDevice.Viewport.Width, level.levelGame.GraphicsDevice.Viewport.Height, 0.02, 0.035, 0.96, 0.15, "MM\\BlankExtraWideButtonUp", imagePanel6, level.levelGame.mainInterface.interfaceController);
             imagePanel7.hasText = true;
             imagePanel7.objectText = "Objectives Complete";
             imagePanel7.textColor = new Color(237, 217, 127);
@@ -1746,7 +1746,7 @@ namespace EmpyreanFrontier
 
             imagePanel7 = new InterfacePanel();
 
-            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.GraphicsDevice.Viewport.Width, (double)level.levelGame.GraphicsDevice.Viewport.Height, 0.0125, 0.185, 0.975, 0.63, "MM\\MenuPanel3", imagePanel6, level.levelGame.mainInterface.interfaceController);
+            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, level.levelGame.GraphicsDevice.Viewport.Width, level.levelGame.GraphicsDevice.Viewport.Height, 0.0125, 0.185, 0.975, 0.63, "MM\\MenuPanel3", imagePanel6, level.levelGame.mainInterface.interfaceController);
             imagePanel7.hasText = true;
             imagePanel7.objectText = "Congratulations, you have completed the tutorial.";
             imagePanel7.textColor = new Color(237, 217, 127);
@@ -1760,7 +1760,7 @@ namespace EmpyreanFrontier
 
             imagePanel7 = new InterfacePanel();
 
-            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.GraphicsDevice.Viewport.Width, (double)level.levelGame.GraphicsDevice.Viewport.Height, 0.0125, 0.035, 0.975, 0.93, "MM\\MenuPanel3", imagePanel6, level.levelGame.mainInterface.interfaceController);
+            imagePanel7.Init("", "text", level.levelGame.Content, level.levelGame.graphics, level.levelGame.GraphicsDevice.Viewport.Width, level.levelGame.GraphicsDevice.Viewport.Height, 0.0125, 0.035, 0.975, 0.93, "MM\\MenuPanel3", imagePanel6, level.levelGame.mainInterface.interfaceController);
             imagePanel7.hasText = true;
             imagePanel7.objectText = " ";
             imagePanel7.textColor = new Color(237, 217, 127);
@@ -1776,7 +1776,7 @@ namespace EmpyreanFrontier
 
             // The Continue button gets an id and is registered in TriggerInterfaceObjects, and is
             // also added as a child of the results panel.
-            imagePanel8.Init("Game", "skipButton", level.levelGame.Content, level.levelGame.graphics, (double)level.levelGame.graphics.PreferredBackBufferWidth, (double)level.levelGame.graphics.PreferredBackBufferHeight, 0.81, 0.81, 0.175, 0.15, "MM\\BlankWideButtonUp", imagePanel6, level.levelGame.mainInterface.interfaceController);
+            imagePanel8.Init("Game", "skipButton", level.levelGame.Content, level.levelGame.graphics, level.levelGame.graphics.PreferredBackBufferWidth, level.levelGame.graphics.PreferredBackBufferHeight, 0.81, 0.81, 0.175, 0.15, "MM\\BlankWideButtonUp", imagePanel6, level.levelGame.mainInterface.interfaceController);
             imagePanel8.InitButton("MM\\BlankWideButtonDown", level.levelGame.Content);
             imagePanel8.visible = true;
             imagePanel8.hasText = true;

@@ -6,7 +6,7 @@ using Microsoft.Xna.Framework.Graphics;
 
 namespace EmpyreanFrontier
 {
-    public class Unit : GameObject
+    public partial class Unit : GameObject
     {
         #region Properties
         public float buildingBuildSpeed = 1f;
@@ -21,12 +21,6 @@ namespace EmpyreanFrontier
         public bool isPlayer = true;
 
         public bool canMove = true;
-
-        public bool rotatedTowardsTarget = false;
-
-        public bool plasmaUpgraded = false;
-        public bool armorUpgraded = false;
-        public bool rangeUpgraded = false;
         #endregion
 
         #region Constructors

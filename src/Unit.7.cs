@@ -13,10 +13,8 @@ namespace EmpyreanFrontier
     /// buffs when two objects touch. Every order added here carries the other object's id in
     /// ignoreIDs, so the pair is not handled again while that order is active.
     /// </summary>
-    public class Unit : GameObject
+    public partial class Unit : GameObject
     {
-        public Random unitRand;
-
         /// <summary>
         /// Applies a push effect to a unit that is pushed by a moving unit.
         /// </summary>

@@ -47,5 +47,18 @@ namespace EmpyreanFrontier
         /// </summary>
         public float multiplierVSFighters = 1.0f; //ships that multiply the damage against fighters
         public float multiplierVSFrigates = 1.0f; //ships that multiply the damage against frigates
+
+        /// <summary>
+        /// Module numbers for CampaignUnitUpgrade.upgradeType on defense platforms and uCruiser1,
+        /// the same numbers as CampaignUpgradeType (upgradeWith in GameObject.UpgradeWeaponNode).
+        /// </summary>
+        public enum unitUpgradeType
+        {
+            armor = 1,
+            weapons = 2,
+            engineer = 3,
+            baseSpeed = 4,
+            mining = 7
+        }
     }
 }

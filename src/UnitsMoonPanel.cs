@@ -49,7 +49,7 @@ namespace EmpyreanFrontier
 				interfaceUnitInfoPanel.fontSize *= 0.975f;
 				interfaceUnitInfoPanel.objectText = "Commerce Rating";
 				interfaceUnitInfoPanel.textCentered = false;
-				interfaceUnitInfoPanel.textColor = new Color(237, 217, 127, byte.MaxValue);
+				interfaceUnitInfoPanel.textColor = new Color(237, 217, 127, 255);
 				interfaceUnitButton.mouseOverInfo.interfaceObjects.Add(interfaceUnitInfoPanel);
 				interfaceUnitInfoPanel = new InterfaceUnitInfoPanel();
 				interfaceUnitInfoPanel.Init("Game", "commerceIncomePanel", content, GraphicsDevice, Sw, Sh, 0.05, 0.5, 0.9, 0.7, "MM\\BlankPanel", interfaceUnitButton.mouseOverInfo, currentController);
@@ -103,7 +103,7 @@ namespace EmpyreanFrontier
 				interfaceUnitInfoPanel2.fontSize *= 0.975f;
 				interfaceUnitInfoPanel2.objectText = "Atmosphere Strength";
 				interfaceUnitInfoPanel2.textCentered = false;
-				interfaceUnitInfoPanel2.textColor = new Color(237, 217, 127, byte.MaxValue);
+				interfaceUnitInfoPanel2.textColor = new Color(237, 217, 127, 255);
 				interfaceUnitButton2.mouseOverInfo.interfaceObjects.Add(interfaceUnitInfoPanel2);
 				interfaceUnitInfoPanel2 = new InterfaceUnitInfoPanel();
 				interfaceUnitInfoPanel2.Init("Game", "commerceIncomePanel", content, GraphicsDevice, Sw, Sh, 0.05, 0.5, 0.9, 0.7, "MM\\BlankPanel", interfaceUnitButton2.mouseOverInfo, currentController);
@@ -140,7 +140,7 @@ namespace EmpyreanFrontier
 			interfacePanel6.fontSize *= 1.2f;
 			interfacePanel6.textCentered = true;
 			interfacePanel6.textCenteredVert = true;
-			interfacePanel6.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel6.textColor = new Color(237, 217, 127, 255);
 			interfacePanel6.objectText = "Moon";
 			interfacePanel6.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel6);
@@ -151,7 +151,7 @@ namespace EmpyreanFrontier
 			interfacePanel6.fontSize *= 0.95f;
 			interfacePanel6.textCentered = false;
 			interfacePanel6.textCenteredVert = true;
-			interfacePanel6.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel6.textColor = new Color(237, 217, 127, 255);
 			interfacePanel6.objectText = "Owner:";
 			interfacePanel6.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel6);
@@ -174,7 +174,7 @@ namespace EmpyreanFrontier
 			interfacePanel7.fontSize *= 0.75f;
 			interfacePanel7.textCentered = false;
 			interfacePanel7.textCenteredVert = true;
-			interfacePanel7.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel7.textColor = new Color(237, 217, 127, 255);
 			interfacePanel7.objectText = "Commerce Rating";
 			interfacePanel7.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel7);
@@ -195,7 +195,7 @@ namespace EmpyreanFrontier
 			interfacePanel7.fontSize *= 0.75f;
 			interfacePanel7.textCentered = false;
 			interfacePanel7.textCenteredVert = true;
-			interfacePanel7.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel7.textColor = new Color(237, 217, 127, 255);
 			interfacePanel7.objectText = "Credits / Minute";
 			interfacePanel7.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel7);
@@ -216,7 +216,7 @@ namespace EmpyreanFrontier
 			interfacePanel7.fontSize *= 0.75f;
 			interfacePanel7.textCentered = false;
 			interfacePanel7.textCenteredVert = true;
-			interfacePanel7.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel7.textColor = new Color(237, 217, 127, 255);
 			interfacePanel7.objectText = "Atmosphere Strength";
 			interfacePanel7.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel7);
@@ -239,7 +239,7 @@ namespace EmpyreanFrontier
 			interfacePanel7.fontSize *= 0.75f;
 			interfacePanel7.textCentered = false;
 			interfacePanel7.textCenteredVert = true;
-			interfacePanel7.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel7.textColor = new Color(237, 217, 127, 255);
 			interfacePanel7.objectText = "Efficiency Bonus";
 			interfacePanel7.fontType = 2;
 			this.interfaceObjects.Add(interfacePanel7);
@@ -267,7 +267,7 @@ namespace EmpyreanFrontier
 			interfacePanel8.fontSize *= 1f;
 			interfacePanel8.textCentered = true;
 			interfacePanel8.textCenteredVert = true;
-			interfacePanel8.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel8.textColor = new Color(237, 217, 127, 255);
 			interfacePanel8.objectText = "Colony Modules";
 			this.interfaceObjects.Add(interfacePanel8);
 			InterfacePanel interfacePanel9 = new InterfacePanel();
@@ -277,7 +277,7 @@ namespace EmpyreanFrontier
 			interfacePanel9.fontSize *= 1f;
 			interfacePanel9.textCentered = true;
 			interfacePanel9.textCenteredVert = true;
-			interfacePanel9.textColor = new Color(237, 217, 127, byte.MaxValue);
+			interfacePanel9.textColor = new Color(237, 217, 127, 255);
 			interfacePanel9.objectText = "Trade Routes";
 			this.interfaceObjects.Add(interfacePanel9);
 			InterfaceTabPanel interfaceTabPanel = new InterfaceTabPanel();

@@ -13,7 +13,7 @@ namespace EmpyreanFrontier
     /// Selection panel fields; the scroll panels, the enemy panel and the switch buttons are only
     /// created here and are not wired into any layout.
     /// </summary>
-    public class UnitsPanel : InterfaceObject
+    public partial class UnitsPanel : InterfaceObject
     {
         /// <summary>
         /// This override draws nothing, so this panel adds no per-frame drawing of its own.

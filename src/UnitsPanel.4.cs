@@ -8,9 +8,8 @@ using Microsoft.Xna.Framework.Content;
 
 namespace EmpyreanFrontier
 {
-    public class UnitsPanel : InterfaceObject
+    public partial class UnitsPanel : InterfaceObject
     {
-        InterfaceScrollPanel unitsScrollPanel;
 
 
         /// <summary>

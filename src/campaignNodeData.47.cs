@@ -177,7 +177,7 @@ namespace EmpyreanFrontier
                                 CampaignDialogueData newResult = new CampaignDialogueData();
                                 // The first result screen is filled from the shared
                                 // "battleResults1" dialogue; the "Empty sector" screen follows it.
-                                newResult.InitDialogue(inGame, inSeed, "battleResults1");
+                                newResult.InitDialogue(inGame, inSeed, "battleResults1", 0);
                                 newOutcome.resultDialogueData.Add(newResult);
                             }
                             {
@@ -202,7 +202,7 @@ namespace EmpyreanFrontier
                             newOutcome.reconDescription = "Empty sector";
                             {
                                 CampaignDialogueData newResult = new CampaignDialogueData();
-                                newResult.InitDialogue(inGame, inSeed, "battleResults1");
+                                newResult.InitDialogue(inGame, inSeed, "battleResults1", 0);
                                 newOutcome.resultDialogueData.Add(newResult);
                             }
                             {
@@ -596,7 +596,7 @@ namespace EmpyreanFrontier
                     // Screen 3 holds the shared "battleResults1" dialogue. It is appended last so
                     // that it does not shift screens 0 to 2.
                     CampaignDialogueData newDialogueStep = new CampaignDialogueData();
-                    newDialogueStep.InitDialogue(inGame, inSeed, "battleResults1");
+                    newDialogueStep.InitDialogue(inGame, inSeed, "battleResults1", 0);
                     dialogueScreens.Add(newDialogueStep);
                 }
                 // setup triggers

@@ -1,0 +1,45 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace EmpyreanFrontier
+{
+    /// <summary>
+    /// Satisfied once none of the units in selectedIDs is left alive. The ids come from the
+    /// mission loader or, with updateSelectedIDs, from triggerUpdateSelectedIDs; ids already
+    /// picked stay in the list, so every unit ever picked must be gone. Nothing picked yet keeps
+    /// the condition waiting.
+    /// </summary>
+    [Serializable]
+    public class TriggerConditionUnitsDestroyed : TriggerCondition
+    {
+        public bool updateSelectedIDs;
+        public TriggerUpdateSelectedIDs triggerUpdateSelectedIDs = new TriggerUpdateSelectedIDs();
+
+        public override void Update(Game1 game)
+        {
+            if (state != "satisfied")
+            {
+                if (updateSelectedIDs)
+                {
+                    triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
+                    selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
+                }
+                bool anyAlive = false;
+                for (int i = 0; i < selectedIDs.Count; i++)
+                {
+                    int index = game.FindObjectWithIndex(selectedIDs[i]);
+                    if (index != -1 && game.ActiveObjects[index].currentHealth > 0)
+                    {
+                        anyAlive = true;
+                    }
+                }
+                if (selectedIDs.Count > 0 && !anyAlive)
+                {
+                    satisfied = true;
+                    state = "satisfied";
+                }
+            }
+        }
+    }
+}

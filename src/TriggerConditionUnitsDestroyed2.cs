@@ -1,0 +1,65 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace EmpyreanFrontier
+{
+    /// <summary>
+    /// Like TriggerConditionUnitsDestroyed, but each picked unit that dies fires the results in
+    /// conditionResults once (for example spawning a wave). Satisfied when all picked units are
+    /// gone. With causeExplosion false the picked units die without an explosion.
+    /// </summary>
+    [Serializable]
+    public class TriggerConditionUnitsDestroyed2 : TriggerCondition
+    {
+        public bool causeExplosion = true;
+        public List<TriggerResult> conditionResults = new List<TriggerResult>();
+        public List<int> destroyedIDs = new List<int>();
+        public bool updateSelectedIDs;
+        public bool updateSelectedIDsOnce;
+        public bool hasUpdatedSelectedIDs;
+        public TriggerUpdateSelectedIDs triggerUpdateSelectedIDs = new TriggerUpdateSelectedIDs();
+
+        public override void Update(Game1 game)
+        {
+            if (state != "satisfied")
+            {
+                // With updateSelectedIDsOnce the units are picked on the first Update only.
+                if (updateSelectedIDs && (!updateSelectedIDsOnce || !hasUpdatedSelectedIDs))
+                {
+                    triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
+                    selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
+                    hasUpdatedSelectedIDs = true;
+                }
+                bool anyAlive = false;
+                for (int i = 0; i < selectedIDs.Count; i++)
+                {
+                    int index = game.FindObjectWithIndex(selectedIDs[i]);
+                    if (index != -1 && game.ActiveObjects[index].currentHealth > 0)
+                    {
+                        anyAlive = true;
+                        if (!causeExplosion)
+                        {
+                            game.ActiveObjects[index].causeExplosion = false;
+                        }
+                    }
+                    else if (!destroyedIDs.Contains(selectedIDs[i]))
+                    {
+                        destroyedIDs.Add(selectedIDs[i]);
+                        for (int j = 0; j < conditionResults.Count; j++)
+                        {
+                            conditionResults[j].state = "unsatisfied";
+                            conditionResults[j].finished = false;
+                            conditionResults[j].Update(game);
+                        }
+                    }
+                }
+                if (selectedIDs.Count > 0 && !anyAlive)
+                {
+                    satisfied = true;
+                    state = "satisfied";
+                }
+            }
+        }
+    }
+}

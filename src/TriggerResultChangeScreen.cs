@@ -1,0 +1,36 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace EmpyreanFrontier
+{
+    /// <summary>
+    /// Leaves the mission for screen nextScreen (for example the tutorial menu). With exitToMain
+    /// the match is also shut down and the game reset, as the pause menu's Quit does.
+    /// </summary>
+    [Serializable]
+    public class TriggerResultChangeScreen : TriggerResult
+    {
+        public int nextScreen = 1;
+        public bool exitToMain;
+
+        public override void Init(Game1 game)
+        {
+            base.Init(game);
+        }
+        public override void Update(Game1 game)
+        {
+            if (state != "satisfied")
+            {
+                state = "satisfied";
+                finished = true;
+                if (exitToMain)
+                {
+                    game.exitToMain = true;
+                }
+                game.mainInterface.ChangeScreen(nextScreen);
+            }
+            base.Update(game);
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace EmpyreanFrontier
+{
+    [Serializable]
+    public class TriggerResultDisplayLineMarker : TriggerResult
+    {
+        public int markerID = -1;
+        public Vector3 point1 = new Vector3(0, 0, 0);
+        public Vector3 point2 = new Vector3(0, 0, 0);
+
+        public override void Init(Game1 game)
+        {
+            base.Init(game);
+        }
+        public override void Update(Game1 game)
+        {
+            base.Update(game);
+        }
+    }
+}
