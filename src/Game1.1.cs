@@ -279,7 +279,7 @@ namespace EmpyreanFrontier
 
         #region Saved data
         public SaveSettingsData gameSettings;
-        public string gameVersionString = "";
+        public string gameVersionString = "1.1";
         public bool isFirstLaunchAfterUpdate;
         public bool isFirstLaunchAfterUpdate2;
         public CampaignData campaignData;

@@ -125,7 +125,6 @@ namespace EmpyreanFrontier
             float elapsed = (float)gameTime.ElapsedGameTime.TotalMilliseconds;
 
             lastPosition = position;
-            bool zzTest = visible;
 
             if (followsUnit)
             {
