@@ -127,6 +127,7 @@ namespace EmpyreanFrontier
                 //if the player wants this game to be windowed, do not allow the game to resize
                 if (!gameSettings.windowed)
                 {
+                    this.Window.AllowUserResizing = false;
                     this.Window.IsBorderless = true;
                 }
                 else//player wants window resizable
@@ -244,6 +245,12 @@ namespace EmpyreanFrontier
 
             //set up render target for ambient effect
             //needed to create a luminescent blur effect
+            // MonoGame frees a render target on the game's thread, so one left to the finalizer
+            // blocks GC.WaitForPendingFinalizers; the old one is disposed before it is replaced.
+            if (renderTarget != null)
+            {
+                renderTarget.Dispose();
+            }
             renderTarget = new RenderTarget2D(GraphicsDevice, GraphicsDevice.PresentationParameters.BackBufferWidth,
                                                 GraphicsDevice.PresentationParameters.BackBufferHeight, false,
                                                 GraphicsDevice.PresentationParameters.BackBufferFormat,
@@ -403,6 +410,7 @@ namespace EmpyreanFrontier
                 //if the player wants this game to be windowed, do not allow the game to resize
                 if (!gameSettings.windowed)
                 {
+                    this.Window.AllowUserResizing = false;
                     this.Window.IsBorderless = true;
                 }
                 else//player wants window resizable
@@ -497,6 +505,12 @@ namespace EmpyreanFrontier
 
             //set up render target for ambient effect
             //needed to create a luminescent blur effect
+            // MonoGame frees a render target on the game's thread, so one left to the finalizer
+            // blocks GC.WaitForPendingFinalizers; the old one is disposed before it is replaced.
+            if (renderTarget != null)
+            {
+                renderTarget.Dispose();
+            }
             renderTarget = new RenderTarget2D(GraphicsDevice, GraphicsDevice.PresentationParameters.BackBufferWidth,
                                                 GraphicsDevice.PresentationParameters.BackBufferHeight, false,
                                                 GraphicsDevice.PresentationParameters.BackBufferFormat,

@@ -381,6 +381,12 @@ namespace EmpyreanFrontier
 
             // The off-screen target matches the back buffer's size and format, with no mipmaps and
             // a 24-bit depth buffer. It must be recreated if the back buffer is resized.
+            // MonoGame frees a render target on the game's thread, so one left to the finalizer
+            // blocks GC.WaitForPendingFinalizers; the old one is disposed before it is replaced.
+            if (renderTarget != null)
+            {
+                renderTarget.Dispose();
+            }
             renderTarget = new RenderTarget2D(base.GraphicsDevice, 
                 graphics.GraphicsDevice.PresentationParameters.BackBufferWidth,
                 graphics.GraphicsDevice.PresentationParameters.BackBufferHeight,

@@ -113,6 +113,7 @@ namespace EmpyreanFrontier
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("laserBolt1RedTrail", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("plasmaBall", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("hangarDrone", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
+            gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("repairDrone", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("assaultDrone", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("wavePulse", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);
             gridGame.level1.objectGridResources.projectileInstance.DrawEveryInstanceOfProjectile("wavePulse2", gridGame.CurrentlyVisibleProjectiles, gridGame, gameTime, gridGame.GraphicsDevice, View, Projection);

@@ -219,7 +219,7 @@ namespace EmpyreanFrontier
 
             // These types are solid craft or missiles, so they are drawn opaque and write depth
             // like normal models.
-            if (type == "hangarDrone" || type == "assaultDrone" || type == "superMissileC" || type == "clusterMissileS1" || type == "superMissileF")
+            if (type == "hangarDrone" || type == "repairDrone" || type == "assaultDrone" || type == "superMissileC" || type == "clusterMissileS1" || type == "superMissileF")
             {
                 graphicsDevice.BlendState = BlendState.Opaque;
                 depthStencilState = DepthStencilState.Default;
@@ -297,7 +297,7 @@ namespace EmpyreanFrontier
                             newAlpha = newAlpha * projectileList[i].projectileAlphaMultiplier;
                             colorArray[instanceCounter] = new Color(255, 255, 255, newAlpha);
                         }
-                        else if (type == "hangarDrone" || type == "assaultDrone" || type == "superMissileC" || type == "clusterMissileS1" ||type == "superMissileF")
+                        else if (type == "hangarDrone" || type == "repairDrone" || type == "assaultDrone" || type == "superMissileC" || type == "clusterMissileS1" ||type == "superMissileF")
                         {
                             colorArray[instanceCounter] = new Color(
                                 255,

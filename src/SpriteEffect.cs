@@ -68,6 +68,11 @@ namespace EmpyreanFrontier
         public bool alsoFollowsUnitWeapon = false;
         public int weaponIndexToFollow = 0;
         public bool timeBasedOnUnitProductionBar = false;
+        /// <summary>
+        /// The queue entry whose build bar drives this effect; the effect ends when that entry
+        /// leaves the head of the queue.
+        /// </summary>
+        public UnitQueueObject followedQueueObject;
 
         public bool moveWhileNotExploded = false;
         public bool spins = false;
@@ -88,11 +93,6 @@ namespace EmpyreanFrontier
             this.game = game;
             goContent = content;
             goGraphics = gDevice;
-
-            if (currentSystem == null)
-            {
-                currentSystem = new SolarSystem();
-            }
 
             isSpriteEffect = true;
             id = objectID;
@@ -143,9 +143,13 @@ namespace EmpyreanFrontier
                 }
                 if (timeBasedOnUnitProductionBar)
                 {
-                    // Life follows the build bar of the unit at the head of the queue, and the
-                    // effect ends when the queue is empty.
-                    if (followed.buildingQueue.Count == 0)
+                    // Life follows the build bar of the unit at the head of the queue. The effect
+                    // ends when that unit is done, because the next unit gets its own effects.
+                    if (followed.buildingQueue.Count > 0 && followedQueueObject == null)
+                    {
+                        followedQueueObject = followed.buildingQueue[0];
+                    }
+                    if (followed.buildingQueue.Count == 0 || followed.buildingQueue[0] != followedQueueObject)
                     {
                         currentLife = lifespan;
                         return;

@@ -83,6 +83,11 @@ namespace EmpyreanFrontier
                     size = 10;
                 }
             }
+            else
+            {
+                // Between shots (also after the module cancels one) the rail holds a missile.
+                size = 10;
+            }
 
             base.Update(gameTime);
         }

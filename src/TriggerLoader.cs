@@ -78,9 +78,7 @@ namespace EmpyreanFrontier
                             || level.triggers[i].results[j].type == "displayMessage"
                             || level.triggers[i].results[j].type == "displayMessagePanel"
                             || level.triggers[i].results[j].type == "fadeScreen"
-                            || level.triggers[i].results[j].type == "dDisplayBossHP"
-                            || level.triggers[i].results[j].type == "displayLineMarker"
-                            || level.triggers[i].results[j].type == "drawMiniMapLine")
+                            || level.triggers[i].results[j].type == "dDisplayBossHP")
                         {
                             level.triggers[i].results[j].Init(game);
                         }

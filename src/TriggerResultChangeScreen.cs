@@ -5,8 +5,9 @@ using Microsoft.Xna.Framework;
 namespace EmpyreanFrontier
 {
     /// <summary>
-    /// Leaves the mission for screen nextScreen (for example the tutorial menu). With exitToMain
-    /// the match is also shut down and the game reset, as the pause menu's Quit does.
+    /// Leaves the mission for screen nextScreen (for example the tutorial menu), resetting the
+    /// level state. With exitToMain the whole game is reset instead, as the pause menu's Quit
+    /// does.
     /// </summary>
     [Serializable]
     public class TriggerResultChangeScreen : TriggerResult
@@ -27,6 +28,12 @@ namespace EmpyreanFrontier
                 if (exitToMain)
                 {
                     game.exitToMain = true;
+                }
+                else
+                {
+                    // Leaving the level: gamestate goes back to 0, so the next "Game" screen
+                    // builds a new level.
+                    game.ResetGamePartial();
                 }
                 game.mainInterface.ChangeScreen(nextScreen);
             }

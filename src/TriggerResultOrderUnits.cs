@@ -6,7 +6,7 @@ namespace EmpyreanFrontier
 {
     /// <summary>
     /// Gives the units in selectedIDs an order, like the player's orders: "move" or "attackMove"
-    /// to destination, "attackNearest" at the nearest unit of enemyType, "formation" onto
+    /// to destination, "stop", "attackNearest" at the nearest unit of enemyType, "formation" onto
     /// formationNodes, "rotate" towards rotationTarget, "patrol" round patrolPoints (kept up while
     /// the trigger runs) and "towerDefensePath" along the tower defense path of the trigger
     /// pathName.
@@ -130,6 +130,10 @@ namespace EmpyreanFrontier
                                 order.rotationTarget = unit.position + new Vector3((float)Math.Cos(angle), 0, (float)Math.Sin(angle)) * 100000;
                             }
                             unit.moveOrders.Add(order);
+                        }
+                        else if (orderType == "stop")
+                        {
+                            unit.moveOrders.Clear();
                         }
                         else if (orderType == "towerDefensePath")
                         {

@@ -4,6 +4,13 @@ using Microsoft.Xna.Framework;
 
 namespace EmpyreanFrontier
 {
+    /// <summary>
+    /// Makes the flagship ability modules in selectedIDs use their ability: abilityType picks
+    /// what a fighter bay launches, abilityTypeString a named barrage (for example proximity
+    /// mines). The target is the module itself (targetSelf) or position, moved at random by up to
+    /// randomPositionRange, or the strongest group of targetPlayers above targetGroupThreshold.
+    /// With displayAreaCircle a warning circle marks the target first.
+    /// </summary>
     [Serializable]
     public class TriggerResultUseFAbility : TriggerResult
     {
@@ -35,6 +42,65 @@ namespace EmpyreanFrontier
         }
         public override void Update(Game1 game)
         {
+            if (state != "satisfied")
+            {
+                if (updateSelectedIDs)
+                {
+                    triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
+                    selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
+                }
+                Random rand = new Random(game.RandomSeed());
+                for (int i = 0; i < selectedIDs.Count; i++)
+                {
+                    int index = game.FindObjectWithIndex(selectedIDs[i]);
+                    if (index == -1)
+                    {
+                        continue;
+                    }
+                    GameObject module = game.ActiveObjects[index];
+                    Vector3 target = position;
+                    if (targetSelf)
+                    {
+                        target = module.position;
+                    }
+                    if (targetNearestSignificantGroup)
+                    {
+                        target = TriggerResultFireSW.FindSignificantGroup(game, module, targetPlayers, targetGroupThreshold, true, target);
+                    }
+                    if (randomPositionRange > 0)
+                    {
+                        target += new Vector3((float)(rand.NextDouble() * 2 - 1) * randomPositionRange, 0, (float)(rand.NextDouble() * 2 - 1) * randomPositionRange);
+                    }
+                    module.abilityModuleType = abilityType;
+                    if (abilityTypeString != "null")
+                    {
+                        module.typeOfAbilitySelected = abilityTypeString;
+                    }
+                    module.groundTargetPosition = target;
+                    for (int j = 0; j < module.Weapons.Count; j++)
+                    {
+                        module.Weapons[j].groundTargetPosition = target;
+                    }
+                    // As the ability button does: the module charges, then fires.
+                    module.abilityModuleChargeTimer = module.abilityModuleChargeTimerMax;
+                    if (hasCustomChargeTimer)
+                    {
+                        module.abilityModuleChargeTimer = abilityModuleChargeTimer;
+                    }
+                    module.abilityModuleFiringTimer = module.abilityModuleFiringTimerMax;
+                    module.superWeaponToldToFire = true;
+                    if (displayAreaCircle)
+                    {
+                        int followID = -1;
+                        if (markerFollowsUnit)
+                        {
+                            followID = module.id;
+                        }
+                        TriggerResultSpawnEffect.AddAreaCircle(game, module.currentSystem, target, areaCircleRadius, areaCircleTimer, growthTime, fadeOutTime, markerColor, 1, followID, hasFollowTimeLimit, followTimeLimit);
+                    }
+                }
+                state = "satisfied";
+            }
             base.Update(game);
         }
     }

@@ -84,7 +84,8 @@ def texture(name, size=16):
 
 
 # ---------------------------------------------------------------- SpriteFont
-# A plain 5x7 pixel font for chars 32-126: 7 rows per char, 5 bits per row (0x10 = left column).
+# A plain 5x7 pixel font for chars 32-126: 7 rows per char (9 for g j p q y, which go 2 rows below the
+# base line), 5 bits per row (0x10 = left column).
 FONT = """
 00 00 00 00 00 00 00|04 04 04 04 04 00 04|0A 0A 00 00 00 00 00|0A 0A 1F 0A 1F 0A 0A
 04 0F 14 0E 05 1E 04|18 19 02 04 08 13 03|0C 12 14 08 15 12 0D|04 04 00 00 00 00 00
@@ -103,25 +104,25 @@ FONT = """
 11 11 0A 04 0A 11 11|11 11 11 0A 04 04 04|1F 01 02 04 08 10 1F|0E 08 08 08 08 08 0E
 00 10 08 04 02 01 00|0E 02 02 02 02 02 0E|04 0A 11 00 00 00 00|00 00 00 00 00 00 1F
 08 04 02 00 00 00 00|00 00 0E 01 0F 11 0F|10 10 16 19 11 11 1E|00 00 0E 10 10 11 0E
-01 01 0D 13 11 11 0F|00 00 0E 11 1F 10 0E|06 09 08 1C 08 08 08|00 0F 11 11 0F 01 0E
-10 10 16 19 11 11 11|04 00 0C 04 04 04 0E|02 00 06 02 02 12 0C|10 10 12 14 18 14 12
+01 01 0D 13 11 11 0F|00 00 0E 11 1F 10 0E|06 09 08 1C 08 08 08|00 00 0F 11 11 11 0F 01 0E
+10 10 16 19 11 11 11|04 00 0C 04 04 04 0E|02 00 06 02 02 02 02 12 0C|10 10 12 14 18 14 12
 0C 04 04 04 04 04 0E|00 00 1A 15 15 11 11|00 00 16 19 11 11 11|00 00 0E 11 11 11 0E
-00 00 1E 11 1E 10 10|00 00 0F 11 0F 01 01|00 00 16 19 10 10 10|00 00 0E 10 0E 01 1E
+00 00 1E 11 11 11 1E 10 10|00 00 0F 11 11 11 0F 01 01|00 00 16 19 10 10 10|00 00 0E 10 0E 01 1E
 08 08 1C 08 08 09 06|00 00 11 11 11 13 0D|00 00 11 11 11 0A 04|00 00 11 11 15 15 0A
-00 00 11 0A 04 0A 11|00 00 11 11 0F 01 0E|00 00 1F 02 04 08 1F|02 04 04 08 04 04 02
+00 00 11 0A 04 0A 11|00 00 11 11 11 11 0F 01 0E|00 00 1F 02 04 08 1F|02 04 04 08 04 04 02
 04 04 04 04 04 04 04|08 04 04 02 04 04 08|00 00 08 15 02 00 00
 """
-GLYPHS = [[int(b, 16) for b in g.split()] for g in FONT.replace('\n', '|').split('|') if g.strip()]
+GLYPHS = [([int(b, 16) for b in g.split()] + [0, 0])[:9] for g in FONT.replace('\n', '|').split('|') if g.strip()]
 assert len(GLYPHS) == 95
 
 # Pixel scale of the 5x7 font. The game draws text scaled down by about 0.3-0.6 (e.g. InterfaceObject:
-# fontSize * 0.5 / 1920 * viewport width), so the fonts are big: 30x42 glyphs, line spacing 54.
+# fontSize * 0.5 / 1920 * viewport width), so the fonts are big: 30x42 glyphs (54 with descenders), line spacing 60.
 FONT_SCALE = 6
 
 
 def sprite_font(name):
     s = FONT_SCALE
-    cell_w, cell_h = 6 * s, 9 * s          # 5x7 glyph, 1 column gap, 1 row above and below
+    cell_w, cell_h = 6 * s, 10 * s         # 5x9 glyph, 1 column gap, 1 row above
     cols = 16
     rows = (len(GLYPHS) + cols - 1) // cols
     width, height = cols * cell_w, rows * cell_h
