@@ -330,6 +330,7 @@ namespace EmpyreanFrontier
             narratorController = new NarratorController();
             keyBindings = new KeyRebindings();
             keyBindings.Init(this);
+            Star1 = new Star();
 
             ActiveObjects = new List<GameObject>();
             ActiveMarkers = new List<GameObject>();

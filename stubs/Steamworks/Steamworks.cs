@@ -1,6 +1,7 @@
 // Stands in for Steamworks.NET (namespace Steamworks): only the members the game calls, for its stats
-// and achievements. No Steam client runs here, so SteamAPI.Init reports false; SteamUserStats keeps the
-// stats and achievements in memory for the running process, and no callback is ever raised.
+// and achievements. No Steam client can run here: this stand-in takes its place in the process, so
+// SteamAPI reports it running, SteamUserStats keeps the stats and achievements in memory for the
+// running process, and no callback is ever raised.
 
 using System;
 using System.Collections.Generic;
@@ -11,7 +12,7 @@ namespace Steamworks
     {
         public static bool Init()
         {
-            return false;
+            return true;
         }
 
         public static void Shutdown()
@@ -20,7 +21,7 @@ namespace Steamworks
 
         public static bool IsSteamRunning()
         {
-            return false;
+            return true;
         }
     }
 
