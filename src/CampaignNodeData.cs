@@ -43,9 +43,9 @@ namespace EmpyreanFrontier
 
         public System.String owner;
 
-        public System.Int32 levelQuadWidth;
+        public System.Int32 levelQuadWidth = 32;
 
-        public System.Int32 levelQuadLength;
+        public System.Int32 levelQuadLength = 32;
 
         public System.String chosenLevelType;
         public System.Boolean allowFighters;

@@ -37,7 +37,7 @@ namespace EmpyreanFrontier
         public bool startInFleetPortal = false;
         public float timeToExitPortal = 0f;
         public int partOfWave = 1;
-        public int portalToStartIn = 1;
+        public int portalToStartIn = 0;
         public bool hasSpecialStartPos = false;
         public Vector3 specialStartPos = new Vector3(0f, 0f, 0f);
         public bool hasSpecialStartRot = false;

@@ -6,7 +6,6 @@ using System.Threading;
 using Steamworks;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
@@ -354,8 +353,9 @@ namespace EmpyreanFrontier
             selectedEnemyObjects = new List<int>();
             objectSelected = -1;
 
-            // A plain collection once a minute and a full one every five minutes of game time,
-            // and one after every hundred destroyed objects.
+            // The limits of the forced collections in Update and UpdateGameStuff (the source holds
+            // no values for them; left at 0 a collection would run every frame): a plain one once a
+            // minute and a full one every five minutes of game time, and one per hundred kills.
             maxGarbageCounter = 100;
             maxGarbageCounterTime = 60f;
             maxGarbageCounterTime2 = 300f;

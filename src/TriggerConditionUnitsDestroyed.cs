@@ -6,9 +6,8 @@ namespace EmpyreanFrontier
 {
     /// <summary>
     /// Satisfied once none of the units in selectedIDs is left alive. The ids come from the
-    /// mission loader or, with updateSelectedIDs, from triggerUpdateSelectedIDs; ids already
-    /// picked stay in the list, so every unit ever picked must be gone. Nothing picked yet keeps
-    /// the condition waiting.
+    /// mission loader or, with updateSelectedIDs, are picked afresh by triggerUpdateSelectedIDs on
+    /// every update, so the condition holds once no unit matching it is left.
     /// </summary>
     [Serializable]
     public class TriggerConditionUnitsDestroyed : TriggerCondition
@@ -22,6 +21,7 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs)
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                 }
@@ -34,7 +34,7 @@ namespace EmpyreanFrontier
                         anyAlive = true;
                     }
                 }
-                if (selectedIDs.Count > 0 && !anyAlive)
+                if (!anyAlive)
                 {
                     satisfied = true;
                     state = "satisfied";

@@ -27,8 +27,16 @@ namespace EmpyreanFrontier
                 // With updateSelectedIDsOnce the units are picked on the first Update only.
                 if (updateSelectedIDs && (!updateSelectedIDsOnce || !hasUpdatedSelectedIDs))
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
-                    selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
+                    // Units picked earlier stay in the list, so their deaths are still seen.
+                    for (int i = 0; i < triggerUpdateSelectedIDs.selectedIDs.Count; i++)
+                    {
+                        if (!selectedIDs.Contains(triggerUpdateSelectedIDs.selectedIDs[i]))
+                        {
+                            selectedIDs.Add(triggerUpdateSelectedIDs.selectedIDs[i]);
+                        }
+                    }
                     hasUpdatedSelectedIDs = true;
                 }
                 bool anyAlive = false;
@@ -54,7 +62,7 @@ namespace EmpyreanFrontier
                         }
                     }
                 }
-                if (selectedIDs.Count > 0 && !anyAlive)
+                if (!anyAlive)
                 {
                     satisfied = true;
                     state = "satisfied";

@@ -27,6 +27,7 @@ namespace EmpyreanFrontier
                 // With updateSelectedIDsOnce the units are picked on the first Update only.
                 if (updateSelectedIDs && (!updateSelectedIDsOnce || !hasUpdatedSelectedIDs))
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                     hasUpdatedSelectedIDs = true;

@@ -65,6 +65,32 @@ namespace EmpyreanFrontier
                         }
                     }
                 }
+                // conditionsVictory/conditionsDefeat 1 (the battle option's default) is the standard
+                // end: every owner in enemiesList has no units left, or the player has none. Nodes
+                // with their own chain set 0 and bring their "victoryConditions" trigger.
+                if (node.conditionsVictory == 1 && node.enemiesList.Count > 0)
+                {
+                    Trigger victory = new Trigger();
+                    victory.idString = "victoryConditions";
+                    for (int i = 0; i < node.enemiesList.Count; i++)
+                    {
+                        TriggerConditionPlayerHasNoUnits noUnits = new TriggerConditionPlayerHasNoUnits();
+                        noUnits.playerName = node.enemiesList[i];
+                        victory.conditions.Add(noUnits);
+                    }
+                    node.AddVictoryTriggerResults(game, victory);
+                    level.triggers.Add(victory);
+                }
+                if (node.conditionsDefeat == 1)
+                {
+                    Trigger defeat = new Trigger();
+                    defeat.idString = "defeatConditions";
+                    TriggerConditionPlayerHasNoUnits noUnits = new TriggerConditionPlayerHasNoUnits();
+                    noUnits.playerName = "player";
+                    defeat.conditions.Add(noUnits);
+                    node.AddDefeatTriggerResults(game, defeat);
+                    level.triggers.Add(defeat);
+                }
                 // The node's panels were built on the map screen (or not at all after the
                 // campaign was read from disk), so the display results build theirs again here,
                 // as loading a saved battle does.

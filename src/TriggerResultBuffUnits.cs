@@ -37,11 +37,13 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs)
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                 }
                 if (updateSelectedIDs2)
                 {
+                    triggerUpdateSelectedIDs2.selectedIDs.Clear();
                     triggerUpdateSelectedIDs2.UpdateSelectedIDs(game);
                     selectedIDs2 = new List<int>(triggerUpdateSelectedIDs2.selectedIDs);
                 }

@@ -53,6 +53,7 @@ namespace EmpyreanFrontier
                         }
                         if (order.updateSelectedIDs)
                         {
+                            order.triggerUpdateSelectedIDs.selectedIDs.Clear();
                             order.triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                             endPos = UnitsCentre(game, order, endPos);
                         }

@@ -38,6 +38,7 @@ namespace EmpyreanFrontier
                 {
                     if (updateSelectedIDs)
                     {
+                        triggerUpdateSelectedIDs.selectedIDs.Clear();
                         triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                         selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                     }

@@ -24,6 +24,7 @@ namespace EmpyreanFrontier
             // Without updateSelectedIDs the boss is picked once, the first time it is on the map.
             if (updateSelectedIDs || selectedIDs.Count == 0)
             {
+                triggerUpdateSelectedIDs.selectedIDs.Clear();
                 triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                 selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
             }

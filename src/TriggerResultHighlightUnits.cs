@@ -39,6 +39,7 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs && (!updateSelectedIDsOnce || !hasUpdatedSelectedIDs))
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                     hasUpdatedSelectedIDs = true;

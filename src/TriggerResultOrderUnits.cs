@@ -45,6 +45,7 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs)
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                 }
@@ -119,7 +120,6 @@ namespace EmpyreanFrontier
                         else if (orderType == "rotate")
                         {
                             MoveOrder order = new MoveOrder();
-                            order.isPlayerOrder = false;
                             order.hasRotationTarget = true;
                             order.isRotationOrderOnly = true;
                             order.destination = unit.position;
@@ -140,7 +140,6 @@ namespace EmpyreanFrontier
                             for (int j = 0; j < path.Count; j++)
                             {
                                 MoveOrder order = new MoveOrder();
-                                order.isPlayerOrder = false;
                                 order.destination = path[j].Position;
                                 unit.moveOrders.Add(order);
                             }
@@ -155,7 +154,6 @@ namespace EmpyreanFrontier
         private MoveOrder NewOrder(Vector3 orderDestination)
         {
             MoveOrder order = new MoveOrder();
-            order.isPlayerOrder = false;
             order.destination = orderDestination;
             if (hasRotationTarget)
             {

@@ -24,6 +24,7 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs)
                 {
+                    triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
                 }

@@ -1,0 +1,344 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using EmpyreanFrontier;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
+using Xunit;
+
+namespace GameTests
+{
+    /// <summary>
+    /// Skirmish jobs: start a match from the setup screen, pause and quit, select and order units,
+    /// camera keys, HUD build buttons, Fleet Conquest views, computer opponents, save and load.
+    /// Keys go in where SDL puts them (Keyboard's key list); HUD clicks are the interface update
+    /// with the cursor on the button, pressed and released.
+    /// </summary>
+    [Collection("game")]
+    public class SkirmishTests
+    {
+        private const string Container = "EmpyreanFrontier\\Skirmish";
+        private readonly GameFixture fixture;
+
+        public SkirmishTests(GameFixture fixture)
+        {
+            this.fixture = fixture;
+        }
+
+        private Game1 Game
+        {
+            get { return fixture.Game; }
+        }
+
+        /// <summary>Main menu → Skirmish → (map page: mode, map, accept) → Game, then a few frames.</summary>
+        private void StartSkirmish(string map, string mode, string list)
+        {
+            fixture.Click("MainMenu", "Skirmish");
+            Assert.Equal(2, Game.mainInterface.type);
+            ClickOn("mapSetupToggle");
+            ClickOn(mode);
+            fixture.Run(() =>
+            {
+                // A click on a map row selects it in its list (the state the panel reads).
+                InterfaceScrollPanel panel = (InterfaceScrollPanel)Find(list);
+                panel.selectedItem = panel.storagePanel.interfaceObjects.First(r => r.interfaceObjects.Any(c => c.name == "mapDataName" && c.objectText == map));
+            });
+            ClickOn("mapAccept");
+            Assert.Equal(map, Game.mainInterface.skirmishPanel.mapNamePanel.objectText);
+            fixture.Click("NewProfile", "Game");
+            fixture.Frames(5);
+            Assert.Equal(5, Game.mainInterface.type);
+            Assert.Equal(1, Game.gamestate);
+        }
+
+        private void StartSkirmish()
+        {
+            StartSkirmish("map1", "systemMode1", "skirmishMapsPanel");
+        }
+
+        private InterfaceObject Find(string name)
+        {
+            return All(Game.mainInterface.interfaceObjects).FirstOrDefault(o => o.name == name && o.visible);
+        }
+
+        private static IEnumerable<InterfaceObject> All(IEnumerable<InterfaceObject> list)
+        {
+            foreach (InterfaceObject o in list)
+            {
+                yield return o;
+                if (o.interfaceObjects != null)
+                {
+                    foreach (InterfaceObject child in All(o.interfaceObjects))
+                    {
+                        yield return child;
+                    }
+                }
+            }
+        }
+
+        /// <summary>A left click on a visible interface object: cursor on it, up, down, up.</summary>
+        private void ClickOn(string name)
+        {
+            fixture.Run(() =>
+            {
+                InterfaceObject b = Find(name);
+                Assert.True(b != null, name + " is not on screen");
+                double x = (b.upperLeft.X + b.lowerRight.X) / 2;
+                double y = (b.upperLeft.Y + b.lowerRight.Y) / 2;
+                Game.mainInterface.Update(x, y, false, false);
+                Game.mainInterface.Update(x, y, true, false);
+                Game.mainInterface.Update(x, y, false, false);
+            });
+            fixture.Frames(1);
+        }
+
+        /// <summary>Holds the keys for the given frames, then releases them for one frame.</summary>
+        private void Press(int frames, params Keys[] keys)
+        {
+            MethodInfo setKeys = typeof(Keyboard).GetMethod("SetKeys", BindingFlags.NonPublic | BindingFlags.Static);
+            fixture.Run(() => setKeys.Invoke(null, new object[] { new List<Keys>(keys) }));
+            fixture.Frames(frames);
+            fixture.Run(() => setKeys.Invoke(null, new object[] { new List<Keys>() }));
+            fixture.Frames(1);
+        }
+
+        private void QuitToMainMenu()
+        {
+            Press(1, Keys.Escape);
+            fixture.Frames(1);
+            Assert.Equal(7, Game.mainInterface.type);
+            fixture.Click("Pause", "Quit");
+            Assert.Equal(6, Game.mainInterface.type);
+            fixture.Click("GameOver", "BackToMain");
+            Assert.Equal(1, Game.mainInterface.type);
+            Assert.Equal(0, Game.gamestate);
+        }
+
+        private GameObject Owned(string owner, string type)
+        {
+            return Game.ActiveObjects.FirstOrDefault(o => o.owner == owner && o.typeOfObject == type);
+        }
+
+        /// <summary>Saves from the pause menu under the default name, back in the match after.</summary>
+        private void SaveFromPauseMenu()
+        {
+            Press(1, Keys.Escape);
+            fixture.Click("Pause", "SavingButton");
+            Assert.Equal(22, Game.mainInterface.type);
+            Assert.Equal("SaveGame1", Game.saveSkirmishFilename);
+            fixture.Click("GameSavingMenu", "SaveGame");
+            Assert.Equal(5, Game.mainInterface.type);
+        }
+
+        /// <summary>Picks the row of the "SaveGame1" save in the open load menu.</summary>
+        private void PickSave()
+        {
+            fixture.Run(() =>
+            {
+                InterfaceScrollPanel list = Game.mainInterface.loadingMenu.loadGameScrollPanel;
+                list.selectedItem = list.storagePanel.interfaceObjects.Single(r => r.objectDataType != null && r.objectDataType.StartsWith("SaveGame1-map1-"));
+            });
+            fixture.Frames(1);
+            Assert.StartsWith("SaveGame1-map1-", Game.loadSkirmishFilename);
+        }
+
+        [Fact]
+        public void J3_SkirmishBuildsTheMatchAndRunsIt()
+        {
+            StartSkirmish();
+            PlayerData enemy = Game.level1.players.Single(p => p.factionName != "player" && p.factionName != "neutral");
+            Assert.Equal("skirmish1", enemy.subSystemAI.typeOfAI);
+            Assert.Equal("map1", Game.level1.levelMapName);
+            Assert.NotNull(Owned("player", "mcs"));
+            Assert.NotNull(Owned(enemy.factionName, "mcs") ?? Owned(enemy.factionName, "CommandCenter"));
+            float time = Game.level1.levelTime;
+            fixture.Frames(20);
+            Assert.True(Game.level1.levelTime > time);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J13_EscapePausesAndQuitGoesBackToTheMainMenu()
+        {
+            StartSkirmish();
+            Press(1, Keys.Escape);
+            fixture.Frames(1);
+            Assert.Equal(7, Game.mainInterface.type);
+            Assert.True(Game.isPaused);
+            fixture.Click("Pause", "Quit");
+            Assert.Equal(6, Game.mainInterface.type);
+            Assert.Empty(Game.ActiveObjects.Where(o => o.owner == "player"));
+            fixture.Click("GameOver", "BackToMain");
+            Assert.Equal(1, Game.mainInterface.type);
+        }
+
+        [Fact]
+        public void J14_SelectAllThenMoveAndStop()
+        {
+            StartSkirmish();
+            Press(1, Keys.V);
+            GameObject mcs = Owned("player", "mcs");
+            Assert.Equal(new List<int> { mcs.id }, Game.selectedObjects);
+            // What a right click on the ground gives each selected unit.
+            Vector3 start = mcs.position;
+            Vector3 target = start + new Vector3(40000, 0, 0);
+            fixture.Run(() => mcs.moveOrders.Add(new MoveOrder { destination = target, isPlayerOrder = true }));
+            fixture.Frames(15);
+            Assert.True(Vector3.Distance(mcs.position, target) < Vector3.Distance(start, target));
+            Press(1, Keys.S);
+            Assert.Empty(mcs.moveOrders);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J15_CameraKeysMoveZoomResetPauseAndHideTheHud()
+        {
+            StartSkirmish();
+            Vector3 look = Game.lookAtPoint;
+            Press(3, Keys.Up);
+            Assert.NotEqual(look, Game.lookAtPoint);
+            float zoom = Game.cameraZoom.Y;
+            Press(3, Keys.R);
+            Assert.True(Game.cameraZoom.Y < zoom);
+            Press(1, Keys.H);
+            Assert.Equal(Vector3.Zero, Game.lookAtPoint);
+            Assert.Equal(new Vector3(0, 500000, -500000), Game.cameraZoom);
+            Press(1, Keys.Space);
+            Assert.Equal(0, Game.time.timeFactor);
+            Press(1, Keys.Space);
+            Assert.NotEqual(0, Game.time.timeFactor);
+            Press(1, Keys.OemTilde);
+            Assert.True(Game.mainInterface.hideInterface);
+            Press(1, Keys.OemTilde);
+            Assert.False(Game.mainInterface.hideInterface);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J16_DeployButtonBuildsTheCommandCenterAndItsBuildButtonsWork()
+        {
+            StartSkirmish();
+            Press(1, Keys.V);
+            ClickOn("deploy");
+            Assert.True(((MCS)Owned("player", "mcs")).spawningCC);
+            fixture.Frames(40);
+            GameObject cc = Owned("player", "CommandCenter");
+            Assert.NotNull(cc);
+            fixture.Run(() => Game.selectedObjects.Clear());
+            Press(1, Keys.V);
+            ClickOn("reactorButton");
+            Assert.Equal("reactor", cc.objectToBuild);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J17_FleetConquestEntersAPlanetSystemAndComesBack()
+        {
+            StartSkirmish("system1", "systemMode3", "systemMapsPanel");
+            Assert.Equal("system skirmish", Game.levelTypeString);
+            Assert.True(Game.level1.solarSystems.Count > 2);
+            GameObject planet = Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "planet" && o.hasSubSystem);
+            fixture.Run(() => Game.selectedObjects.Add(planet.id));
+            fixture.Click("Game", "viewSubSystem");
+            Assert.Equal(planet.subSystem, Game.level1.visibleSystem);
+            Assert.True(Game.MainPaused);
+            fixture.Frames(5);
+            ClickOn("viewSystem1");
+            Assert.Equal(1, Game.level1.visibleSystem);
+            Assert.False(Game.MainPaused);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J18_ComputerOpponentBuildsItsBase()
+        {
+            StartSkirmish();
+            PlayerData enemy = Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral");
+            float credits = enemy.credits + enemy.metal;
+            fixture.Frames(120);
+            Assert.NotNull(Owned(enemy.factionName, "CommandCenter"));
+            Assert.True(Game.ActiveObjects.Count(o => o.owner == enemy.factionName) > 1);
+            Assert.True(enemy.credits + enemy.metal < credits);
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J11_SaveAndLoadFromThePauseMenu()
+        {
+            StartSkirmish();
+            SaveFromPauseMenu();
+            Assert.Contains(Game.GetSaveSkirmishList(Container), n => n.StartsWith("SaveGame1-map1-"));
+            Press(1, Keys.Escape);
+            fixture.Click("Pause", "LoadingButton");
+            Assert.Equal(21, Game.mainInterface.type);
+            PickSave();
+            fixture.Click("GameLoadingMenu", "LoadGame");
+            Assert.Equal(5, Game.mainInterface.type);
+            Assert.Equal("map1", Game.level1.levelMapName);
+            Assert.NotNull(Owned("player", "mcs"));
+            QuitToMainMenu();
+        }
+
+        [Fact]
+        public void J10_LoadASkirmishFromTheMainMenu()
+        {
+            StartSkirmish();
+            SaveFromPauseMenu();
+            QuitToMainMenu();
+            fixture.Click("MainMenu", "LoadGame");
+            Assert.Equal(26, Game.mainInterface.type);
+            PickSave();
+            fixture.Click("MainLoadingMenu", "LoadGame");
+            Assert.Equal(5, Game.mainInterface.type);
+            Assert.Equal(1, Game.gamestate);
+            Assert.Equal("map1", Game.level1.levelMapName);
+            Assert.NotNull(Owned("player", "mcs"));
+            fixture.Frames(5);
+            QuitToMainMenu();
+        }
+
+        /// <summary>The match a save gives back: players' money and every object, by id.</summary>
+        private string MatchState()
+        {
+            string state = Game.level1.levelMapName + " " + Game.level1.levelTime.ToString("0.0") + "\n";
+            foreach (PlayerData p in Game.level1.players)
+            {
+                state += p.factionName + " team " + p.team + " " + p.credits + "/" + p.metal + "\n";
+            }
+            foreach (GameObject o in Game.ActiveObjects.OrderBy(o => o.id))
+            {
+                state += o.id + " " + o.owner + " " + o.typeOfObject + " " + o.currentHealth.ToString("0") + " " + Vector3.Round(o.position / 10) + "\n";
+            }
+            return state;
+        }
+
+        [Fact]
+        public void SkirmishSaveThenLoadGivesBackTheSameMatch()
+        {
+            StartSkirmish();
+            fixture.Frames(30);
+            Press(1, Keys.Escape);
+            string saved = null;
+            fixture.Run(() =>
+            {
+                saved = MatchState();
+                Game.SaveSkirmish("RoundTrip", Container, false);
+            });
+            fixture.Click("Pause", "BackToMain");
+            fixture.Frames(20);
+            Press(1, Keys.Escape);
+            Assert.NotEqual(saved, MatchState());
+            string loaded = null;
+            fixture.Run(() =>
+            {
+                Game.LoadSkirmish(Game.GetSaveSkirmishList(Container).Single(n => n.StartsWith("RoundTrip-")), Container);
+                loaded = MatchState();
+            });
+            Assert.Equal(saved, loaded);
+            fixture.Click("Pause", "Quit");
+            fixture.Click("GameOver", "BackToMain");
+            Assert.Equal(1, Game.mainInterface.type);
+        }
+    }
+}
