@@ -7,7 +7,8 @@ Each asset is an uncompressed XNB ("XNBd", version 5) read by MonoGame 3.8.3 Des
   SoundEffect  0.1 s of silent 16-bit mono PCM
   Song         a relative .ogg name and a duration; tools/silent.ogg (1 s) is copied beside it
   Model        one bone, one mesh, one part (a small box: position/normal/texcoord, 16-bit
-               indices) with a BasicEffect whose texture is Placeholder/ModelTexture
+               indices) with a BasicEffect whose texture is Placeholder/ModelTexture (grey;
+               Placeholder/SkyTexture, near black, for M\\Sky\\ models)
   Effect       an MGFX v10 OpenGL blob with the listed parameters and techniques. "Effects\\Desaturate"
                (used with SpriteBatch) has a pixel shader that greys the sprite; the other
                effects draw nothing (their vertex shader puts every vertex outside the view).
@@ -29,6 +30,7 @@ SILENT_OGG = os.path.join(ROOT, 'tools', 'silent.ogg')
 MG = ', MonoGame.Framework'
 CONTENT = 'Microsoft.Xna.Framework.Content.'
 MODEL_TEXTURE = 'Placeholder\\ModelTexture'
+SKY_TEXTURE = 'Placeholder\\SkyTexture'      # near black, for the sky spheres the camera sits in
 
 
 # ---------------------------------------------------------------- binary helpers
@@ -73,7 +75,7 @@ def colour_for(name):
         return (60, 76, 104, 220)          # pressed / highlighted button states stand out
     if n.startswith('t/it/'):
         return (30, 38, 52, 200)
-    if n.startswith('t/'):
+    if n.startswith('t/') or n == 'placeholder/skytexture':
         return (6, 8, 16, 255)
     return (128, 128, 128, 255)
 
@@ -204,7 +206,8 @@ def model(name):
     ib = b''.join(struct.pack('<H', i) for i in idx)
     shared += u7(4) + b'\x01' + i32(len(ib)) + ib
     depth = name.replace('\\\\', '\\').count('\\')
-    tex_ref = '../' * depth + MODEL_TEXTURE.replace('\\', '/')
+    texture_name = SKY_TEXTURE if name.startswith('M\\Sky\\') else MODEL_TEXTURE
+    tex_ref = '../' * depth + texture_name.replace('\\', '/')
     shared += u7(5) + string(tex_ref) + f32(1, 1, 1) + f32(0, 0, 0) + f32(0, 0, 0) + f32(16, 1) + b'\x00'
     return xnb(readers, body, shared, 3)
 
@@ -316,7 +319,7 @@ def main():
     out = sys.argv[2] if len(sys.argv) > 2 else OUT
     counts = {}
     lines = [l.split() for l in open(src, encoding='utf-8') if l.strip() and not l.startswith('#')]
-    lines.append(['Texture2D', MODEL_TEXTURE])
+    lines += [['Texture2D', MODEL_TEXTURE], ['Texture2D', SKY_TEXTURE]]
     for kind, name, *spec in lines:
         target = path_of(out, name, '.xnb')
         if kind == 'Texture2D':

@@ -7,7 +7,8 @@ Line forms (names exactly as the code passes them, backslashes and case kept):
 The list is found by reading src/*.cs:
   - Content.Load<T>("literal") calls;
   - interface textures, which InterfaceObject loads as "T\\IT\\" + a name that the callers pass
-    as a literal (MM\\..., UnitP\\..., IB\\..., ...), plus the few names built at run time
+    as a literal (MM\\..., UnitP\\..., IB\\..., ...), and "T\\..." literals held in variables before
+    loading (MiniMap, HealthBars), plus the few names built at run time
     (colour buttons, map previews, border pieces);
   - sound names passed to SoundController (all "Sounds\\SE\\..." and "Sounds\\VE\\..." literals);
   - files read outside ContentManager: "X.ogg" literals (SongManager, GameContent/Music) and
@@ -121,6 +122,8 @@ def main():
                 continue
             if first in IT_ROOTS:
                 add('Texture2D', 'T\\IT\\' + value)
+            elif first == 'T':                                     # full texture names kept in variables
+                add('Texture2D', value)
             elif first == 'Sounds' and value.split('\\')[1] in ('SE', 'VE'):
                 add('SoundEffect', value)
             elif first == 'Sounds' and value.split('\\')[1] == 'Music':
