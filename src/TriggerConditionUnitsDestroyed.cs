@@ -7,7 +7,8 @@ namespace EmpyreanFrontier
     /// <summary>
     /// Satisfied once none of the units in selectedIDs is left alive. The ids come from the
     /// mission loader or, with updateSelectedIDs, are picked afresh by triggerUpdateSelectedIDs on
-    /// every update, so the condition holds once no unit matching it is left.
+    /// every update, so the condition holds once no unit matching it is left. Indestructible
+    /// objects (such as the tower defense wormholes) never count.
     /// </summary>
     [Serializable]
     public class TriggerConditionUnitsDestroyed : TriggerCondition
@@ -29,7 +30,7 @@ namespace EmpyreanFrontier
                 for (int i = 0; i < selectedIDs.Count; i++)
                 {
                     int index = game.FindObjectWithIndex(selectedIDs[i]);
-                    if (index != -1 && game.ActiveObjects[index].currentHealth > 0)
+                    if (index != -1 && game.ActiveObjects[index].currentHealth > 0 && !game.ActiveObjects[index].isIndestructible)
                     {
                         anyAlive = true;
                     }

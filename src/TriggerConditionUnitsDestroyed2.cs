@@ -45,7 +45,10 @@ namespace EmpyreanFrontier
                     int index = game.FindObjectWithIndex(selectedIDs[i]);
                     if (index != -1 && game.ActiveObjects[index].currentHealth > 0)
                     {
-                        anyAlive = true;
+                        if (!game.ActiveObjects[index].isIndestructible)
+                        {
+                            anyAlive = true;
+                        }
                         if (!causeExplosion)
                         {
                             game.ActiveObjects[index].causeExplosion = false;

@@ -5,7 +5,7 @@ namespace EmpyreanFrontier
 {
     /// <summary>
     /// Tower defense counter: the wave info panel showing how many enemy ships have escaped,
-    /// that is gone through a tower defense portal into its fleet, out of maxEscapesAllowed.
+    /// that is gone through a tower defense portal, out of maxEscapesAllowed.
     /// </summary>
     [Serializable]
     public class TriggerResultDisplayEnemiesEscaped : TriggerResultDisplayWaveInfo
@@ -18,11 +18,14 @@ namespace EmpyreanFrontier
         public override void Update(Game1 game)
         {
             currentEscapes = 0;
+            // An escaped ship has warped through a tower defense portal into system 0; a group
+            // counts once, not per member.
             for (int i = 0; i < game.ActiveObjects.Count; i++)
             {
-                if (game.ActiveObjects[i].typeOfObject == "TDPortal" && game.ActiveObjects[i].parentFleet != null)
+                GameObject unit = game.ActiveObjects[i];
+                if (unit.fleetWarpTarget != null && unit.fleetWarpTarget.typeOfObject == "TDPortal" && unit.currentSystem.systemID == 0 && !unit.isInGroup)
                 {
-                    currentEscapes += game.ActiveObjects[i].parentFleet.containedObjectIDs.Count;
+                    currentEscapes++;
                 }
             }
             base.Update(game);

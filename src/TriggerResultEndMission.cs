@@ -100,7 +100,18 @@ namespace EmpyreanFrontier
                 game.campaignData.battleActive = false;
                 game.MainPaused = false;
                 game.mainInterface.hideInterface = false;
-                game.mainInterface.ChangeScreen(12);
+                // A boss rush has no campaign map to return to (the campaign screen would replace
+                // its one-node map by a new 30-node one), so it goes back to the boss rush menu,
+                // where the campaign screen's Back leads for a boss rush.
+                if (game.campaignData.zoneType == "bossRush")
+                {
+                    game.ResetGamePartial();
+                    game.mainInterface.ChangeScreen(30);
+                }
+                else
+                {
+                    game.mainInterface.ChangeScreen(12);
+                }
             }
             base.Update(game);
         }

@@ -143,6 +143,27 @@ namespace EmpyreanFrontier
                                 order.destination = path[j].Position;
                                 unit.moveOrders.Add(order);
                             }
+                            // At the end of the path the unit makes for its side's tower defense
+                            // portal and leaves through it.
+                            int portalIndex = -1;
+                            for (int j = 0; j < game.ActiveObjects.Count; j++)
+                            {
+                                if (game.ActiveObjects[j].typeOfObject == "TDPortal" && game.ActiveObjects[j].owner == unit.owner && path.Count > 0)
+                                {
+                                    if (portalIndex == -1 || Vector3.Distance(game.ActiveObjects[j].position, path[path.Count - 1].Position) < Vector3.Distance(game.ActiveObjects[portalIndex].position, path[path.Count - 1].Position))
+                                    {
+                                        portalIndex = j;
+                                    }
+                                }
+                            }
+                            if (portalIndex != -1)
+                            {
+                                MoveOrder order = new MoveOrder();
+                                order.destination = game.ActiveObjects[portalIndex].position;
+                                order.hasTarget = true;
+                                order.targetID = game.ActiveObjects[portalIndex].id;
+                                unit.moveOrders.Add(order);
+                            }
                         }
                     }
                     state = "satisfied";

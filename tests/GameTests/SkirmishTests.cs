@@ -77,20 +77,22 @@ namespace GameTests
             }
         }
 
-        /// <summary>A left click on a visible interface object: cursor on it, up, down, up.</summary>
-        private void ClickOn(string name)
+        /// <summary>
+        /// A left click on an interface object once it is drawn: cursor on it, up, down, up.
+        /// </summary>
+        private void ClickOn(string name, int framesAfter = 1)
         {
+            FramesUntil(() => Find(name) != null && Find(name).isVisible, 30);
             fixture.Run(() =>
             {
                 InterfaceObject b = Find(name);
-                Assert.True(b != null, name + " is not on screen");
                 double x = (b.upperLeft.X + b.lowerRight.X) / 2;
                 double y = (b.upperLeft.Y + b.lowerRight.Y) / 2;
                 Game.mainInterface.Update(x, y, false, false);
                 Game.mainInterface.Update(x, y, true, false);
                 Game.mainInterface.Update(x, y, false, false);
             });
-            fixture.Frames(1);
+            fixture.Frames(framesAfter);
         }
 
         /// <summary>Holds the keys for the given frames, then releases them for one frame.</summary>
@@ -101,6 +103,16 @@ namespace GameTests
             fixture.Frames(frames);
             fixture.Run(() => setKeys.Invoke(null, new object[] { new List<Keys>() }));
             fixture.Frames(1);
+        }
+
+        /// <summary>Runs frames until the condition holds (game time follows the clock).</summary>
+        private void FramesUntil(Func<bool> condition, int maxFrames)
+        {
+            for (int i = 0; i < maxFrames && !condition(); i++)
+            {
+                fixture.Frames(1);
+            }
+            Assert.True(condition());
         }
 
         private void QuitToMainMenu()
@@ -120,34 +132,46 @@ namespace GameTests
             return Game.ActiveObjects.FirstOrDefault(o => o.owner == owner && o.typeOfObject == type);
         }
 
-        /// <summary>Saves from the pause menu under the default name, back in the match after.</summary>
+        /// <summary>
+        /// Pause menu → Save: the name field is emptied with Backspace and "jobs" typed in (with
+        /// saves listed, the menu starts on "[new save file]" and an empty name), then Save.
+        /// </summary>
         private void SaveFromPauseMenu()
         {
             Press(1, Keys.Escape);
             fixture.Click("Pause", "SavingButton");
             Assert.Equal(22, Game.mainInterface.type);
-            Assert.Equal("SaveGame1", Game.saveSkirmishFilename);
+            while (Game.saveSkirmishFilename.Length > 0)
+            {
+                Press(1, Keys.Back);
+            }
+            foreach (Keys key in new[] { Keys.J, Keys.O, Keys.B, Keys.S })
+            {
+                Press(1, key);
+            }
+            Assert.Equal("jobs", Game.saveSkirmishFilename);
             fixture.Click("GameSavingMenu", "SaveGame");
             Assert.Equal(5, Game.mainInterface.type);
         }
 
-        /// <summary>Picks the row of the "SaveGame1" save in the open load menu.</summary>
+        /// <summary>A click on the row of the "jobs" save in the open load menu.</summary>
         private void PickSave()
         {
             fixture.Run(() =>
             {
                 InterfaceScrollPanel list = Game.mainInterface.loadingMenu.loadGameScrollPanel;
-                list.selectedItem = list.storagePanel.interfaceObjects.Single(r => r.objectDataType != null && r.objectDataType.StartsWith("SaveGame1-map1-"));
+                list.selectedItem = list.storagePanel.interfaceObjects.Single(r => r.objectDataType != null && r.objectDataType.StartsWith("jobs-map1-"));
             });
             fixture.Frames(1);
-            Assert.StartsWith("SaveGame1-map1-", Game.loadSkirmishFilename);
+            Assert.StartsWith("jobs-map1-", Game.loadSkirmishFilename);
         }
 
         [Fact]
         public void J3_SkirmishBuildsTheMatchAndRunsIt()
         {
             StartSkirmish();
-            PlayerData enemy = Game.level1.players.Single(p => p.factionName != "player" && p.factionName != "neutral");
+            Assert.Equal(3, Game.level1.players.Count);
+            PlayerData enemy = Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral");
             Assert.Equal("skirmish1", enemy.subSystemAI.typeOfAI);
             Assert.Equal("map1", Game.level1.levelMapName);
             Assert.NotNull(Owned("player", "mcs"));
@@ -168,7 +192,7 @@ namespace GameTests
             Assert.True(Game.isPaused);
             fixture.Click("Pause", "Quit");
             Assert.Equal(6, Game.mainInterface.type);
-            Assert.Empty(Game.ActiveObjects.Where(o => o.owner == "player"));
+            Assert.DoesNotContain(Game.ActiveObjects, o => o.owner == "player");
             fixture.Click("GameOver", "BackToMain");
             Assert.Equal(1, Game.mainInterface.type);
         }
@@ -184,8 +208,7 @@ namespace GameTests
             Vector3 start = mcs.position;
             Vector3 target = start + new Vector3(40000, 0, 0);
             fixture.Run(() => mcs.moveOrders.Add(new MoveOrder { destination = target, isPlayerOrder = true }));
-            fixture.Frames(15);
-            Assert.True(Vector3.Distance(mcs.position, target) < Vector3.Distance(start, target));
+            FramesUntil(() => Vector3.Distance(mcs.position, target) < Vector3.Distance(start, target) - 1000, 100);
             Press(1, Keys.S);
             Assert.Empty(mcs.moveOrders);
             QuitToMainMenu();
@@ -222,12 +245,13 @@ namespace GameTests
             Press(1, Keys.V);
             ClickOn("deploy");
             Assert.True(((MCS)Owned("player", "mcs")).spawningCC);
-            fixture.Frames(40);
+            FramesUntil(() => Owned("player", "CommandCenter") != null && Owned("player", "CommandCenter").percentBuilt >= 100, 200);
             GameObject cc = Owned("player", "CommandCenter");
-            Assert.NotNull(cc);
             fixture.Run(() => Game.selectedObjects.Clear());
             Press(1, Keys.V);
-            ClickOn("reactorButton");
+            // Read at once: placing the module then takes a click on the map with the real mouse,
+            // which a test cannot give.
+            ClickOn("reactorButton", 0);
             Assert.Equal("reactor", cc.objectToBuild);
             QuitToMainMenu();
         }
@@ -244,6 +268,7 @@ namespace GameTests
             Assert.Equal(planet.subSystem, Game.level1.visibleSystem);
             Assert.True(Game.MainPaused);
             fixture.Frames(5);
+            ClickOn("systemChanger");
             ClickOn("viewSystem1");
             Assert.Equal(1, Game.level1.visibleSystem);
             Assert.False(Game.MainPaused);
@@ -256,9 +281,8 @@ namespace GameTests
             StartSkirmish();
             PlayerData enemy = Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral");
             float credits = enemy.credits + enemy.metal;
-            fixture.Frames(120);
-            Assert.NotNull(Owned(enemy.factionName, "CommandCenter"));
-            Assert.True(Game.ActiveObjects.Count(o => o.owner == enemy.factionName) > 1);
+            // It deploys its construction ship, then builds and spends.
+            FramesUntil(() => Owned(enemy.factionName, "CommandCenter") != null && Game.ActiveObjects.Count(o => o.owner == enemy.factionName) > 2, 400);
             Assert.True(enemy.credits + enemy.metal < credits);
             QuitToMainMenu();
         }
@@ -268,7 +292,7 @@ namespace GameTests
         {
             StartSkirmish();
             SaveFromPauseMenu();
-            Assert.Contains(Game.GetSaveSkirmishList(Container), n => n.StartsWith("SaveGame1-map1-"));
+            Assert.Contains(Game.GetSaveSkirmishList(Container), n => n.StartsWith("jobs-map1-"));
             Press(1, Keys.Escape);
             fixture.Click("Pause", "LoadingButton");
             Assert.Equal(21, Game.mainInterface.type);
@@ -298,7 +322,10 @@ namespace GameTests
             QuitToMainMenu();
         }
 
-        /// <summary>The match a save gives back: players' money and every object, by id.</summary>
+        /// <summary>
+        /// The match a save gives back: players' money and every object, by id. A scrap spawner's
+        /// wormhole is left out: the spawner makes it on its first update, so a load makes it anew.
+        /// </summary>
         private string MatchState()
         {
             string state = Game.level1.levelMapName + " " + Game.level1.levelTime.ToString("0.0") + "\n";
@@ -306,7 +333,7 @@ namespace GameTests
             {
                 state += p.factionName + " team " + p.team + " " + p.credits + "/" + p.metal + "\n";
             }
-            foreach (GameObject o in Game.ActiveObjects.OrderBy(o => o.id))
+            foreach (GameObject o in Game.ActiveObjects.Where(o => o.typeOfObject != "wormholeScrap").OrderBy(o => o.id))
             {
                 state += o.id + " " + o.owner + " " + o.typeOfObject + " " + o.currentHealth.ToString("0") + " " + Vector3.Round(o.position / 10) + "\n";
             }
@@ -335,10 +362,11 @@ namespace GameTests
                 Game.LoadSkirmish(Game.GetSaveSkirmishList(Container).Single(n => n.StartsWith("RoundTrip-")), Container);
                 loaded = MatchState();
             });
-            Assert.Equal(saved, loaded);
+            // Back to the main menu first, so a difference leaves no match running.
             fixture.Click("Pause", "Quit");
             fixture.Click("GameOver", "BackToMain");
             Assert.Equal(1, Game.mainInterface.type);
+            Assert.Equal(saved, loaded);
         }
     }
 }
