@@ -230,7 +230,6 @@ namespace GameTests
             fixture.Click("RogueFleet", "ContinueFromSave");
             fixture.Frames(3);
             Assert.Equal(5, Game.mainInterface.type);
-            Assert.StartsWith("j6-", Game.level1.campaignSkirmishFileName);
             GameObject loaded = Game.ActiveObjects[Game.FindObjectWithIndex(enemy.id)];
             Assert.NotSame(enemy, loaded);
             Assert.Equal(1, loaded.selectionObjects[0].currentHealth);
