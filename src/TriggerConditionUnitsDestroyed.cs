@@ -22,9 +22,15 @@ namespace EmpyreanFrontier
             {
                 if (updateSelectedIDs)
                 {
+                    // A unit picked earlier stays counted while it is in the viewed system, so one
+                    // that moves out of the pick area (the Tech boss's command center) is not taken
+                    // for destroyed; units that left the system (tower defense escapes) drop out.
+                    List<int> stillHere = selectedIDs.FindAll(id => game.FindObjectWithIndex(id) != -1
+                        && game.ActiveObjects[game.FindObjectWithIndex(id)].currentSystem.systemID == game.level1.visibleSystem);
                     triggerUpdateSelectedIDs.selectedIDs.Clear();
                     triggerUpdateSelectedIDs.UpdateSelectedIDs(game);
                     selectedIDs = new List<int>(triggerUpdateSelectedIDs.selectedIDs);
+                    selectedIDs.AddRange(stillHere.FindAll(id => !selectedIDs.Contains(id)));
                 }
                 bool anyAlive = false;
                 for (int i = 0; i < selectedIDs.Count; i++)
