@@ -19,6 +19,8 @@ namespace EmpyreanFrontier
         /// </summary>
         public override void Update(double mX, double mY, bool mL, bool mR)
         {
+            RefillRows();
+
             // The wheel is counted every frame, as the camera zoom counts it, so only turns made
             // while the cursor is over the list scroll it.
             int wheelValue = Mouse.GetState().ScrollWheelValue;
