@@ -241,6 +241,23 @@ namespace GameTests
         }
 
         [Fact]
+        public void DialogueTextIsSplitIntoRowsAndAClickOnAnOptionRowChoosesIt()
+        {
+            StartCampaign();
+            InterfaceRogueFleet rf = Game.mainInterface.rogueFleetPanel;
+            List<InterfaceObject> lines = rf.dialogueMessage.storagePanel.interfaceObjects;
+            Assert.True(lines.Count > 1);
+            char[] gaps = { ' ', '\n' };
+            Assert.Equal(rf.dialogueMessage.objectText.Split(gaps, StringSplitOptions.RemoveEmptyEntries),
+                string.Join(" ", lines.Select(l => l.objectText)).Split(gaps, StringSplitOptions.RemoveEmptyEntries));
+            int screen = Node.currentDialogueScreen;
+            ClickOn(rf.dialogueOptions.storagePanel.interfaceObjects[0]);
+            Assert.Equal(1, Game.campaignData.lastDialogueChoice);
+            Assert.Equal(screen + 1, Node.currentDialogueScreen);
+            BackToMainMenu();
+        }
+
+        [Fact]
         public void RetreatLosesTheBattle()
         {
             StartCampaign();

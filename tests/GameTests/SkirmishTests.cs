@@ -47,15 +47,6 @@ namespace GameTests
             ClickOn("mapAccept");
             Assert.Equal(map, Game.mainInterface.skirmishPanel.mapNamePanel.objectText);
             fixture.Click("NewProfile", "Game");
-            // The pointer is put mid-window, so edge scrolling (on by default) does not move the
-            // camera wherever an earlier test left the pointer.
-            fixture.Run(() =>
-            {
-                Point centre = Game.Window.ClientBounds.Size / new Point(2, 2);
-                Mouse.SetPosition(centre.X, centre.Y);
-                Game.LastMouseX = centre.X;
-                Game.LastMouseY = centre.Y;
-            });
             fixture.Frames(5);
             Assert.Equal(5, Game.mainInterface.type);
             Assert.Equal(1, Game.gamestate);
@@ -227,6 +218,9 @@ namespace GameTests
         public void J15_CameraKeysMoveZoomResetPauseAndHideTheHud()
         {
             StartSkirmish();
+            // From the map's centre, so the start corner (it follows the random seed) cannot clamp
+            // the pan.
+            fixture.Run(() => Game.lookAtPoint = Vector3.Zero);
             Vector3 look = Game.lookAtPoint;
             Press(3, Keys.Up);
             Assert.NotEqual(look, Game.lookAtPoint);
