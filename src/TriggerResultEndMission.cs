@@ -100,6 +100,7 @@ namespace EmpyreanFrontier
                 game.campaignData.battleActive = false;
                 game.MainPaused = false;
                 game.mainInterface.hideInterface = false;
+                game.allowInput = true;
                 // A boss rush has no campaign map to return to (the campaign screen would replace
                 // its one-node map by a new 30-node one), so it goes back to the boss rush menu,
                 // where the campaign screen's Back leads for a boss rush.

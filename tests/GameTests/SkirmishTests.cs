@@ -218,9 +218,6 @@ namespace GameTests
         public void J15_CameraKeysMoveZoomResetPauseAndHideTheHud()
         {
             StartSkirmish();
-            // From the map's centre, so the start corner (it follows the random seed) cannot clamp
-            // the pan.
-            fixture.Run(() => Game.lookAtPoint = Vector3.Zero);
             Vector3 look = Game.lookAtPoint;
             Press(3, Keys.Up);
             Assert.NotEqual(look, Game.lookAtPoint);

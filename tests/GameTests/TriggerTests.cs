@@ -135,6 +135,8 @@ namespace GameTests
             Assert.True(node.playerWon);
             Assert.True(Game.campaignData.battleFinished);
             Assert.Equal(0, Game.gamestate);
+            // The victory cut scene takes input away; the next match must get it back.
+            Assert.True(Game.allowInput);
             fixture.Click("ArcadeBossRush", "BackToMain");
             fixture.Click("Arcade", "BackToMain");
             Assert.Equal(1, Game.mainInterface.type);
