@@ -71,6 +71,8 @@ def colour_for(name):
     n = name.replace('\\', '/').lower()
     if n.startswith('cursors/'):
         return (255, 255, 255, 255)
+    if n in ('t/it/mm/blankpanel', 't/it/mm/tutorialbackgroundcover') or n.startswith('t/it/mm/menupanel3scroll'):
+        return (0, 0, 0, 0)                 # full-screen covers and list covers: see-through
     if n.startswith('t/it/') and n.endswith('down'):
         return (60, 76, 104, 220)          # pressed / highlighted button states stand out
     if n.startswith('t/it/'):
