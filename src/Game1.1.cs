@@ -248,7 +248,7 @@ namespace EmpyreanFrontier
         public Flagship currentFlagShip1;
         public Flagship currentFlagShip2;
         public int currentFlagshipIndex;
-        public int displayedFlagship;
+        public int displayedFlagship = 1;
         public bool displayFlagships;
         public bool displayFlagshipsMoving;
         public Flagship bossRushFlagShip1;
@@ -352,6 +352,7 @@ namespace EmpyreanFrontier
             selectedObjects = new List<int>();
             selectedEnemyObjects = new List<int>();
             objectSelected = -1;
+            activeLevel = 1;
 
             // The limits of the forced collections in Update and UpdateGameStuff (the source holds
             // no values for them; left at 0 a collection would run every frame): a plain one once a

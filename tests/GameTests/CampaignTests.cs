@@ -83,7 +83,7 @@ namespace GameTests
         /// The map is generated from the game's random source, seeded here so the map is the same
         /// on every run.
         /// </summary>
-        private void StartCampaign()
+        private void StartCampaign(bool secondFlagship = false)
         {
             fixture.Click("MainMenu", "Campaign");
             Assert.Equal(18, Game.mainInterface.type);
@@ -95,6 +95,10 @@ namespace GameTests
             Assert.Equal(11, Game.mainInterface.type);
             ClickOn(Find("UFighterGroup"));
             Assert.True(Game.campaignData.campaignFleetData.fleetUnits.Count > 1);
+            if (secondFlagship)
+            {
+                ClickOn(Find("rightFlagshipButton"));
+            }
             fixture.Run(() => Game.gameRand = new Random(10));
             fixture.Click("NewCampaign", "Start");
             fixture.Frames(3);
@@ -174,6 +178,16 @@ namespace GameTests
             Assert.True(Node.playerWon);
             Assert.Equal("battleResults", Node.dialogueScreens[Node.currentDialogueScreen].specialType);
             Assert.True(File.Exists(SaveFile("campaign.sav")));
+            BackToMainMenu();
+        }
+
+        [Fact]
+        public void NewCampaignStartsWithTheFlagshipPickedOnTheSetupScreen()
+        {
+            fixture.Restart();
+            StartCampaign(true);
+            Assert.Equal(Game.flagshipsList[1].type, Game.campaignData.campaignFleetData.flagship.flagshipType);
+            Assert.Equal(Game.flagshipsList[1].maxHealth, Game.campaignData.campaignFleetData.flagship.currentHealth);
             BackToMainMenu();
         }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using EmpyreanFrontier;
+using Microsoft.Xna.Framework.Audio;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -57,6 +59,19 @@ namespace GameTests
             {
                 throw new Exception("On the game's thread: " + failure.Message, failure);
             }
+        }
+
+        /// <summary>A new game in place of the running one, as a new launch of the program gives it.</summary>
+        public void Restart()
+        {
+            Run(() =>
+            {
+                Game.Dispose();
+                // MonoGame keeps one sound system a process and closes it with the game.
+                typeof(SoundEffect).Assembly.GetType("Microsoft.Xna.Framework.Audio.OpenALSoundController").GetMethod("EnsureInitialized", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Game = new Game1();
+            });
+            Frames(3);
         }
 
         public void Frames(int count)

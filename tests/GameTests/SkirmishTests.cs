@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Threading;
 using EmpyreanFrontier;
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
@@ -197,18 +199,52 @@ namespace GameTests
             Assert.Equal(1, Game.mainInterface.type);
         }
 
+        [DllImport("libX11.so.6")]
+        private static extern IntPtr XOpenDisplay(string name);
+
+        [DllImport("libX11.so.6")]
+        private static extern int XFlush(IntPtr display);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool isPress, ulong delay);
+
+        /// <summary>
+        /// A real right click at a point of the window: the game puts the pointer there (as it
+        /// does every frame) and the X server's test extension presses and releases the button,
+        /// which is where SDL reads the mouse buttons from.
+        /// </summary>
+        private void RightClickAt(int x, int y)
+        {
+            fixture.Run(() =>
+            {
+                Mouse.SetPosition(x, y);
+                Game.LastMouseX = x;
+                Game.LastMouseY = y;
+            });
+            fixture.Frames(2);
+            IntPtr display = XOpenDisplay(null);
+            foreach (bool down in new[] { true, false })
+            {
+                XTestFakeButtonEvent(display, 3, down, 0);
+                XFlush(display);
+                Thread.Sleep(100);
+                fixture.Frames(2);
+            }
+        }
+
         [Fact]
         public void J14_SelectAllThenMoveAndStop()
         {
+            // Right-click orders must work in the first match after the program starts.
+            fixture.Restart();
             StartSkirmish();
             Press(1, Keys.V);
             GameObject mcs = Owned("player", "mcs");
             Assert.Equal(new List<int> { mcs.id }, Game.selectedObjects);
-            // What a right click on the ground gives each selected unit.
             Vector3 start = mcs.position;
-            Vector3 target = start + new Vector3(40000, 0, 0);
-            fixture.Run(() => mcs.moveOrders.Add(new MoveOrder { destination = target, isPlayerOrder = true }));
-            FramesUntil(() => Vector3.Distance(mcs.position, target) < Vector3.Distance(start, target) - 1000, 100);
+            RightClickAt(Game.Window.ClientBounds.Width * 3 / 4, Game.Window.ClientBounds.Height / 3);
+            Assert.NotEmpty(mcs.moveOrders);
+            FramesUntil(() => Vector3.Distance(mcs.position, start) > 1000, 100);
             Press(1, Keys.S);
             Assert.Empty(mcs.moveOrders);
             QuitToMainMenu();
