@@ -20,7 +20,7 @@ namespace EmpyreanFrontier
         /// Such a condition is only updated while the condition before it in the trigger is not
         /// "unsatisfied", so waiting conditions run in sequence.
         /// </summary>
-        public bool waitForOtherConditions = false;
+        public bool waitForOtherConditions = true;
         public List<int> selectedIDs = new List<int>();
 
         public virtual void Update(Game1 game)

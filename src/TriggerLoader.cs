@@ -91,23 +91,23 @@ namespace EmpyreanFrontier
                     node.AddDefeatTriggerResults(game, defeat);
                     level.triggers.Add(defeat);
                 }
-                // The node's panels were built on the map screen (or not at all after the
-                // campaign was read from disk), so the display results build theirs again here,
-                // as loading a saved battle does.
-                for (int i = 0; i < level.triggers.Count; i++)
+            }
+            // The loaders set a display result's fields after its Init, and the node's panels were
+            // built on the map screen (or not at all after the campaign was read from disk), so the
+            // display results build theirs again here, as loading a saved battle does.
+            for (int i = 0; i < level.triggers.Count; i++)
+            {
+                for (int j = 0; j < level.triggers[i].results.Count; j++)
                 {
-                    for (int j = 0; j < level.triggers[i].results.Count; j++)
+                    if (level.triggers[i].results[j].type == "displayWaveInfo"
+                        || level.triggers[i].results[j].type == "displayEnemiesEscaped"
+                        || level.triggers[i].results[j].type == "displayEnemyCount"
+                        || level.triggers[i].results[j].type == "displayMessage"
+                        || level.triggers[i].results[j].type == "displayMessagePanel"
+                        || level.triggers[i].results[j].type == "fadeScreen"
+                        || level.triggers[i].results[j].type == "dDisplayBossHP")
                     {
-                        if (level.triggers[i].results[j].type == "displayWaveInfo"
-                            || level.triggers[i].results[j].type == "displayEnemiesEscaped"
-                            || level.triggers[i].results[j].type == "displayEnemyCount"
-                            || level.triggers[i].results[j].type == "displayMessage"
-                            || level.triggers[i].results[j].type == "displayMessagePanel"
-                            || level.triggers[i].results[j].type == "fadeScreen"
-                            || level.triggers[i].results[j].type == "dDisplayBossHP")
-                        {
-                            level.triggers[i].results[j].Init(game);
-                        }
+                        level.triggers[i].results[j].Init(level.levelGame);
                     }
                 }
             }

@@ -109,6 +109,26 @@ namespace GameTests
                 Assert.Equal("checking", FindTrigger(Game, "goToTutorialMenu").triggerState);
             });
 
+            // The lesson panel shows the loader's title, text and "Next"; pressing Next (the
+            // result reads the press on release) finishes the step and the next lesson starts.
+            fixture.Frames(2);
+            fixture.Run(() =>
+            {
+                TriggerResultDisplayMessagePanel lesson = (TriggerResultDisplayMessagePanel)FindTrigger(Game, "intro2").results.Find(r => r is TriggerResultDisplayMessagePanel);
+                Assert.Equal("Camera Movement", Game.TriggerInterfaceObjects[Game.FindInterfaceWithIndex(lesson.titlePanelID)].objectText);
+                Assert.StartsWith("Welcome to the tutorial", Game.TriggerInterfaceObjects[Game.FindInterfaceWithIndex(lesson.textPanelID)].objectText);
+                InterfaceButton next = (InterfaceButton)Game.TriggerInterfaceObjects[Game.FindInterfaceWithIndex(lesson.skipButtonID)];
+                Assert.Equal("Next", next.objectText);
+                Assert.True(next.visible);
+                InterfaceObject panel = Game.TriggerInterfaceObjects[Game.FindInterfaceWithIndex(lesson.backgroundPanelID)];
+                double x = (next.upperLeft.X + next.lowerRight.X) / 2;
+                double y = (next.upperLeft.Y + next.lowerRight.Y) / 2;
+                panel.Update(x, y, false, false);
+                panel.Update(x, y, true, false);
+            });
+            Assert.True(FramesUntil(fixture, () => FindTrigger(Game, "cameraMovement").triggerState == "executing", 60));
+            Assert.Equal("finished", FindTrigger(Game, "intro2").triggerState);
+
             SatisfyTrigger(fixture, "objectivesComplete");
             fixture.Frames(3);
             Assert.Equal(13, Game.mainInterface.type);

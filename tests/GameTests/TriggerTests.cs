@@ -119,6 +119,45 @@ namespace GameTests
         }
 
         [Fact]
+        public void AUnitsDestroyedCheckWaitsForTheGateBeforeIt()
+        {
+            MenuJobsTests.StartBossRush(fixture);
+            Trigger gate = null;
+            Trigger destroyed = null;
+            fixture.Run(() =>
+            {
+                // As tutorial 1's "spawnCruisers" and "cruisersDestroyed": the gate spawns the
+                // cruisers, and the check that follows it matches cruisers of a player with none yet.
+                gate = AddTrigger("testSpawnGate", Timer(2));
+                TriggerResultSpawnUnits spawn = new TriggerResultSpawnUnits();
+                spawn.currentSystemID = Game.level1.visibleSystem;
+                spawn.type = "cruiser1";
+                spawn.owner = "enemy1";
+                spawn.number = 2;
+                spawn.position = new Vector3(-1000000, 0, -1000000);
+                gate.results.Add(spawn);
+                TriggerConditionTriggersCompleted afterGate = new TriggerConditionTriggersCompleted();
+                afterGate.triggerStrings.Add("testSpawnGate");
+                destroyed = AddTrigger("testGatedDestroyed", afterGate);
+                TriggerConditionUnitsDestroyed gone = new TriggerConditionUnitsDestroyed();
+                gone.updateSelectedIDs = true;
+                gone.triggerUpdateSelectedIDs.entireMap = true;
+                gone.triggerUpdateSelectedIDs.matchPlayer = true;
+                gone.triggerUpdateSelectedIDs.matchType = true;
+                gone.triggerUpdateSelectedIDs.unitTypes.Add("cruiser1");
+                gone.triggerUpdateSelectedIDs.owners.Add("enemy1");
+                destroyed.conditions.Add(gone);
+            });
+            Assert.True(MenuJobsTests.FramesUntil(fixture, () => gate.triggerState == "finished", 600));
+            fixture.Frames(3);
+            Assert.Equal("checking", destroyed.triggerState);
+
+            fixture.Run(() => Game.ActiveObjects.FindAll(o => o.owner == "enemy1" && o.typeOfObject == "cruiser1").ForEach(o => o.currentHealth = 0));
+            Assert.True(MenuJobsTests.FramesUntil(fixture, () => destroyed.triggerState == "finished", 60));
+            MenuJobsTests.QuitMatch(fixture);
+        }
+
+        [Fact]
         public void DestroyingTheBossEndsTheMissionAsWon()
         {
             MenuJobsTests.StartBossRush(fixture);
