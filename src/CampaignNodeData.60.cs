@@ -1146,7 +1146,7 @@ namespace EmpyreanFrontier
             currentTimer = new TriggerConditionTimer();
             currentTimer.timeRemaining = 1;
             currentTimer.tiedToSystem = false;
-            // This timer has no waitForOtherConditions, unlike the one on the victory trigger.
+            // This timer keeps the default waitForOtherConditions, so it too starts after defeatPreConditions.
             missionConditions.conditions.Add(currentTimer);
 
             AddDefeatTriggerResults(inGame, missionConditions);
