@@ -102,6 +102,8 @@ namespace EmpyreanFrontier
                     storagePanel.interfaceObjects.Add(newButton);
                 }
             }
+
+            RefillFleetUnitRows();
         }
     }
 }

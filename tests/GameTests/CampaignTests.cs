@@ -10,10 +10,10 @@ using Xunit;
 namespace GameTests
 {
     /// <summary>
-    /// Rogue Fleet campaign jobs: a new campaign to its node map, a battle at a node ended by the
-    /// node's victory trigger, named campaign save/load, mid-battle save and resume, retreat.
-    /// Clicks are the interface update with the cursor on the object; dialogue options are chosen
-    /// with the number keys, as the map screen reads them.
+    /// Rogue Fleet campaign jobs: a new campaign to its node map, ships picked in the battle
+    /// panel, a battle at a node ended by the node's victory trigger, named campaign save/load,
+    /// mid-battle save and resume, retreat. Clicks are the interface update with the cursor on the
+    /// object; dialogue options are chosen with the number keys, as the map screen reads them.
     /// </summary>
     [Collection("game")]
     public class CampaignTests
@@ -79,11 +79,11 @@ namespace GameTests
         }
 
         /// <summary>
-        /// Main menu → Campaign → Full Campaign → new campaign → one fighter group bought → Start.
-        /// The map is generated from the game's random source, seeded here so the map is the same
-        /// on every run.
+        /// Main menu → Campaign → Full Campaign → new campaign → fighter groups bought (one unless
+        /// told) → Start. The map is generated from the game's random source, seeded here so the
+        /// map is the same on every run.
         /// </summary>
-        private void StartCampaign()
+        private void StartCampaign(int fighterGroups = 1)
         {
             fixture.Click("MainMenu", "Campaign");
             Assert.Equal(18, Game.mainInterface.type);
@@ -93,7 +93,10 @@ namespace GameTests
             // An earlier campaign save would resume it; the panel's confirm starts a new one.
             fixture.Click("InitCampaign", "confirmNewCampaignButton");
             Assert.Equal(11, Game.mainInterface.type);
-            ClickOn(Find("UFighterGroup"));
+            for (int i = 0; i < fighterGroups; i++)
+            {
+                ClickOn(Find("UFighterGroup"));
+            }
             Assert.True(Game.campaignData.campaignFleetData.fleetUnits.Count > 1);
             fixture.Run(() => Game.gameRand = new Random(10));
             fixture.Click("NewCampaign", "Start");
@@ -103,10 +106,10 @@ namespace GameTests
         }
 
         /// <summary>
-        /// Skips the tutorial battle of the start sector, moves to a neighbouring sector, takes its
-        /// battle option with the whole fleet and enters the battle.
+        /// Skips the tutorial battle of the start sector, moves to a neighbouring sector (it has a
+        /// supply limit) and takes its battle option, which opens the battle panel.
         /// </summary>
-        private void EnterBattle()
+        private void OpenBattlePanel()
         {
             for (int i = 0; i < 4; i++)
             {
@@ -123,8 +126,22 @@ namespace GameTests
             List<CampaignDialogueOption> options = Node.dialogueScreens[Node.currentDialogueScreen].dialogueOptions;
             Press(Keys.D1 + options.FindIndex(o => o.resultType == "battle"));
             Assert.True(Game.mainInterface.rogueFleetPanel.displayBattlePanel);
-            // What the fleet list's unit toggles leave in chosenUnits when every unit is picked.
-            fixture.Run(() => Game.campaignData.chosenUnits.AddRange(Game.campaignData.campaignFleetData.fleetUnits.Select(u => u.id)));
+            Assert.True(Node.hasLimitedSupplyAmount);
+        }
+
+        /// <summary>The limit toggles of the player's rows in the battle panel's fleet list.</summary>
+        private List<InterfaceObject> LimitToggles()
+        {
+            InterfaceScrollPanel list = (InterfaceScrollPanel)Find("leftCampaignFleetList");
+            return list.storagePanel.interfaceObjects.SelectMany(r => r.interfaceObjects).Where(c => c.name == "campaignUnitLimitToggle").ToList();
+        }
+
+        /// <summary>Opens the battle panel, picks every ship of the fleet list and enters the battle.</summary>
+        private void EnterBattle()
+        {
+            OpenBattlePanel();
+            LimitToggles().ForEach(ClickOn);
+            Assert.Equal(Game.campaignData.campaignFleetData.fleetUnits.Count, Game.campaignData.chosenUnits.Count);
             fixture.Click("RogueFleet", "Enter");
             fixture.Frames(5);
             Assert.Equal(5, Game.mainInterface.type);
@@ -255,6 +272,34 @@ namespace GameTests
             Assert.Equal(1, Game.campaignData.lastDialogueChoice);
             Assert.Equal(screen + 1, Node.currentDialogueScreen);
             BackToMainMenu();
+        }
+
+        [Fact]
+        public void TwoShipsPickedInTheBattlePanelAreTheShipsInTheBattle()
+        {
+            StartCampaign(3);
+            OpenBattlePanel();
+            List<CampaignFleetUnit> fleet = Game.campaignData.campaignFleetData.fleetUnits;
+            // The flagship's row has no toggle; the command ship and three fighter groups have.
+            List<InterfaceObject> toggles = LimitToggles();
+            Assert.Equal(fleet.Count, toggles.Count);
+            List<InterfaceObject> picked = toggles.Where(t => t.parent.objectDataType == "UFighterGroup").Take(2).ToList();
+            picked.ForEach(ClickOn);
+            List<int> pickedIndices = picked.Select(t => fleet.FindIndex(u => u.id == (int)t.parent.objectDataFloat)).ToList();
+            Assert.Equal(picked.Select(t => (int)t.parent.objectDataFloat), Game.campaignData.chosenUnits);
+
+            fixture.Click("RogueFleet", "Enter");
+            fixture.Frames(5);
+            Assert.Equal(5, Game.mainInterface.type);
+            // Ships left out wait in the portal's fleet, out in solar system 0.
+            fleet = Game.campaignData.campaignFleetData.fleetUnits;
+            List<int> inBattle = Enumerable.Range(0, fleet.Count).Where(i => Game.ActiveObjects[Game.FindObjectWithIndex(fleet[i].id)].currentSystem != Game.level1.solarSystems[0]).ToList();
+            Assert.Equal(pickedIndices, inBattle);
+
+            Pause();
+            fixture.Click("Pause", "Quit");
+            fixture.Click("GameOver", "BackToMain");
+            Assert.Equal(1, Game.mainInterface.type);
         }
 
         [Fact]
