@@ -12,9 +12,10 @@ namespace EmpyreanFrontier
         /// objectText is new (originalText nulled or different, or no rows yet) is wrapped with
         /// FormatText and laid out as one text row per line in storagePanel; objectText is kept
         /// unwrapped and originalText holds it, as the callers compare against. The campaign and
-        /// quest dialogue option lists get one button per current option when emptied. "[image]"
-        /// tags are not laid out as pictures: imageObjectText is not shown (imageStoragePanel stays
-        /// empty) and inline tags are left out of the shown lines.
+        /// quest dialogue option lists get one button per current option when emptied; the store
+        /// lists are filled by RefillStoreRows. "[image]" tags are not laid out as pictures:
+        /// imageObjectText is not shown (imageStoragePanel stays empty) and inline tags are left
+        /// out of the shown lines.
         /// </summary>
         public void RefillRows()
         {
@@ -102,6 +103,8 @@ namespace EmpyreanFrontier
                     storagePanel.interfaceObjects.Add(newButton);
                 }
             }
+
+            RefillStoreRows();
         }
     }
 }

@@ -108,20 +108,10 @@ namespace GameTests
         /// </summary>
         private void EnterBattle()
         {
-            for (int i = 0; i < 4; i++)
-            {
-                Press(Keys.D1);
-            }
-            Press(Keys.D2);
-            Assert.Equal(-1, Node.currentDialogueScreen);
+            SkipStartSector();
             CampaignLineData line = Game.campaignData.campaignMapData.mapLines.First(l => l.index1 == 0 || l.index2 == 0);
-            int next = line.index1 == 0 ? line.index2 : line.index1;
-            ClickOn(Game.mainInterface.rogueFleetPanel.mapPanel.toggleButtons[next]);
-            ClickOn(Find("campaignMoveButton"));
-            fixture.Frames(120);
-            Assert.Equal(next, Game.campaignData.currentNode);
-            List<CampaignDialogueOption> options = Node.dialogueScreens[Node.currentDialogueScreen].dialogueOptions;
-            Press(Keys.D1 + options.FindIndex(o => o.resultType == "battle"));
+            MoveTo(line.index1 == 0 ? line.index2 : line.index1);
+            Choose("battle");
             Assert.True(Game.mainInterface.rogueFleetPanel.displayBattlePanel);
             // What the fleet list's unit toggles leave in chosenUnits when every unit is picked.
             fixture.Run(() => Game.campaignData.chosenUnits.AddRange(Game.campaignData.campaignFleetData.fleetUnits.Select(u => u.id)));
@@ -129,6 +119,33 @@ namespace GameTests
             fixture.Frames(5);
             Assert.Equal(5, Game.mainInterface.type);
             Assert.Contains(Game.ActiveObjects, o => o.owner == "enemy1");
+        }
+
+        /// <summary>Skips the tutorial battle of the start sector and leaves it for the map.</summary>
+        private void SkipStartSector()
+        {
+            for (int i = 0; i < 4; i++)
+            {
+                Press(Keys.D1);
+            }
+            Press(Keys.D2);
+            Assert.Equal(-1, Node.currentDialogueScreen);
+        }
+
+        /// <summary>Selects a neighbouring sector on the map and moves the fleet there.</summary>
+        private void MoveTo(int next)
+        {
+            ClickOn(Game.mainInterface.rogueFleetPanel.mapPanel.toggleButtons[next]);
+            ClickOn(Find("campaignMoveButton"));
+            fixture.Frames(120);
+            Assert.Equal(next, Game.campaignData.currentNode);
+        }
+
+        /// <summary>Chooses the current screen's first option of this result type.</summary>
+        private void Choose(string resultType)
+        {
+            List<CampaignDialogueOption> options = Node.dialogueScreens[Node.currentDialogueScreen].dialogueOptions;
+            Press(Keys.D1 + options.FindIndex(o => o.resultType == resultType));
         }
 
         private void DestroyAll(Func<GameObject, bool> which)
@@ -255,6 +272,57 @@ namespace GameTests
             Assert.Equal(1, Game.campaignData.lastDialogueChoice);
             Assert.Equal(screen + 1, Node.currentDialogueScreen);
             BackToMainMenu();
+        }
+
+        [Fact]
+        public void ShipsBoughtAndSoldAtAStoreChangeCreditsAndFleetByTheirPrices()
+        {
+            StartCampaign();
+            SkipStartSector();
+            // The seeded map's allied station, sector 13, keeps a ship store; the sectors on the
+            // way are left by their "continue" options.
+            foreach (int next in new[] { 1, 5, 10, 13 })
+            {
+                if (Node.currentDialogueScreen != -1) { Choose("continue"); }
+                MoveTo(next);
+            }
+            // "1. Purchase Ships"
+            Press(Keys.D1);
+            Assert.Equal("purchaseShips1", Node.dialogueScreens[Node.currentDialogueScreen].specialType);
+            CampaignFleetData fleet = Game.campaignData.campaignFleetData;
+            float credits = fleet.credits;
+
+            InterfaceScrollPanel buyList = (InterfaceScrollPanel)Find("rogueFleetScrollBuy");
+            Assert.Equal(Node.storeUnitList.Count, buyList.storagePanel.interfaceObjects.Count);
+            int row = Node.storeUnitList.FindIndex(u => u.type == "UFighterGroup");
+            CampaignFleetUnit bought = Node.storeUnitList[row];
+            int buyPrice = Price(buyList.storagePanel.interfaceObjects[row]);
+            ClickOn(buyList.storagePanel.interfaceObjects[row]);
+            Assert.Equal(credits - buyPrice, fleet.credits);
+            Assert.DoesNotContain(bought, Node.storeUnitList);
+
+            InterfaceScrollPanel sellList = (InterfaceScrollPanel)Find("rogueFleetScrollSell");
+            ClickOn(((InterfaceTabPanel)sellList.parent.parent).tabButtons.First(t => t.tabPanel == sellList.parent));
+            Assert.Equal(fleet.fleetUnits.Count, sellList.storagePanel.interfaceObjects.Count);
+            row = fleet.fleetUnits.FindIndex(u => u.type == "UFighterGroup");
+            CampaignFleetUnit sold = fleet.fleetUnits[row];
+            int sellPrice = Price(sellList.storagePanel.interfaceObjects[row]);
+            Assert.True(sellPrice > 0);
+            ClickOn(sellList.storagePanel.interfaceObjects[row]);
+            Assert.Equal(credits - buyPrice + sellPrice, fleet.credits);
+
+            // "1. Confirm Purchases"
+            Press(Keys.D1);
+            Assert.Contains(bought, fleet.fleetUnits);
+            Assert.DoesNotContain(sold, fleet.fleetUnits);
+            Assert.Equal(credits - buyPrice + sellPrice, fleet.credits);
+            BackToMainMenu();
+        }
+
+        /// <summary>The price a store row shows.</summary>
+        private static int Price(InterfaceObject row)
+        {
+            return int.Parse(row.interfaceObjects.First(o => o.name == "unitPrice").objectText);
         }
 
         [Fact]
