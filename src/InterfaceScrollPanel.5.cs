@@ -13,9 +13,9 @@ namespace EmpyreanFrontier
         /// FormatText and laid out as one text row per line in storagePanel; objectText is kept
         /// unwrapped and originalText holds it, as the callers compare against. The campaign and
         /// quest dialogue option lists get one button per current option when emptied; the fleet
-        /// and store lists are filled by RefillFleetUnitRows and RefillStoreRows. "[image]" tags are not laid out as pictures:
-        /// imageObjectText is not shown (imageStoragePanel stays empty) and inline tags are left
-        /// out of the shown lines.
+        /// and store lists are filled by RefillFleetUnitRows and RefillStoreRows. "[image]" tags
+        /// are not laid out as pictures: imageObjectText is not shown (imageStoragePanel stays
+        /// empty) and inline tags are left out of the shown lines.
         /// </summary>
         public void RefillRows()
         {
