@@ -182,9 +182,9 @@ namespace EmpyreanFrontier
         /// <summary>
         /// Adds one row for a fleet unit to storagePanel and returns it, for the list to add its
         /// own children: a button named "campaignUnitButton" whose objectDataFloat is the unit's
-        /// id and objectDataType its type, holding the unit's icon, its name in its list colour
-        /// (the flagship's reads "Flagship", reinforcement and allied titles theirs) and, for a
-        /// unit with health, a health bar. It is as tall as scrollItemHeight.
+        /// id and objectDataType its type, holding the unit's icon and name (AddUnitLabel: the
+        /// flagship's reads "Flagship", reinforcement and allied titles theirs) and, for a unit
+        /// with health, a health bar under the name. It is as tall as scrollItemHeight.
         /// </summary>
         public InterfaceButton AddFleetUnitRow(CampaignFleetUnit inFleetUnit)
         {
@@ -199,41 +199,19 @@ namespace EmpyreanFrontier
             newButton.objectDataFloat = inFleetUnit.id;
             newButton.objectDataType = inFleetUnit.type;
 
-            // The icon is kept square (fixYtoX), at most a tenth of the row wide.
-            InterfacePanel newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "campaignUnitIcon", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.01, 0.1, 0.1, 0.8, iconInfo.tempIconFile, newButton, controller);
-            newPanel.visible = true;
-            newPanel.fixYtoX = true;
-            newPanel.maxPercentDimensions = new Vector2(0.1f, 1f);
-            newPanel.posNeedsUpdate = true;
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            newButton.interfaceObjects.Add(newPanel);
-
-            newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "campaignUnitName", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.13, 0, 0.75, 0.75, "MM\\BlankPanel", newButton, controller);
-            newPanel.visible = true;
-            newPanel.fontType = 2;
-            newPanel.fontSize = 0.9f;
-            newPanel.textColor = iconInfo.tempTextColor;
-            newPanel.objectText = iconInfo.tempUnitName;
-            newPanel.hasText = true;
-            newPanel.textCenteredVert = true;
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            newButton.interfaceObjects.Add(newPanel);
+            AddUnitLabel(newButton, iconInfo);
 
             if (iconInfo.tempMaxHealth > 0)
             {
                 InterfacePanel backPanel = new InterfacePanel();
-                backPanel.Init(interfaceName, "healthBarBack", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.13, 0.75, 0.45, 0.15, "MM\\WhiteBar", newButton, controller);
+                backPanel.Init(interfaceName, "healthBarBack", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.055, 0.8, 0.45, 0.12, "MM\\WhiteBar", newButton, controller);
                 backPanel.visible = true;
                 backPanel.objectColor = new Color(40, 40, 40);
                 backPanel.hasParentScrollPanel = true;
                 backPanel.parentScrollPanel = this;
                 newButton.interfaceObjects.Add(backPanel);
 
-                newPanel = new InterfacePanel();
+                InterfacePanel newPanel = new InterfacePanel();
                 newPanel.Init(interfaceName, "healthBar", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, Math.Min(1f, inFleetUnit.currentHealth / iconInfo.tempMaxHealth), 1, "MM\\WhiteBar", backPanel, controller);
                 newPanel.visible = true;
                 newPanel.objectColor = new Color(0, 200, 0);

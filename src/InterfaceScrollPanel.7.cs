@@ -179,7 +179,7 @@ namespace EmpyreanFrontier
 
         /// <summary>
         /// A unit's icon and name, coloured as its type's list entry (GetScrollIconInfo), at the
-        /// left of a store or repair row.
+        /// left of a fleet, store or repair row.
         /// </summary>
         public void AddUnitLabel(InterfaceObject inRow, ScrollIconInfo iconInfo)
         {

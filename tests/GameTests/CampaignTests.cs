@@ -179,7 +179,6 @@ namespace GameTests
                     o.selectionObjects.ForEach(s => s.currentHealth = 0);
                 }
             });
-            fixture.Frames(90);
         }
 
         private void Pause()
@@ -207,7 +206,8 @@ namespace GameTests
             StartCampaign();
             EnterBattle();
             DestroyAll(o => o.owner == "enemy1");
-            Assert.Equal(12, Game.mainInterface.type);
+            // Game time follows the clock: the end trigger's timers run out in a few seconds.
+            Assert.True(MenuJobsTests.FramesUntil(fixture, () => Game.mainInterface.type == 12, 600));
             Assert.True(Node.battleOver);
             Assert.True(Node.playerWon);
             Assert.Equal("battleResults", Node.dialogueScreens[Node.currentDialogueScreen].specialType);
@@ -222,7 +222,8 @@ namespace GameTests
             StartCampaign(1, true);
             Assert.Equal(Game.flagshipsList[1].type, Game.campaignData.campaignFleetData.flagship.flagshipType);
             Assert.Equal(Game.flagshipsList[1].maxHealth, Game.campaignData.campaignFleetData.flagship.currentHealth);
-            BackToMainMenu();
+            // The setup screen keeps the last pick; the other tests' seeded maps are made with the first flagship.
+            fixture.Restart();
         }
 
         [Fact]
