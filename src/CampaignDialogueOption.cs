@@ -115,6 +115,7 @@ namespace EmpyreanFrontier
             for(i = 0; i < techsToGive.Count; i++)
             {
                 inInterfaceRF.controller.controllerGame.campaignData.campaignFleetData.unlockedTechs.Add(techsToGive[i]);
+                inInterfaceRF.techScroll.storagePanel.interfaceObjects.Clear();
             }
             List<int> validUnits;
             int j;
@@ -171,6 +172,7 @@ namespace EmpyreanFrontier
                     if (factionAffects[i].factionName == inInterfaceRF.controller.controllerGame.campaignData.characters[j].name)
                     {
                         inInterfaceRF.controller.controllerGame.campaignData.characters[j].relationship += factionAffects[i].relationshipChange;
+                        inInterfaceRF.factionScroll.storagePanel.interfaceObjects.Clear();
                     }
                 }
             }
@@ -309,6 +311,7 @@ namespace EmpyreanFrontier
             for(i = 0; i < questsToGive.Count; i++)
             {
                 inInterfaceRF.controller.controllerGame.campaignData.quests.Add(questsToGive[i]);
+                inInterfaceRF.questScroll.storagePanel.interfaceObjects.Clear();
             }
             // These sector settings are always copied from the option, even when left at their
             // defaults. Picking an option that does not set them resets the multipliers to 1, the
@@ -655,6 +658,7 @@ namespace EmpyreanFrontier
             for (int i = 0; i < techsToGive.Count; i++)
             {
                 inInterfaceRF.controller.controllerGame.campaignData.campaignFleetData.unlockedTechs.Add(techsToGive[i]);
+                inInterfaceRF.techScroll.storagePanel.interfaceObjects.Clear();
             }
             for (int i = 0; i < specialBuffsToGive.Count; i++)
             {
@@ -693,6 +697,7 @@ namespace EmpyreanFrontier
                     if (factionAffects[i].factionName == inInterfaceRF.controller.controllerGame.campaignData.characters[j].name)
                     {
                         inInterfaceRF.controller.controllerGame.campaignData.characters[j].relationship += factionAffects[i].relationshipChange;
+                        inInterfaceRF.factionScroll.storagePanel.interfaceObjects.Clear();
                     }
                 }
             }
@@ -875,6 +880,7 @@ namespace EmpyreanFrontier
             for (int i = 0; i < questsToGive.Count; i++)
             {
                 inInterfaceRF.controller.controllerGame.campaignData.quests.Add(questsToGive[i]);
+                inInterfaceRF.questScroll.storagePanel.interfaceObjects.Clear();
             }
             if(resultType == "continue")
             {

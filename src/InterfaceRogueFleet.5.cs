@@ -1050,7 +1050,7 @@ namespace EmpyreanFrontier
 
                 // A quest whose outcome has no dialogue screens is removed from the list once it
                 // has been handled.
-                if (returnType == "remove") { controller.controllerGame.campaignData.quests.RemoveAt(questDis); }
+                if (returnType == "remove") { controller.controllerGame.campaignData.quests.RemoveAt(questDis); questScroll.storagePanel.interfaceObjects.Clear(); }
             }
             // Recomputed after all choice handling, so that the checks above saw the previous
             // frame's key state.

@@ -102,6 +102,8 @@ namespace EmpyreanFrontier
                     storagePanel.interfaceObjects.Add(newButton);
                 }
             }
+
+            if (name == "rogueQuestScroll" || name == "rogueFactionScroll" || name == "rogueTechScroll") { RefillCampaignTabRows(); }
         }
     }
 }

@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using EmpyreanFrontier;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -254,6 +255,27 @@ namespace GameTests
             ClickOn(rf.dialogueOptions.storagePanel.interfaceObjects[0]);
             Assert.Equal(1, Game.campaignData.lastDialogueChoice);
             Assert.Equal(screen + 1, Node.currentDialogueScreen);
+            BackToMainMenu();
+        }
+
+        [Fact]
+        public void AClickOnAQuestRowSelectsThatQuestOnTheMap()
+        {
+            StartCampaign();
+            // The start dialogue gives the zone's quests; the second option skips the tutorial node.
+            for (int i = 0; i < 4; i++)
+            {
+                Press(Keys.D1);
+            }
+            Press(Keys.D2);
+            InterfaceRogueFleet rf = Game.mainInterface.rogueFleetPanel;
+            ClickOn(Find("tier2Tab"));
+            List<InterfaceObject> rows = rf.questScroll.storagePanel.interfaceObjects;
+            Assert.Equal(Game.campaignData.quests.Count(q => q.showInQuestList), rows.Count);
+            ClickOn(rows[1]);
+            Assert.Equal(rows[1].objectDataID, Game.campaignData.selectedQuest);
+            int node = Game.campaignData.quests[rows[1].objectDataID].objectives.First(o => o.type == "moveToNode" || o.type == "beatNode").goToNodes[0];
+            Assert.Equal(Color.Yellow, rf.mapPanel.toggleButtons[node].interfaceObjects[0].objectColor);
             BackToMainMenu();
         }
 

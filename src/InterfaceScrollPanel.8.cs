@@ -1,0 +1,163 @@
+using System.Collections.Generic;
+using Microsoft.Xna.Framework;
+
+namespace EmpyreanFrontier
+{
+    public partial class InterfaceScrollPanel : InterfaceUnitPanel
+    {
+        /// <summary>
+        /// Fills the campaign map's Quests, Factions and Techs tabs from campaignData when their
+        /// storage is empty; the code that changes a quest, a faction's relationship or the
+        /// unlocked techs empties the list so it is built again. A quest row is a
+        /// "questListButton" whose objectDataID is the quest's index (the button handler makes it
+        /// selectedQuest); quests not shown in the quest list get no row.
+        /// </summary>
+        public void RefillCampaignTabRows()
+        {
+            if (storagePanel.interfaceObjects.Count > 0) { return; }
+
+            if (name == "rogueQuestScroll")
+            {
+                List<CampaignQuest> quests = controller.controllerGame.campaignData.quests;
+                scrollItemList.Clear();
+                for (int j = 0; j < quests.Count; j++)
+                {
+                    if (quests[j].showInQuestList) { scrollItemList.Add(j); }
+                }
+
+                for (int i = 0; i < scrollItemList.Count; i++)
+                {
+                    int j = scrollItemList[i];
+                    InterfaceButton newButton = new InterfaceButton();
+                    newButton.Init(interfaceName, "questListButton", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
+                    newButton.InitButton("MM\\MenuPanel3Dark", controller.controllerGame.Content);
+                    newButton.visible = true;
+                    newButton.objectDataID = j;
+                    newButton.hasParentScrollPanel = true;
+                    newButton.parentScrollPanel = this;
+
+                    // Titled as the quest dialogue titles it.
+                    InterfacePanel newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "questTitle", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.05, 0, 0.9, 0.3, "MM\\BlankPanel", newButton, controller);
+                    newPanel.visible = true;
+                    newPanel.fontSize = 1f;
+                    newPanel.textColor = new Color(237, 217, 127);
+                    newPanel.objectText = "Quest " + (j + 1);
+                    newPanel.hasText = true;
+                    newPanel.textCenteredVert = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newButton.interfaceObjects.Add(newPanel);
+
+                    newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "questDescription", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.05, 0.3, 0.9, 0.7, "MM\\BlankPanel", newButton, controller);
+                    newPanel.visible = true;
+                    newPanel.fontType = 2;
+                    newPanel.fontSize = 0.8f;
+                    newPanel.textColor = new Color(200, 200, 200);
+                    newPanel.objectText = quests[j].description;
+                    List<Vector3> lineWidths = new List<Vector3>();
+                    lineWidths.Add(new Vector3(1f, -1f, 0f));
+                    newPanel.FormatText(lineWidths);
+                    newPanel.hasText = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newButton.interfaceObjects.Add(newPanel);
+
+                    storagePanel.interfaceObjects.Add(newButton);
+
+                    // The selected quest's row stays highlighted, as its map markers do.
+                    if (j == controller.controllerGame.campaignData.selectedQuest) { selectedItem = newButton; selectedItemPrevious = newButton; }
+                }
+            }
+
+            if (name == "rogueFactionScroll")
+            {
+                List<CampaignCharacter> characters = controller.controllerGame.campaignData.characters;
+                for (int i = 0; i < characters.Count; i++)
+                {
+                    InterfacePanel newItem = new InterfacePanel();
+                    newItem.Init(interfaceName, "factionListItem", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
+                    newItem.visible = true;
+                    newItem.hasParentScrollPanel = true;
+                    newItem.parentScrollPanel = this;
+
+                    InterfacePanel newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "factionImage", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.025, 0.1, 0.25, 0.8, characters[i].imagePath, newItem, controller);
+                    newPanel.visible = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newItem.interfaceObjects.Add(newPanel);
+
+                    // Name, specialty and relationship in three lines right of the picture.
+                    string[] texts = { characters[i].name, characters[i].description, "relationship: " + characters[i].relationship };
+                    for (int k = 0; k < texts.Length; k++)
+                    {
+                        newPanel = new InterfacePanel();
+                        newPanel.Init(interfaceName, "factionText", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.3, 0.05 + k * 0.3, 0.7, 0.3, "MM\\BlankPanel", newItem, controller);
+                        newPanel.visible = true;
+                        newPanel.fontType = 2;
+                        newPanel.fontSize = 0.8f;
+                        newPanel.textColor = new Color(200, 200, 200);
+                        if (k == 0) { newPanel.fontType = 1; newPanel.fontSize = 1f; newPanel.textColor = new Color(237, 217, 127); }
+                        newPanel.objectText = texts[k];
+                        newPanel.hasText = true;
+                        newPanel.textCenteredVert = true;
+                        newPanel.hasParentScrollPanel = true;
+                        newPanel.parentScrollPanel = this;
+                        newItem.interfaceObjects.Add(newPanel);
+                    }
+
+                    storagePanel.interfaceObjects.Add(newItem);
+                }
+            }
+
+            if (name == "rogueTechScroll")
+            {
+                List<TechData> techs = controller.controllerGame.campaignData.campaignFleetData.unlockedTechs;
+                for (int i = 0; i < techs.Count; i++)
+                {
+                    InterfacePanel newItem = new InterfacePanel();
+                    newItem.Init(interfaceName, "techListItem", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
+                    newItem.visible = true;
+                    newItem.hasParentScrollPanel = true;
+                    newItem.parentScrollPanel = this;
+
+                    InterfacePanel newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "techImage", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.025, 0.1, 0.15, 0.8, techs[i].imagePath, newItem, controller);
+                    newPanel.visible = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newItem.interfaceObjects.Add(newPanel);
+
+                    newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "techName", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.2, 0, 0.8, 0.5, "MM\\BlankPanel", newItem, controller);
+                    newPanel.visible = true;
+                    newPanel.fontSize = 1f;
+                    newPanel.textColor = new Color(237, 217, 127);
+                    newPanel.objectText = techs[i].displayName;
+                    newPanel.hasText = true;
+                    newPanel.textCenteredVert = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newItem.interfaceObjects.Add(newPanel);
+
+                    newPanel = new InterfacePanel();
+                    newPanel.Init(interfaceName, "techDescription", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.2, 0.5, 0.8, 0.5, "MM\\BlankPanel", newItem, controller);
+                    newPanel.visible = true;
+                    newPanel.fontType = 2;
+                    newPanel.fontSize = 0.8f;
+                    newPanel.textColor = new Color(200, 200, 200);
+                    newPanel.objectText = techs[i].description;
+                    newPanel.hasText = true;
+                    newPanel.textCenteredVert = true;
+                    newPanel.hasParentScrollPanel = true;
+                    newPanel.parentScrollPanel = this;
+                    newItem.interfaceObjects.Add(newPanel);
+
+                    storagePanel.interfaceObjects.Add(newItem);
+                }
+            }
+        }
+    }
+}
