@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using EmpyreanFrontier;
+using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
 
@@ -383,6 +384,23 @@ namespace GameTests
         private static int Price(InterfaceObject row)
         {
             return int.Parse(row.interfaceObjects.First(o => o.name == "unitPrice").objectText);
+        }
+
+        [Fact]
+        public void AClickOnAQuestRowSelectsThatQuestOnTheMap()
+        {
+            StartCampaign();
+            // The start dialogue gives the zone's quests.
+            SkipStartSector();
+            InterfaceRogueFleet rf = Game.mainInterface.rogueFleetPanel;
+            ClickOn(Find("tier2Tab"));
+            List<InterfaceObject> rows = rf.questScroll.storagePanel.interfaceObjects;
+            Assert.Equal(Game.campaignData.quests.Count(q => q.showInQuestList), rows.Count);
+            ClickOn(rows[1]);
+            Assert.Equal(rows[1].objectDataID, Game.campaignData.selectedQuest);
+            int node = Game.campaignData.quests[rows[1].objectDataID].objectives.First(o => o.type == "moveToNode" || o.type == "beatNode").goToNodes[0];
+            Assert.Equal(Color.Yellow, rf.mapPanel.toggleButtons[node].interfaceObjects[0].objectColor);
+            BackToMainMenu();
         }
 
         [Fact]
