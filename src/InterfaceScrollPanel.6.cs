@@ -131,14 +131,9 @@ namespace EmpyreanFrontier
 
                 if (i >= firstCovered)
                 {
-                    InterfacePanel newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "purpleCover", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, 1, "MM\\WhiteBar", newButton, controller);
-                    newPanel.visible = true;
+                    InterfacePanel newPanel = AddRowPanel(newButton, "purpleCover", 0, 0, 1, 1, "MM\\WhiteBar");
                     newPanel.objectColor = new Color(128, 0, 128);
                     newPanel.alpha = 0.25f;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newButton.interfaceObjects.Add(newPanel);
                 }
 
                 if (name == "unitsExpFleetList")
@@ -154,26 +149,15 @@ namespace EmpyreanFrontier
                         newWidth = Math.Min(1f, units[i].veterancyExp / maxExp);
                     }
 
-                    InterfacePanel backPanel = new InterfacePanel();
-                    backPanel.Init(interfaceName, "veterancyBack", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.6, 0.75, 0.35, 0.15, "MM\\WhiteBar", newButton, controller);
-                    backPanel.visible = true;
+                    InterfacePanel backPanel = AddRowPanel(newButton, "veterancyBack", 0.6, 0.75, 0.35, 0.15, "MM\\WhiteBar");
                     backPanel.objectColor = new Color(40, 40, 40);
-                    backPanel.hasParentScrollPanel = true;
-                    backPanel.parentScrollPanel = this;
-                    newButton.interfaceObjects.Add(backPanel);
 
                     string[] barNames = { "veterancyBarPanel", "veterancyBarPanelAnim", "veterancyBarPanelOld" };
                     float[] barWidths = { newWidth, oldWidth, oldWidth };
                     Color[] barColors = { new Color(120, 110, 60), new Color(237, 217, 127), new Color(200, 160, 40) };
                     for (int j = 0; j < barNames.Length; j++)
                     {
-                        InterfacePanel barPanel = new InterfacePanel();
-                        barPanel.Init(interfaceName, barNames[j], controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, barWidths[j], 1, "MM\\WhiteBar", backPanel, controller);
-                        barPanel.visible = true;
-                        barPanel.objectColor = barColors[j];
-                        barPanel.hasParentScrollPanel = true;
-                        barPanel.parentScrollPanel = this;
-                        backPanel.interfaceObjects.Add(barPanel);
+                        AddRowPanel(backPanel, barNames[j], 0, 0, barWidths[j], 1, "MM\\WhiteBar").objectColor = barColors[j];
                     }
                 }
             }
@@ -203,21 +187,9 @@ namespace EmpyreanFrontier
 
             if (iconInfo.tempMaxHealth > 0)
             {
-                InterfacePanel backPanel = new InterfacePanel();
-                backPanel.Init(interfaceName, "healthBarBack", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.055, 0.8, 0.45, 0.12, "MM\\WhiteBar", newButton, controller);
-                backPanel.visible = true;
+                InterfacePanel backPanel = AddRowPanel(newButton, "healthBarBack", 0.055, 0.8, 0.45, 0.12, "MM\\WhiteBar");
                 backPanel.objectColor = new Color(40, 40, 40);
-                backPanel.hasParentScrollPanel = true;
-                backPanel.parentScrollPanel = this;
-                newButton.interfaceObjects.Add(backPanel);
-
-                InterfacePanel newPanel = new InterfacePanel();
-                newPanel.Init(interfaceName, "healthBar", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, Math.Min(1f, inFleetUnit.currentHealth / iconInfo.tempMaxHealth), 1, "MM\\WhiteBar", backPanel, controller);
-                newPanel.visible = true;
-                newPanel.objectColor = new Color(0, 200, 0);
-                newPanel.hasParentScrollPanel = true;
-                newPanel.parentScrollPanel = this;
-                backPanel.interfaceObjects.Add(newPanel);
+                AddRowPanel(backPanel, "healthBar", 0, 0, Math.Min(1f, inFleetUnit.currentHealth / iconInfo.tempMaxHealth), 1, "MM\\WhiteBar").objectColor = new Color(0, 200, 0);
             }
 
             storagePanel.interfaceObjects.Add(newButton);

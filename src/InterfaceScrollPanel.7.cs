@@ -85,20 +85,7 @@ namespace EmpyreanFrontier
             newButton.hasParentScrollPanel = true;
             newButton.parentScrollPanel = this;
             AddUnitLabel(newButton, GetScrollIconInfo(inFleetUnit));
-
-            InterfacePanel newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "unitPrice", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.43, 0, 0.27, 1, "MM\\BlankPanel", newButton, controller);
-            newPanel.visible = true;
-            newPanel.fontType = 2;
-            newPanel.fontSize = 0.9f;
-            newPanel.textColor = new Color(200, 200, 0);
-            newPanel.objectText = price.ToString();
-            newPanel.hasText = true;
-            newPanel.textCentered = true;
-            newPanel.textCenteredVert = true;
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            newButton.interfaceObjects.Add(newPanel);
+            AddRowText(newButton, "unitPrice", 0.43, 0, 0.27, 1, 2, 0.9f, new Color(200, 200, 0), price.ToString()).textCentered = true;
 
             storagePanel.interfaceObjects.Add(newButton);
         }
@@ -115,50 +102,14 @@ namespace EmpyreanFrontier
             ScrollIconInfo iconInfo = GetScrollIconInfo(inFleetUnit);
             float healthShare = inFleetUnit.currentHealth / iconInfo.tempMaxHealth;
 
-            InterfacePanel newRow = new InterfacePanel();
-            newRow.Init(interfaceName, "repairRow", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-            newRow.visible = true;
+            InterfacePanel newRow = AddRowPanel(storagePanel, "repairRow", 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3");
             newRow.objectText = inFleetUnit.type;
-            newRow.hasParentScrollPanel = true;
-            newRow.parentScrollPanel = this;
             AddUnitLabel(newRow, iconInfo);
+            AddRowText(newRow, "repairCost", 0.35, 0, 0.2, 1, 2, 0.9f, new Color(50, 100, 200), "0").textCentered = true;
 
-            InterfacePanel newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "repairCost", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.35, 0, 0.2, 1, "MM\\BlankPanel", newRow, controller);
-            newPanel.visible = true;
-            newPanel.fontType = 2;
-            newPanel.fontSize = 0.9f;
-            newPanel.textColor = new Color(50, 100, 200);
-            newPanel.objectText = "0";
-            newPanel.hasText = true;
-            newPanel.textCentered = true;
-            newPanel.textCenteredVert = true;
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            newRow.interfaceObjects.Add(newPanel);
-
-            InterfacePanel healthBack = new InterfacePanel();
-            healthBack.Init(interfaceName, "healthBack", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.57, 0.25, 0.41, 0.5, "MM\\MenuPanel3Dark", newRow, controller);
-            healthBack.visible = true;
-            healthBack.hasParentScrollPanel = true;
-            healthBack.parentScrollPanel = this;
-            newRow.interfaceObjects.Add(healthBack);
-
-            newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "repairBarPanel", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, healthShare, 1, "MM\\WhiteBar", healthBack, controller);
-            newPanel.visible = true;
-            newPanel.objectColor = new Color(50, 100, 200);
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            healthBack.interfaceObjects.Add(newPanel);
-
-            newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "healthBarPanel", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, healthShare, 1, "MM\\WhiteBar", healthBack, controller);
-            newPanel.visible = true;
-            newPanel.objectColor = new Color(0, 200, 0);
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            healthBack.interfaceObjects.Add(newPanel);
+            InterfacePanel healthBack = AddRowPanel(newRow, "healthBack", 0.57, 0.25, 0.41, 0.5, "MM\\MenuPanel3Dark");
+            AddRowPanel(healthBack, "repairBarPanel", 0, 0, healthShare, 1, "MM\\WhiteBar").objectColor = new Color(50, 100, 200);
+            AddRowPanel(healthBack, "healthBarPanel", 0, 0, healthShare, 1, "MM\\WhiteBar").objectColor = new Color(0, 200, 0);
 
             InterfaceSlider repairSlider = new InterfaceSlider();
             repairSlider.sliderBarWidth = 0.05f;
@@ -173,8 +124,6 @@ namespace EmpyreanFrontier
                 repairSlider.interfaceObjects[i].parentScrollPanel = this;
             }
             healthBack.interfaceObjects.Add(repairSlider);
-
-            storagePanel.interfaceObjects.Add(newRow);
         }
 
         /// <summary>
@@ -183,25 +132,39 @@ namespace EmpyreanFrontier
         /// </summary>
         public void AddUnitLabel(InterfaceObject inRow, ScrollIconInfo iconInfo)
         {
+            AddRowPanel(inRow, "unitIcon", 0.01, 0.1, 0.035, 0.8, iconInfo.tempIconFile);
+            AddRowText(inRow, "unitName", 0.055, 0, 0.29, 1, 2, 0.9f, iconInfo.tempTextColor, iconInfo.tempUnitName);
+        }
+
+        /// <summary>
+        /// Adds a shown panel to a row of this list (or to a part of a row), clipped to the list
+        /// like the row, and returns it.
+        /// </summary>
+        public InterfacePanel AddRowPanel(InterfaceObject inParent, string inName, double inX, double inY, double inWidth, double inHeight, string inFilename)
+        {
             InterfacePanel newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "unitIcon", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.01, 0.1, 0.035, 0.8, iconInfo.tempIconFile, inRow, controller);
+            newPanel.Init(interfaceName, inName, controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, inX, inY, inWidth, inHeight, inFilename, inParent, controller);
             newPanel.visible = true;
             newPanel.hasParentScrollPanel = true;
             newPanel.parentScrollPanel = this;
-            inRow.interfaceObjects.Add(newPanel);
+            inParent.interfaceObjects.Add(newPanel);
+            return newPanel;
+        }
 
-            newPanel = new InterfacePanel();
-            newPanel.Init(interfaceName, "unitName", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.055, 0, 0.29, 1, "MM\\BlankPanel", inRow, controller);
-            newPanel.visible = true;
-            newPanel.fontType = 2;
-            newPanel.fontSize = 0.9f;
-            newPanel.textColor = iconInfo.tempTextColor;
-            newPanel.objectText = iconInfo.tempUnitName;
+        /// <summary>
+        /// Adds a line of text to a row of this list: a blank panel (AddRowPanel) whose text is
+        /// centred vertically, in the given font, size and colour.
+        /// </summary>
+        public InterfacePanel AddRowText(InterfaceObject inParent, string inName, double inX, double inY, double inWidth, double inHeight, int inFontType, float inFontSize, Color inColor, string inText)
+        {
+            InterfacePanel newPanel = AddRowPanel(inParent, inName, inX, inY, inWidth, inHeight, "MM\\BlankPanel");
+            newPanel.fontType = inFontType;
+            newPanel.fontSize = inFontSize;
+            newPanel.textColor = inColor;
+            newPanel.objectText = inText;
             newPanel.hasText = true;
             newPanel.textCenteredVert = true;
-            newPanel.hasParentScrollPanel = true;
-            newPanel.parentScrollPanel = this;
-            inRow.interfaceObjects.Add(newPanel);
+            return newPanel;
         }
     }
 }

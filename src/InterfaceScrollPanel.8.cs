@@ -37,21 +37,9 @@ namespace EmpyreanFrontier
                     newButton.parentScrollPanel = this;
 
                     // Titled as the quest dialogue titles it.
-                    InterfacePanel newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "questTitle", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.05, 0, 0.9, 0.3, "MM\\BlankPanel", newButton, controller);
-                    newPanel.visible = true;
-                    newPanel.fontSize = 1f;
-                    newPanel.textColor = new Color(237, 217, 127);
-                    newPanel.objectText = "Quest " + (j + 1);
-                    newPanel.hasText = true;
-                    newPanel.textCenteredVert = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newButton.interfaceObjects.Add(newPanel);
+                    AddRowText(newButton, "questTitle", 0.05, 0, 0.9, 0.3, 1, 1f, new Color(237, 217, 127), "Quest " + (j + 1));
 
-                    newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "questDescription", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.05, 0.3, 0.9, 0.7, "MM\\BlankPanel", newButton, controller);
-                    newPanel.visible = true;
+                    InterfacePanel newPanel = AddRowPanel(newButton, "questDescription", 0.05, 0.3, 0.9, 0.7, "MM\\BlankPanel");
                     newPanel.fontType = 2;
                     newPanel.fontSize = 0.8f;
                     newPanel.textColor = new Color(200, 200, 200);
@@ -60,9 +48,6 @@ namespace EmpyreanFrontier
                     lineWidths.Add(new Vector3(1f, -1f, 0f));
                     newPanel.FormatText(lineWidths);
                     newPanel.hasText = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newButton.interfaceObjects.Add(newPanel);
 
                     storagePanel.interfaceObjects.Add(newButton);
 
@@ -76,39 +61,16 @@ namespace EmpyreanFrontier
                 List<CampaignCharacter> characters = controller.controllerGame.campaignData.characters;
                 for (int i = 0; i < characters.Count; i++)
                 {
-                    InterfacePanel newItem = new InterfacePanel();
-                    newItem.Init(interfaceName, "factionListItem", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-                    newItem.visible = true;
-                    newItem.hasParentScrollPanel = true;
-                    newItem.parentScrollPanel = this;
-
-                    InterfacePanel newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "factionImage", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.025, 0.1, 0.25, 0.8, characters[i].imagePath, newItem, controller);
-                    newPanel.visible = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newItem.interfaceObjects.Add(newPanel);
+                    InterfacePanel newItem = AddRowPanel(storagePanel, "factionListItem", 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3");
+                    AddRowPanel(newItem, "factionImage", 0.025, 0.1, 0.25, 0.8, characters[i].imagePath);
 
                     // Name, specialty and relationship in three lines right of the picture.
                     string[] texts = { characters[i].name, characters[i].description, "relationship: " + characters[i].relationship };
                     for (int k = 0; k < texts.Length; k++)
                     {
-                        newPanel = new InterfacePanel();
-                        newPanel.Init(interfaceName, "factionText", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.3, 0.05 + k * 0.3, 0.7, 0.3, "MM\\BlankPanel", newItem, controller);
-                        newPanel.visible = true;
-                        newPanel.fontType = 2;
-                        newPanel.fontSize = 0.8f;
-                        newPanel.textColor = new Color(200, 200, 200);
+                        InterfacePanel newPanel = AddRowText(newItem, "factionText", 0.3, 0.05 + k * 0.3, 0.7, 0.3, 2, 0.8f, new Color(200, 200, 200), texts[k]);
                         if (k == 0) { newPanel.fontType = 1; newPanel.fontSize = 1f; newPanel.textColor = new Color(237, 217, 127); }
-                        newPanel.objectText = texts[k];
-                        newPanel.hasText = true;
-                        newPanel.textCenteredVert = true;
-                        newPanel.hasParentScrollPanel = true;
-                        newPanel.parentScrollPanel = this;
-                        newItem.interfaceObjects.Add(newPanel);
                     }
-
-                    storagePanel.interfaceObjects.Add(newItem);
                 }
             }
 
@@ -117,45 +79,10 @@ namespace EmpyreanFrontier
                 List<TechData> techs = controller.controllerGame.campaignData.campaignFleetData.unlockedTechs;
                 for (int i = 0; i < techs.Count; i++)
                 {
-                    InterfacePanel newItem = new InterfacePanel();
-                    newItem.Init(interfaceName, "techListItem", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-                    newItem.visible = true;
-                    newItem.hasParentScrollPanel = true;
-                    newItem.parentScrollPanel = this;
-
-                    InterfacePanel newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "techImage", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.025, 0.1, 0.15, 0.8, techs[i].imagePath, newItem, controller);
-                    newPanel.visible = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newItem.interfaceObjects.Add(newPanel);
-
-                    newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "techName", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.2, 0, 0.8, 0.5, "MM\\BlankPanel", newItem, controller);
-                    newPanel.visible = true;
-                    newPanel.fontSize = 1f;
-                    newPanel.textColor = new Color(237, 217, 127);
-                    newPanel.objectText = techs[i].displayName;
-                    newPanel.hasText = true;
-                    newPanel.textCenteredVert = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newItem.interfaceObjects.Add(newPanel);
-
-                    newPanel = new InterfacePanel();
-                    newPanel.Init(interfaceName, "techDescription", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0.2, 0.5, 0.8, 0.5, "MM\\BlankPanel", newItem, controller);
-                    newPanel.visible = true;
-                    newPanel.fontType = 2;
-                    newPanel.fontSize = 0.8f;
-                    newPanel.textColor = new Color(200, 200, 200);
-                    newPanel.objectText = techs[i].description;
-                    newPanel.hasText = true;
-                    newPanel.textCenteredVert = true;
-                    newPanel.hasParentScrollPanel = true;
-                    newPanel.parentScrollPanel = this;
-                    newItem.interfaceObjects.Add(newPanel);
-
-                    storagePanel.interfaceObjects.Add(newItem);
+                    InterfacePanel newItem = AddRowPanel(storagePanel, "techListItem", 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3");
+                    AddRowPanel(newItem, "techImage", 0.025, 0.1, 0.15, 0.8, techs[i].imagePath);
+                    AddRowText(newItem, "techName", 0.2, 0, 0.8, 0.5, 1, 1f, new Color(237, 217, 127), techs[i].displayName);
+                    AddRowText(newItem, "techDescription", 0.2, 0.5, 0.8, 0.5, 2, 0.8f, new Color(200, 200, 200), techs[i].description);
                 }
             }
         }
