@@ -328,11 +328,7 @@ namespace GameTests
             fleet = Game.campaignData.campaignFleetData.fleetUnits;
             List<int> inBattle = Enumerable.Range(0, fleet.Count).Where(i => Game.ActiveObjects[Game.FindObjectWithIndex(fleet[i].id)].currentSystem != Game.level1.solarSystems[0]).ToList();
             Assert.Equal(pickedIndices, inBattle);
-
-            Pause();
-            fixture.Click("Pause", "Quit");
-            fixture.Click("GameOver", "BackToMain");
-            Assert.Equal(1, Game.mainInterface.type);
+            MenuJobsTests.QuitMatch(fixture);
         }
 
         [Fact]
