@@ -174,12 +174,7 @@ namespace EmpyreanFrontier
         {
             ScrollIconInfo iconInfo = GetScrollIconInfo(inFleetUnit);
 
-            InterfaceButton newButton = new InterfaceButton();
-            newButton.Init(interfaceName, "campaignUnitButton", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-            newButton.InitButton("MM\\MenuPanel3Dark", controller.controllerGame.Content);
-            newButton.visible = true;
-            newButton.hasParentScrollPanel = true;
-            newButton.parentScrollPanel = this;
+            InterfaceButton newButton = AddRowButton("campaignUnitButton");
             newButton.objectDataFloat = inFleetUnit.id;
             newButton.objectDataType = inFleetUnit.type;
 
@@ -192,7 +187,6 @@ namespace EmpyreanFrontier
                 AddRowPanel(backPanel, "healthBar", 0, 0, Math.Min(1f, inFleetUnit.currentHealth / iconInfo.tempMaxHealth), 1, "MM\\WhiteBar").objectColor = new Color(0, 200, 0);
             }
 
-            storagePanel.interfaceObjects.Add(newButton);
             return newButton;
         }
     }

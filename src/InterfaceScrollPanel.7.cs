@@ -77,17 +77,10 @@ namespace EmpyreanFrontier
             UnitTypeInfo typeInfo = controller.controllerGame.LookupUnitTypeInfo(inFleetUnit.type);
             int price = (int)(typeInfo.baseCostCreditsCampaign * inMultiplier * (inFleetUnit.currentHealth / typeInfo.maxHealth));
 
-            InterfaceButton newButton = new InterfaceButton();
-            newButton.Init(interfaceName, name + "Button", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-            newButton.InitButton("MM\\MenuPanel3Dark", controller.controllerGame.Content);
-            newButton.visible = true;
+            InterfaceButton newButton = AddRowButton(name + "Button");
             newButton.objectText = inIndex.ToString(CultureInfo.InvariantCulture);
-            newButton.hasParentScrollPanel = true;
-            newButton.parentScrollPanel = this;
             AddUnitLabel(newButton, GetScrollIconInfo(inFleetUnit));
             AddRowText(newButton, "unitPrice", 0.43, 0, 0.27, 1, 2, 0.9f, new Color(200, 200, 0), price.ToString()).textCentered = true;
-
-            storagePanel.interfaceObjects.Add(newButton);
         }
 
         /// <summary>
@@ -134,6 +127,22 @@ namespace EmpyreanFrontier
         {
             AddRowPanel(inRow, "unitIcon", 0.01, 0.1, 0.035, 0.8, iconInfo.tempIconFile);
             AddRowText(inRow, "unitName", 0.055, 0, 0.29, 1, 2, 0.9f, iconInfo.tempTextColor, iconInfo.tempUnitName);
+        }
+
+        /// <summary>
+        /// Adds a row button to this list's storagePanel, as tall as scrollItemHeight and clipped to
+        /// the list, and returns it.
+        /// </summary>
+        public InterfaceButton AddRowButton(string inName)
+        {
+            InterfaceButton newButton = new InterfaceButton();
+            newButton.Init(interfaceName, inName, controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
+            newButton.InitButton("MM\\MenuPanel3Dark", controller.controllerGame.Content);
+            newButton.visible = true;
+            newButton.hasParentScrollPanel = true;
+            newButton.parentScrollPanel = this;
+            storagePanel.interfaceObjects.Add(newButton);
+            return newButton;
         }
 
         /// <summary>

@@ -28,13 +28,8 @@ namespace EmpyreanFrontier
                 for (int i = 0; i < scrollItemList.Count; i++)
                 {
                     int j = scrollItemList[i];
-                    InterfaceButton newButton = new InterfaceButton();
-                    newButton.Init(interfaceName, "questListButton", controller.controllerGame.Content, controller.controllerGame.graphics, (int)screenWidth, (int)screenHeight, 0, 0, 1, scrollItemHeight, "MM\\MenuPanel3", storagePanel, controller);
-                    newButton.InitButton("MM\\MenuPanel3Dark", controller.controllerGame.Content);
-                    newButton.visible = true;
+                    InterfaceButton newButton = AddRowButton("questListButton");
                     newButton.objectDataID = j;
-                    newButton.hasParentScrollPanel = true;
-                    newButton.parentScrollPanel = this;
 
                     // Titled as the quest dialogue titles it.
                     AddRowText(newButton, "questTitle", 0.05, 0, 0.9, 0.3, 1, 1f, new Color(237, 217, 127), "Quest " + (j + 1));
@@ -48,8 +43,6 @@ namespace EmpyreanFrontier
                     lineWidths.Add(new Vector3(1f, -1f, 0f));
                     newPanel.FormatText(lineWidths);
                     newPanel.hasText = true;
-
-                    storagePanel.interfaceObjects.Add(newButton);
 
                     // The selected quest's row stays highlighted, as its map markers do.
                     if (j == controller.controllerGame.campaignData.selectedQuest) { selectedItem = newButton; selectedItemPrevious = newButton; }
