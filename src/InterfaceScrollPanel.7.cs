@@ -10,7 +10,9 @@ namespace EmpyreanFrontier
         /// <summary>
         /// Fills the store lists. The ship store's buy list has a row per unit of the current
         /// node's storeUnitList and its sell list a row per unit of the fleet's fleetUnits; the
-        /// repair store's list has the flagship's row first while it is alive, then one per unit of
+        /// trade screen's sell list (rogueFleetScrollSell2) has a row per unit of fleetUnits whose
+        /// type the dialogue screen's tradeData names, sold like the ship store's; the repair
+        /// store's list has the flagship's row first while it is alive, then one per unit of
         /// fleetUnits, as RepairShips counts them. Prices come from the node's current dialogue
         /// screen, so the rows are built only while the list is shown and dropped when it is
         /// hidden (the list opens at its top again); they are built again when the units behind
@@ -19,7 +21,7 @@ namespace EmpyreanFrontier
         /// </summary>
         public void RefillStoreRows()
         {
-            if (name != "rogueFleetScrollBuy" && name != "rogueFleetScrollSell" && name != "rogueFleetScrollRepair")
+            if (name != "rogueFleetScrollBuy" && name != "rogueFleetScrollSell" && name != "rogueFleetScrollSell2" && name != "rogueFleetScrollRepair")
             {
                 return;
             }
@@ -44,6 +46,10 @@ namespace EmpyreanFrontier
             {
                 units = node.storeUnitList;
             }
+            if (name == "rogueFleetScrollSell2")
+            {
+                units = units.Where(u => node.dialogueScreens[node.currentDialogueScreen].tradeData.Any(t => t.type == u.type)).ToList();
+            }
             if (name == "rogueFleetScrollRepair")
             {
                 units = new List<CampaignFleetUnit>();
@@ -62,22 +68,23 @@ namespace EmpyreanFrontier
             for (int i = 0; i < units.Count; i++)
             {
                 if (name == "rogueFleetScrollBuy") { AddStoreRow(units[i], i, node.dialogueScreens[node.currentDialogueScreen].buyMultiplier); }
-                else if (name == "rogueFleetScrollSell") { AddStoreRow(units[i], i, node.dialogueScreens[node.currentDialogueScreen].sellMultiplier); }
+                else if (name != "rogueFleetScrollRepair") { AddStoreRow(units[i], fleetData.fleetUnits.IndexOf(units[i]), node.dialogueScreens[node.currentDialogueScreen].sellMultiplier); }
                 else { AddRepairRow(units[i]); }
             }
         }
 
         /// <summary>
         /// One buy or sell row, named as the button handlers look for it ("rogueFleetScrollBuyButton"
-        /// or "rogueFleetScrollSellButton"); its objectText, not shown, is the unit's index in its
-        /// list, and the price is worked out as the handler charges it.
+        /// or, for both sell lists, "rogueFleetScrollSellButton"); its objectText, not shown, is the
+        /// unit's index in storeUnitList or fleetUnits, and the price is worked out as the handler
+        /// charges it.
         /// </summary>
         public void AddStoreRow(CampaignFleetUnit inFleetUnit, int inIndex, float inMultiplier)
         {
             UnitTypeInfo typeInfo = controller.controllerGame.LookupUnitTypeInfo(inFleetUnit.type);
             int price = (int)(typeInfo.baseCostCreditsCampaign * inMultiplier * (inFleetUnit.currentHealth / typeInfo.maxHealth));
 
-            InterfaceButton newButton = AddRowButton(name + "Button");
+            InterfaceButton newButton = AddRowButton(name == "rogueFleetScrollBuy" ? "rogueFleetScrollBuyButton" : "rogueFleetScrollSellButton");
             newButton.objectText = inIndex.ToString(CultureInfo.InvariantCulture);
             AddUnitLabel(newButton, GetScrollIconInfo(inFleetUnit));
             AddRowText(newButton, "unitPrice", 0.43, 0, 0.27, 1, 2, 0.9f, new Color(200, 200, 0), price.ToString()).textCentered = true;

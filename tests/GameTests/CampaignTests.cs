@@ -376,6 +376,64 @@ namespace GameTests
             BackToMainMenu();
         }
 
+        [Fact]
+        public void ThePiratesTradeScreenListsTheFleetsArtilleryCruisersAndBuysOne()
+        {
+            StartCampaign();
+            SkipStartSector();
+            CampaignFleetData fleet = Game.campaignData.campaignFleetData;
+            CampaignLineData line = Game.campaignData.campaignMapData.mapLines.First(l => l.index1 == 0 || l.index2 == 0);
+            int next = line.index1 == 0 ? line.index2 : line.index1;
+            fixture.Run(() =>
+            {
+                // The neighbour is rebuilt as the hostile bastion, keeping index, position and
+                // seed as the map does for a node the armada takes; visited, so arriving keeps it.
+                CampaignNodeData old = Game.campaignData.campaignMapData.mapNodes[next];
+                CampaignNodeData bastion = new CampaignNodeData();
+                bastion.index = old.index;
+                bastion.position = old.position;
+                bastion.seed = old.seed;
+                bastion.visited = true;
+                bastion.NodeBastion1_2(Game, old.seed);
+                Game.campaignData.campaignMapData.mapNodes[next] = bastion;
+                for (int i = 0; i < 2; i++)
+                {
+                    CampaignFleetUnit cruiser = new CampaignFleetUnit();
+                    cruiser.type = "uArtilleryCruiser";
+                    cruiser.currentHealth = Game.LookupUnitTypeInfo(cruiser.type).maxHealth;
+                    cruiser.id = Game.NextNewCampaignUnitID();
+                    fleet.fleetUnits.Add(cruiser);
+                }
+            });
+            MoveTo(next);
+            // "1. Accept the message", then "1. We're willing to trade"
+            Press(Keys.D1);
+            Press(Keys.D1);
+            Assert.Equal("purchaseShips2", Node.dialogueScreens[Node.currentDialogueScreen].specialType);
+
+            List<CampaignFleetUnit> cruisers = fleet.fleetUnits.Where(u => u.type == "uArtilleryCruiser").ToList();
+            Assert.Contains(fleet.fleetUnits, u => u.type == "UFighterGroup");
+            List<InterfaceObject> rows = ((InterfaceScrollPanel)Find("rogueFleetScrollSell2")).storagePanel.interfaceObjects;
+            Assert.Equal(cruisers.Select(u => fleet.fleetUnits.IndexOf(u).ToString()), rows.Select(r => r.objectText));
+            int price = Price(rows[0]);
+            Assert.Equal((int)(Game.LookupUnitTypeInfo("uArtilleryCruiser").baseCostCreditsCampaign * 2), price);
+            InterfaceObject confirm = Game.mainInterface.rogueFleetPanel.dialogueOptions.storagePanel.interfaceObjects.First(o => o.objectDataID == 0);
+            Assert.True(confirm.buttonDisabled);
+
+            float credits = fleet.credits;
+            ClickOn(rows[0]);
+            Assert.Equal(credits + price, fleet.credits);
+            Assert.DoesNotContain(cruisers[0], fleet.fleetUnits);
+            Assert.False(confirm.buttonDisabled);
+
+            // "1. Confirm Trade"
+            Press(Keys.D1);
+            Assert.Equal(3, Node.currentDialogueScreen);
+            Assert.Equal(new[] { cruisers[1] }, fleet.fleetUnits.Where(u => u.type == "uArtilleryCruiser"));
+            Assert.Equal(credits + price, fleet.credits);
+            BackToMainMenu();
+        }
+
         /// <summary>The price a store row shows.</summary>
         private static int Price(InterfaceObject row)
         {
