@@ -312,6 +312,21 @@ namespace GameTests
         }
 
         [Fact]
+        public void J17_HomePlanetBasesListHasARowPerBuildingNode()
+        {
+            StartSkirmish("system1", "systemMode3", "systemMapsPanel");
+            CelestialBody home = (CelestialBody)Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "planet" && o.hasSubSystem);
+            fixture.Run(() => Game.selectedObjects.Add(home.id));
+            FramesUntil(() => Find("unitsPlanetPanel") != null && Find("unitsPlanetPanel").isVisible, 10);
+            // The bases tab is the one open at first.
+            InterfaceScrollPanel bases = (InterfaceScrollPanel)Find("planetBases");
+            FramesUntil(() => bases.isVisible, 10);
+            Assert.NotEmpty(home.buildingNodes);
+            Assert.Equal(home.buildingNodes.Count, bases.storagePanel.interfaceObjects.Count);
+            QuitToMainMenu();
+        }
+
+        [Fact]
         public void J18_ComputerOpponentBuildsItsBase()
         {
             StartSkirmish();
