@@ -312,6 +312,18 @@ namespace GameTests
         }
 
         [Fact]
+        public void J17_SelectedFleetInfoListsItsShips()
+        {
+            StartSkirmish("system1", "systemMode3", "systemMapsPanel");
+            GameObject fleet = Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "fleet" && o.containedObjectIDs.Count > 0);
+            fixture.Run(() => Game.selectedObjects.Add(fleet.id));
+            fixture.Frames(3);
+            InterfaceScrollPanel info = (InterfaceScrollPanel)Find("fleetInfoPanel");
+            Assert.Equal(fleet.containedObjectIDs.Count, info.storagePanel.interfaceObjects.Count);
+            QuitToMainMenu();
+        }
+
+        [Fact]
         public void J18_ComputerOpponentBuildsItsBase()
         {
             StartSkirmish();
