@@ -109,6 +109,7 @@ namespace EmpyreanFrontier
             RefillStoreRows();
             RefillCampaignTabRows();
             RefillCelestialRows();
+            RefillFleetInfoRows();
         }
     }
 }

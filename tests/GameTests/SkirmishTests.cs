@@ -312,11 +312,17 @@ namespace GameTests
         }
 
         [Fact]
-        public void J17_HomePlanetBasesListHasARowPerBuildingNode()
+        public void J17_FleetConquestListsShowTheFleetsShipsThePlanetsBasesAndTheBattlesForces()
         {
             StartSkirmish("system1", "systemMode3", "systemMapsPanel");
+            GameObject fleet = Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "fleet" && o.containedObjectIDs.Count > 0);
+            fixture.Run(() => Game.selectedObjects.Add(fleet.id));
+            fixture.Frames(3);
+            InterfaceScrollPanel info = (InterfaceScrollPanel)Find("fleetInfoPanel");
+            Assert.Equal(fleet.containedObjectIDs.Count, info.storagePanel.interfaceObjects.Count);
+
             CelestialBody home = (CelestialBody)Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "planet" && o.hasSubSystem);
-            fixture.Run(() => Game.selectedObjects.Add(home.id));
+            fixture.Run(() => { Game.selectedObjects.Clear(); Game.selectedObjects.Add(home.id); });
             FramesUntil(() => Find("unitsPlanetPanel") != null && Find("unitsPlanetPanel").isVisible, 10);
             // The bases tab is the one open at first.
             InterfaceScrollPanel bases = (InterfaceScrollPanel)Find("planetBases");
