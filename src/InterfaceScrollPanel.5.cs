@@ -108,6 +108,7 @@ namespace EmpyreanFrontier
             RefillFleetUnitRows();
             RefillStoreRows();
             RefillCampaignTabRows();
+            RefillBattleRows();
         }
     }
 }

@@ -312,6 +312,37 @@ namespace GameTests
         }
 
         [Fact]
+        public void J17_BattleMenuListsBothSidesForcesAndHomePlanetBases()
+        {
+            StartSkirmish("system1", "systemMode3", "systemMapsPanel");
+            CelestialBody home = (CelestialBody)Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "planet" && o.hasSubSystem);
+
+            // Battle menu: the computer's biggest fleet, at the home planet with the order its
+            // attack gives, docks in the planet's system; when the countdown ends the menu opens.
+            fixture.Run(() =>
+            {
+                GameObject fleet = Game.ActiveObjects.Where(o => o.typeOfObject == "fleet" && o.owner != "player").OrderByDescending(o => o.containedObjectIDs.Count).First();
+                fleet.position = home.position + new Vector3(-1000, 0, 0);
+                fleet.moveOrders.Insert(0, new MoveOrder { hasTarget = true, targetID = home.id, destination = home.position, isPlayerOrder = true });
+            });
+            FramesUntil(() => Game.mainInterface.battleMenu.visible, 300);
+            fixture.Frames(1);
+            // Each base of the planet and each fleet docked in its system, on the side the
+            // strength bars count it.
+            SolarSystem battleSystem = Game.level1.solarSystems[Game.FindSolarSystemWithIndex(home.subSystem)];
+            List<GameObject> forces = home.connectingModules.Cast<GameObject>().Concat(battleSystem.dockedFleets).ToList();
+            foreach (string side in new[] { "leftPlayerFleetList", "rightPlayerFleetList" })
+            {
+                List<GameObject> sideForces = forces.Where(f => (Game.level1.getPlayersRelationship("player", f.owner) == "allies") == (side == "leftPlayerFleetList")).ToList();
+                List<InterfaceObject> rows = ((InterfaceScrollPanel)Game.mainInterface.battleMenu.interfaceObjects.Single(o => o.name == side)).storagePanel.interfaceObjects;
+                Assert.NotEmpty(sideForces);
+                Assert.Equal(sideForces.Select(f => f.owner), rows.Select(r => r.interfaceObjects.Single(c => c.name == "battleForceOwner").objectText));
+            }
+
+            QuitToMainMenu();
+        }
+
+        [Fact]
         public void J18_ComputerOpponentBuildsItsBase()
         {
             StartSkirmish();
