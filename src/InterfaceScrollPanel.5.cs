@@ -14,9 +14,11 @@ namespace EmpyreanFrontier
         /// unwrapped and originalText holds it, as the callers compare against. The campaign and
         /// quest dialogue option lists get one button per current option when emptied; the fleet
         /// and store lists are filled by RefillFleetUnitRows and RefillStoreRows, the map's quest,
-        /// faction and tech tabs by RefillCampaignTabRows. "[image]" tags are not laid out as
-        /// pictures: imageObjectText is not shown (imageStoragePanel stays empty) and inline tags
-        /// are left out of the shown lines.
+        /// faction and tech tabs by RefillCampaignTabRows, the battle menu's forces lists by
+        /// RefillBattleRows, the planet and moon panels' bases and trade route lists by
+        /// RefillCelestialRows and the fleet portrait's ship list by RefillFleetInfoRows. "[image]"
+        /// tags are not laid out as pictures: imageObjectText is not shown (imageStoragePanel stays
+        /// empty) and inline tags are left out of the shown lines.
         /// </summary>
         public void RefillRows()
         {
@@ -108,6 +110,7 @@ namespace EmpyreanFrontier
             RefillFleetUnitRows();
             RefillStoreRows();
             RefillCampaignTabRows();
+            RefillBattleRows();
             RefillCelestialRows();
             RefillFleetInfoRows();
         }
