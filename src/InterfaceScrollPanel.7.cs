@@ -26,16 +26,9 @@ namespace EmpyreanFrontier
                 return;
             }
 
-            bool shown = true;
-            for (InterfaceObject o = this; o != null; o = o.parent)
+            if (!IsShown())
             {
-                if (!o.visible) { shown = false; }
-            }
-            if (!shown)
-            {
-                storagePanel.interfaceObjects.Clear();
-                scrollItemList.Clear();
-                scrollPosition = 0;
+                DropRows();
                 return;
             }
 
@@ -134,6 +127,28 @@ namespace EmpyreanFrontier
         {
             AddRowPanel(inRow, "unitIcon", 0.01, 0.1, 0.035, 0.8, iconInfo.tempIconFile);
             AddRowText(inRow, "unitName", 0.055, 0, 0.29, 1, 2, 0.9f, iconInfo.tempTextColor, iconInfo.tempUnitName);
+        }
+
+        /// <summary>
+        /// Whether this list and every panel above it are visible.
+        /// </summary>
+        public bool IsShown()
+        {
+            for (InterfaceObject o = this; o != null; o = o.parent)
+            {
+                if (!o.visible) { return false; }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Drops this list's rows and the ids kept for them; the list opens at its top again.
+        /// </summary>
+        public void DropRows()
+        {
+            storagePanel.interfaceObjects.Clear();
+            scrollItemList.Clear();
+            scrollPosition = 0;
         }
 
         /// <summary>

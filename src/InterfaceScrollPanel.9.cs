@@ -24,16 +24,9 @@ namespace EmpyreanFrontier
                 return;
             }
 
-            bool shown = tempGObject != null;
-            for (InterfaceObject o = this; o != null; o = o.parent)
+            if (tempGObject == null || !IsShown())
             {
-                if (!o.visible) { shown = false; }
-            }
-            if (!shown)
-            {
-                storagePanel.interfaceObjects.Clear();
-                scrollItemList.Clear();
-                scrollPosition = 0;
+                DropRows();
                 return;
             }
 
