@@ -89,14 +89,13 @@ namespace EmpyreanFrontier
                     // The bands are fractions of (max - 2500), not of max. With modifier 1 the
                     // difference is 9500, giving layer2 4750, layer3 6333 and layer4 7127, so no
                     // asteroid here reaches 12000.
-                    int maxSize = (int)(12000 * inSizeModifier);
+                    int maxSize = Math.Max(baseSize, (int)(12000 * inSizeModifier));
                     int difference = maxSize - baseSize;
-                    int layer2 = difference / 2;
-                    int layer3 = (int)(difference / 1.5);
-                    // If the modifier is small enough that layer2 drops below 2500, Next(baseSize,
-                    // layer2) throws ArgumentOutOfRangeException. A modifier of 1 keeps every
-                    // range ascending.
-                    int layer4 = (int)(difference / 1.333);
+                    int layer2 = Math.Max(baseSize, difference / 2);
+                    int layer3 = Math.Max(layer2, (int)(difference / 1.5));
+                    // Each band is held at or above the one below it, so every range stays
+                    // ascending for small modifiers. A modifier of 1 is unaffected.
+                    int layer4 = Math.Max(layer3, (int)(difference / 1.333));
 
                     if (r < 75)
                     {
@@ -203,11 +202,11 @@ namespace EmpyreanFrontier
                     int baseSize = 2500;
                     // The band thresholds match CreateAsteroidMap. With modifier 1: 4750, 6333 and
                     // 7127.
-                    int maxSize = (int)(12000 * inSizeModifier);
+                    int maxSize = Math.Max(baseSize, (int)(12000 * inSizeModifier));
                     int difference = maxSize - baseSize;
-                    int layer2 = difference / 2;
-                    int layer3 = (int)(difference / 1.5);
-                    int layer4 = (int)(difference / 1.333);
+                    int layer2 = Math.Max(baseSize, difference / 2);
+                    int layer3 = Math.Max(layer2, (int)(difference / 1.5));
+                    int layer4 = Math.Max(layer3, (int)(difference / 1.333));
 
                     if (r < 75)
                     {
