@@ -140,10 +140,13 @@ namespace EmpyreanFrontier
                     // The argument only picks the lighting values set below.
                     effect.Parameters["reColor"].SetValue(false);
                     effect.Parameters["playerColor"].SetValue(playerColor);
-                    // Fog and sun come from the solar system currently shown. Here the index is
-                    // used without checking for -1.
-                    effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
-                    effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    // Fog and sun come from the solar system currently shown. Fog is only
+                    // updated when a visible system is found.
+                    if (gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem) != -1)
+                    {
+                        effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
+                        effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    }
                     effect.Parameters["Transparency"].SetValue(instanceAlpha);
                     effect.Parameters["DiffuseLight"].SetValue(diffuseLight);
                     // SunPosition is only updated when a visible system is found, so otherwise the
