@@ -903,11 +903,11 @@ namespace EmpyreanFrontier
                 // We could just allocate this locally inside the Draw method, but it
                 // is more efficient to reuse a single array, as this avoids creating
                 // unnecessary garbage.
-                if (platformTransforms == null)
+                if (platformTransforms == null || platformTransforms.Length != platformModels[i2].objectModel.Bones.Count)
                 {
                     platformTransforms = new Matrix[platformModels[i2].objectModel.Bones.Count];
-                    platformModels[i2].objectModel.CopyAbsoluteBoneTransformsTo(platformTransforms);
                 }
+                platformModels[i2].objectModel.CopyAbsoluteBoneTransformsTo(platformTransforms);
 
                 // Reset the instance count and our dynamic instance transform buffers (but don't set them as
                 // the array size of instanceTransforms might change when more objects/instances are introduced
