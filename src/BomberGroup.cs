@@ -59,9 +59,8 @@ namespace EmpyreanFrontier
                 newFrigate = new Bomber();
                 newFrigate.owner = owner;
                 newFrigate.Initialize(game1, content, graphicsDevice, initPosition, initRotation, objectID);
-                // Each bomber is placed in the solar system at index 0, wherever the group itself
-                // spawns.
-                newFrigate.currentSystem = game1.level1.solarSystems[game1.FindSolarSystemWithIndex(0)];
+                // Each bomber is placed in the same solar system as the group itself.
+                newFrigate.currentSystem = currentSystem;
                 selectionObjects.Add(newFrigate);
             }
 
