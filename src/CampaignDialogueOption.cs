@@ -926,15 +926,15 @@ namespace EmpyreanFrontier
                 // The title counts quests from 1 for display.
                 inInterfaceRF.questDialogueTitle.objectText = "Quest " + (index + 1);
                 // The won and lost screen lists are picked by questWon. index2 has to be valid for
-                // whichever list applies. The text goes to dialogueMessage, while the quest panels
-                // are the ones cleared.
+                // whichever list applies. The text goes to questDialogueMessage, whose panels are
+                // then cleared.
                 if (inInterfaceRF.controller.controllerGame.campaignData.quests[index].questWon)
                 {
                     if (inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensWon.Count > 0)
                     {
-                        inInterfaceRF.dialogueMessage.imageObjectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensWon[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventImageDescription;
-                        inInterfaceRF.dialogueMessage.objectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensWon[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventDescription;
-                        inInterfaceRF.dialogueMessage.originalText = null;
+                        inInterfaceRF.questDialogueMessage.imageObjectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensWon[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventImageDescription;
+                        inInterfaceRF.questDialogueMessage.objectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensWon[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventDescription;
+                        inInterfaceRF.questDialogueMessage.originalText = null;
                     }
                     inInterfaceRF.questDialogueMessage.storagePanel.interfaceObjects.Clear();
                     inInterfaceRF.questDialogueMessage.imageStoragePanel.interfaceObjects.Clear();
@@ -952,9 +952,9 @@ namespace EmpyreanFrontier
                 {
                     if (inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensLost.Count > 0)
                     {
-                        inInterfaceRF.dialogueMessage.imageObjectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensLost[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventImageDescription;
-                        inInterfaceRF.dialogueMessage.objectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensLost[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventDescription;
-                        inInterfaceRF.dialogueMessage.originalText = null;
+                        inInterfaceRF.questDialogueMessage.imageObjectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensLost[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventImageDescription;
+                        inInterfaceRF.questDialogueMessage.objectText = inInterfaceRF.controller.controllerGame.campaignData.quests[index].dialogueScreensLost[inInterfaceRF.controller.controllerGame.campaignData.quests[index].currentDialogueScreen].eventDescription;
+                        inInterfaceRF.questDialogueMessage.originalText = null;
                     }
                     inInterfaceRF.questDialogueMessage.storagePanel.interfaceObjects.Clear();
                     inInterfaceRF.questDialogueMessage.imageStoragePanel.interfaceObjects.Clear();
