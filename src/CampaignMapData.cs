@@ -67,9 +67,9 @@ namespace EmpyreanFrontier
             {
                 randNeutral = mapRandom.Next(3, mapNodes.Count / 3);
                 // If both an enemy and a neutral base are added, Count / 3 must exceed 4.
-                // Otherwise the only index on offer equals randEnemy and this loop never ends.
+                // Otherwise the redraw may also pick the index just after randEnemy.
                 while (randNeutral == randEnemy)
-                    randNeutral = mapRandom.Next(3, mapNodes.Count / 3);
+                    randNeutral = mapRandom.Next(3, mapNodes.Count / 3 > 4 ? mapNodes.Count / 3 : randEnemy + 2);
                 CampaignNodeProperties campaignNodeProp = new CampaignNodeProperties();
                 campaignNodeProp.isBase = true;
                 campaignNodeProp.owner = "neutral";
@@ -83,7 +83,7 @@ namespace EmpyreanFrontier
                 // The allied base goes into the middle third. With 30 nodes the index is drawn
                 // from 10 to 19.
                 randAlly = mapRandom.Next(mapNodes.Count / 3, 2 * mapNodes.Count / 3);
-                while (randAlly == randEnemy)
+                while (randAlly == randEnemy || randAlly == randNeutral)
                     randAlly = mapRandom.Next(mapNodes.Count / 3, 2 * mapNodes.Count / 3);
                 CampaignNodeProperties campaignNodeProp = new CampaignNodeProperties();
                 campaignNodeProp.isBase = true;
