@@ -634,7 +634,6 @@ namespace EmpyreanFrontier
                 // and 1.75 for XCannon.
                 tempBuff.cooldownTimerMax = 2;
                 tempBuff.firesProjectile = true;
-                tempMakeup.specialBuffs.Add(tempBuff);
             }
             else if (random2 == 1)
             {
