@@ -243,7 +243,6 @@ namespace EmpyreanFrontier
                 inBuff.appliesToWeapons = true;
                 inBuff.cooldownTimerMax = 2;
                 inBuff.firesProjectile = true;
-                newMakeup101.specialBuffs.Add(inBuff);
             }
             else if (chosenNumber == 1)
             {
