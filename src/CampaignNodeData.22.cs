@@ -96,10 +96,12 @@ namespace EmpyreanFrontier
                     extraBuilding.type = "FClusterMissile1";
                     extraBuilding.isUnit = false;
                     extraBuilding.fModuleOffsets.Add(new Vector3(0, 0, 1000000));
+                    tempFleet.subSystemBuildings.Add(extraBuilding);
                     extraBuilding = new SubSystemBuilding();
                     extraBuilding.type = "FClusterMissile1";
                     extraBuilding.isUnit = false;
                     extraBuilding.fModuleOffsets.Add(new Vector3(0, 0, -1000000));
+                    tempFleet.subSystemBuildings.Add(extraBuilding);
                 }
                 for (int i = 0; i < 1; i++)
                 {
@@ -675,6 +677,7 @@ namespace EmpyreanFrontier
             useFAbilityResult.randomPositionRange = 100000;
             useFAbilityResult.targetPlayers.Add("player");
             missileAttacksTrigger.results.Add(useFAbilityResult);
+            this.triggers.Add(missileAttacksTrigger);
 
             // This trigger and the five after it form the patrol. moveToScrap1 fires once, 5
             // seconds in, and sends the boss to (-900000,0,900000). Each later step fires when the
