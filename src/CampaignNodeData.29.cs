@@ -157,9 +157,9 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "UHeavyFighterGroup";
-            // info still holds the UFighterGroup lookup from above, so every group below divides
-            // by the UFighterGroup cost, not its own. With that cost at 100 and 5000 credits, the
-            // shares 0.2, 0.05, 0.05, 0.1 and 0.05 give 10, 2, 2, 5 and 2.
+            info = inGame.LookupUnitTypeInfo(fleetMakeup.type);
+            // info is looked up again for each group below, so every group divides by its own
+            // cost. The shares 0.2, 0.05, 0.05, 0.1 and 0.05 apply to each type's own count.
             if (info.baseCostCreditsCampaign != 0)
             {
                 float howManyCanBuild = combinedPlayerCredits / info.baseCostCreditsCampaign;
@@ -169,6 +169,7 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate1GroupU";
+            info = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (info.baseCostCreditsCampaign != 0)
             {
                 float howManyCanBuild = combinedPlayerCredits / info.baseCostCreditsCampaign;
@@ -178,6 +179,7 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate3GroupU";
+            info = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (info.baseCostCreditsCampaign != 0)
             {
                 float howManyCanBuild = combinedPlayerCredits / info.baseCostCreditsCampaign;
@@ -187,6 +189,7 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate4GroupU";
+            info = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (info.baseCostCreditsCampaign != 0)
             {
                 float howManyCanBuild = combinedPlayerCredits / info.baseCostCreditsCampaign;
@@ -196,6 +199,7 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "uAssaultCruiser";
+            info = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (info.baseCostCreditsCampaign != 0)
             {
                 float howManyCanBuild = combinedPlayerCredits / info.baseCostCreditsCampaign;
