@@ -433,9 +433,7 @@ namespace EmpyreanFrontier
             option3 = new CampaignDialogueOption();
             option3.optionText = "1. Continue";
             option3.resultType = "continue";
-
-
-            outcome.resultDialogueData.Add(dialogue);
+            dialogue.dialogueOptions.Add(option3);
 
             outcome.resultDialogueData.Add(dialogue);
 
