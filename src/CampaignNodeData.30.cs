@@ -105,6 +105,7 @@ namespace EmpyreanFrontier
             option.resultType = "battle";
             option.triggerSet = 1; //Win, lose, and draw
             option.enemiesList.Add("enemy1");
+            dialogueData.dialogueOptions.Add(option);
 
             dialogueData.battleOutcomes.Add(new CampaignBattleOutcome());
             // Each battle outcome copies the triggerSet of its option, so the two must stay in
@@ -125,6 +126,7 @@ namespace EmpyreanFrontier
             option = new CampaignDialogueOption();
             option.optionText = "3. Continue";
             option.resultType = "continue";
+            dialogueData.dialogueOptions.Add(option);
 
             dialogueData.battleOutcomes.Add(new CampaignBattleOutcome());
             // This option's triggerSet was never set, so the outcome gets the default value from a
