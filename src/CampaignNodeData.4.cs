@@ -71,7 +71,7 @@ namespace EmpyreanFrontier
             // The Command Center uses a fixed start position, and every building below is offset
             // from it.
             fleet1.hasSpecialStartPos = true;
-            fleet1.specialStartPos = new Vector3(-1250000, 0, 1500000);
+            fleet1.specialStartPos = new Vector3(0, 0, 0);
             SubSystemBuilding targetBuilding = new SubSystemBuilding();
             targetBuilding.type = "reactor";
             targetBuilding.offset = new Vector3(-150000, 0, -150000);
