@@ -471,10 +471,11 @@ namespace EmpyreanFrontier
 			tempOption1.optionText = "2. Ignore the signal and attempt to pass while the "
 				+ chosenFactionName + " fleet is distracted.";
 			tempOption1.resultType = "changeScreen";
-			// Screen 1 is the next screen added, the "spotted" screen. With a single entry
-			// weighted 1, that screen is always the one reached, so this option leads to a forced
-			// battle.
-			tempOption1.possibleNextScreens.Add(new CampaignPossibleNextScreen(1, 1f));
+			// Screen 1 is the next screen added, the "spotted" screen, and screen 2 the sneak
+			// message. An even 0.5/0.5 split, so this option leads either to a forced battle or
+			// past the fleet.
+			tempOption1.possibleNextScreens.Add(new CampaignPossibleNextScreen(1, 0.5f));
+			tempOption1.possibleNextScreens.Add(new CampaignPossibleNextScreen(2, 0.5f));
 			tempDialogue1.dialogueOptions.Add(tempOption1);
 
 			tempOption1 = new CampaignDialogueOption();
