@@ -212,8 +212,6 @@ namespace EmpyreanFrontier
             cMakeup.celestialBodyName = "moon 5";
             cMakeup.celestialBodyBuildOffset = new Vector3(1000, 0, 0);
             cFleet.fleetMakeup.Add(cMakeup);
-
-            enemyPlayers.Add(cFleet); // enemy3
             cMakeup = new CampaignFleetMakeup();
             cMakeup.type = "planetCannon";
             cMakeup.percent = 0;
@@ -221,8 +219,6 @@ namespace EmpyreanFrontier
             cMakeup.celestialBodyName = "moon 6";
             cMakeup.celestialBodyBuildOffset = new Vector3(1000, 0, 0);
             cFleet.fleetMakeup.Add(cMakeup);
-
-            enemyPlayers.Add(cFleet); // enemy3
             cMakeup = new CampaignFleetMakeup();
             cMakeup.type = "planetCannon";
             cMakeup.percent = 0;
