@@ -179,7 +179,7 @@ namespace EmpyreanFrontier
             enemyFleetMakeupObject.subSystemBuildings.Add(subSystemBuildingObject1);
 
             // This transmitter at (0, 0, 50,000) is the third one on the base. Stage 3 searches
-            // around moduleSpawnPos (15,000, 0, 75,000).
+            // around moduleSpawnPos (0, 0, 52,000).
             subSystemBuildingObject1 = new SubSystemBuilding();
             subSystemBuildingObject1.type = "microwaveTransmitter";
             subSystemBuildingObject1.offset = new Vector3(0, 0, 50000);
@@ -1390,7 +1390,7 @@ namespace EmpyreanFrontier
                 }
                 if (i == 3)
                 {
-                    moduleSpawnPos = new Vector3(15000, 0, 75000);
+                    moduleSpawnPos = new Vector3(0, 0, 52000);
                 }
 
                 // Both the support point for the moon shot and the build offset for the new
