@@ -349,9 +349,9 @@ namespace EmpyreanFrontier
             }
 
             CampaignQuest bonusStrongholdQuest = new CampaignQuest();
-            // This title has the same "quest2_" prefix and index as the miniboss quest, so both
-            // bonus quests carry the same title string.
-            bonusStrongholdQuest.title = "quest2_" + this.index.ToString();
+            // This title uses its own "quest3_" prefix with the node index, so the two bonus
+            // quests carry different title strings.
+            bonusStrongholdQuest.title = "quest3_" + this.index.ToString();
             bonusStrongholdQuest.description = "Defeat the pirate stronghold in the following sector: " + goToNode2.ToString() + "\n[Optional]";
 
             CampaignQuestObjective bonusStrongholdObjective = new CampaignQuestObjective();
@@ -1477,9 +1477,9 @@ namespace EmpyreanFrontier
             missionOrder.triggerUpdateSelectedIDs.matchType = true;
             missionOrder.triggerUpdateSelectedIDs.matchPlayer = true;
             missionOrder.triggerUpdateSelectedIDs.unitTypes.Add("frigate1GroupU");
-            // The order selects owner "enemy", while the spawn above and the destroyed check below
-            // use "enemy1".
-            missionOrder.triggerUpdateSelectedIDs.owners.Add("enemy");
+            // The order selects owner "enemy1", the same owner as the spawn above and the
+            // destroyed check below.
+            missionOrder.triggerUpdateSelectedIDs.owners.Add("enemy1");
             missionTrigger.results.Add(missionOrder);
 
             missionResultTrigger = new TriggerResultSatisfyTrigger();
