@@ -18,7 +18,7 @@ namespace EmpyreanFrontier
             SetupStore(inGame);
         
             // Seed Random
-            System.Random seedRand = new System.Random(seed);
+            System.Random seedRand = new System.Random(inSeed);
         
             // Set up some temp variables
             Buff tempBuff = new Buff();
@@ -768,7 +768,7 @@ namespace EmpyreanFrontier
             
             
             tempQuest = new CampaignQuest();
-            tempQuest.title = "quest2_" + index.ToString();
+            tempQuest.title = "quest3_" + index.ToString();
             tempQuest.description = "Defeat the pirate stronghold in the following sector: " + pickNode2.ToString() + "\n[Optional]";
             tempCQO = new CampaignQuestObjective();
             tempCQO.parentQuest = tempQuest.title;
