@@ -248,7 +248,8 @@ namespace EmpyreanFrontier
                 float currentFleetDPSM = 0f;
                 float currentFleetDPSMUncapped = 0f;
                 // Set when at least one spawned unit comes from an entry that allows percent
-                // adjustment. Without such a unit, the top-up step is skipped entirely.
+                // adjustment and has a nonzero percent. Without such a unit, the top-up step is
+                // skipped entirely.
                 bool cantGoOver = false;
                 for (int fleetMakeupCounter = 0; fleetMakeupCounter < enemyPlayers[i].fleetMakeup.Count; fleetMakeupCounter++) {
                     float numOfUnits = (5 + (currentTurn * growthFactor)) * enemyPlayers[i].fleetMakeup[fleetMakeupCounter].percent;
@@ -265,7 +266,7 @@ namespace EmpyreanFrontier
                     for (int j = 0; j < numOfUnits; j++) {
                         currentFleetDPSM += inGame.LookupUnitTypeInfo(enemyPlayers[i].fleetMakeup[fleetMakeupCounter].type).baseCostCreditsCampaign;
                         currentFleetDPSMUncapped += inGame.LookupUnitTypeInfo(enemyPlayers[i].fleetMakeup[fleetMakeupCounter].type).baseCostCreditsCampaign;
-                        if (enemyPlayers[i].fleetMakeup[fleetMakeupCounter].allowsPercentAdjustment == true) {
+                        if (enemyPlayers[i].fleetMakeup[fleetMakeupCounter].allowsPercentAdjustment == true && enemyPlayers[i].fleetMakeup[fleetMakeupCounter].percent != 0) {
                             cantGoOver = true;
                         }
                         CampaignFleetUnit newFleetUnit = new CampaignFleetUnit();
