@@ -1660,8 +1660,7 @@ namespace EmpyreanFrontier
                     TriggerResultGiveMoney();
                 thisTriggerCircleEffect5Result1.player = "enemy1";
                 // Enemy1 receives a cash injection at each phase. Normal adds 50,000 of each to
-                // the phase amount. Hard replaces it with a flat 100,000 of each, which is less
-                // than easy on every phase.
+                // the phase amount. Hard adds 100,000 of each to the phase amount.
                 thisTriggerCircleEffect5Result1.ore = 200000;
                 thisTriggerCircleEffect5Result1.credits = 100000;
                 if (loaderIntII == 2)
@@ -1681,8 +1680,8 @@ namespace EmpyreanFrontier
                 }
                 if (inGame.campaignData.difficulty == "hard")
                 {
-                    thisTriggerCircleEffect5Result1.ore = 100000;
-                    thisTriggerCircleEffect5Result1.credits = 100000;
+                    thisTriggerCircleEffect5Result1.ore += 100000;
+                    thisTriggerCircleEffect5Result1.credits += 100000;
                 }
                 thisTriggerCircleEffect5.results.Add(thisTriggerCircleEffect5Result1);
 
