@@ -613,7 +613,7 @@ namespace EmpyreanFrontier
             option.resultType = "continue";
 
             // Node search starts at this node's own index, so only later map nodes are tried
-            // first. The current node is skipped by the check i != index.
+            // first. The current node is skipped by the check nodesToSearch[i] != index.
             List<int> nodesToSearch = new List<int>();
             for (int i = index; i < inGame.campaignData.campaignMapData.mapNodes.Count; ++i)
             {
@@ -645,7 +645,7 @@ namespace EmpyreanFrontier
                             }
                         }
                     }
-                    if (quested == false && i != index)
+                    if (quested == false && nodesToSearch[i] != index)
                     {
                         nodeIndexFound = nodesToSearch[i];
                         // Setting i to Count ends the loop at the first match.
@@ -684,8 +684,8 @@ namespace EmpyreanFrontier
                             }
                         }
                         // Here i counts positions in the list, which starts at node 1, so
-                        // comparing it with index is not the same test as in the first search.
-                        if (quested == false && i != index)
+                        // the node number at that position is compared with index, as in the first search.
+                        if (quested == false && nodesToSearch[i] != index)
                         {
                             nodeIndexFound = nodesToSearch[i];
                             i = nodesToSearch.Count;
