@@ -70,8 +70,9 @@ namespace EmpyreanFrontier
             n.id = id;
             n.oldId = oldId;
             n.startInFleetPortal = startInFleetPortal;
-            // percentBuilt and timeToExitPortal are not copied, so the copy gets the defaults 100
-            // and 0.
+            n.percentBuilt = percentBuilt;
+            n.timeToExitPortal = timeToExitPortal;
+            n.placeInList = placeInList;
             n.partOfWave = partOfWave;
             n.portalToStartIn = portalToStartIn;
             n.hasSpecialStartPos = hasSpecialStartPos;
