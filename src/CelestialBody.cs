@@ -1039,8 +1039,6 @@ namespace EmpyreanFrontier
                 }
             }
 
-            base.Update(gameTime);
-
             //calculate building node positions
             for (int j = 0; j < buildingNodes.Count; j++)
             {
