@@ -465,11 +465,10 @@ namespace EmpyreanFrontier
 
                             for (int x = 0; x < gameObject2.Weapons[i].forcefield.objectModel.Meshes.Count; x++)
                             {
-                                // The sphere center is taken from gameObject2's own mesh, indexed
-                                // by the forcefield mesh count, while the radius comes from the
+                                // The sphere center and the radius are both taken from the
                                 // forcefield mesh. This call also overwrites
                                 // gameObject2.modelRadius with the forcefield radius.
-                                c2BoundingSphere = gameObject2.getObjectModel().Meshes[x].BoundingSphere;
+                                c2BoundingSphere = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere;
                                 c2BoundingSphere.Center += gameObject2.Weapons[i].forcefield.position;
                                 c2BoundingSphere.Radius = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere.Radius * 100 * gameObject2.Weapons[i].forcefield.size;
                                 gameObject2.modelRadius = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere.Radius * 100 * gameObject2.Weapons[i].forcefield.size;
@@ -503,7 +502,7 @@ namespace EmpyreanFrontier
                     {
                         if (gameObject1.Weapons[i].forcefield != null)
                         {
-                            for (int x = 0; x < gameObject1.getObjectModel().Meshes.Count; x++)
+                            for (int x = 0; x < gameObject1.Weapons[i].forcefield.objectModel.Meshes.Count; x++)
                             {
                                 c1BoundingSphere = gameObject1.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere;
                                 c1BoundingSphere.Center += gameObject1.Weapons[i].forcefield.position;
@@ -1188,7 +1187,7 @@ namespace EmpyreanFrontier
 
                             for (int x = 0; x < gameObject2.Weapons[i].forcefield.objectModel.Meshes.Count; x++)
                             {
-                                c2BoundingSphere = gameObject2.getObjectModel().Meshes[x].BoundingSphere;
+                                c2BoundingSphere = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere;
                                 c2BoundingSphere.Center += gameObject2.Weapons[i].forcefield.position;
                                 c2BoundingSphere.Radius = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere.Radius * 100 * gameObject2.Weapons[i].forcefield.size;
                                 gameObject2.modelRadius = gameObject2.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere.Radius * 100 * gameObject2.Weapons[i].forcefield.size;
@@ -1219,7 +1218,7 @@ namespace EmpyreanFrontier
                     {
                         if (gameObject1.Weapons[i].forcefield != null)
                         {
-                            for (int x = 0; x < gameObject1.getObjectModel().Meshes.Count; x++)
+                            for (int x = 0; x < gameObject1.Weapons[i].forcefield.objectModel.Meshes.Count; x++)
                             {
                                 c1BoundingSphere = gameObject1.Weapons[i].forcefield.objectModel.Meshes[x].BoundingSphere;
                                 c1BoundingSphere.Center += gameObject1.Weapons[i].forcefield.position;
