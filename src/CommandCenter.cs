@@ -1197,7 +1197,7 @@ namespace EmpyreanFrontier
                     }
                     if (shortestLength != -1)
                     {
-                        buildingGhost.position = sortedNodesC[shortIndex].position - tempChange;
+                        buildingGhost.position = sortedNodesC[shortIndex].position - CheckGhostLayout(sortedNodesC[shortIndex]);
                     }
                 }
             }
