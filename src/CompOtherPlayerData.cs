@@ -361,9 +361,8 @@ namespace EmpyreanFrontier
                     }
 
                     // A planet's group is treated as seen even when it is not visible, so its
-                    // position is refreshed from the live object. The lookup can still fail,
-                    // because targetGameObjectIndex may be -1 here.
-                    if (unitObserved || isPlanet)
+                    // position is refreshed from the live object when that object is found.
+                    if (targetGameObjectIndex != -1 && (unitObserved || isPlanet))
                     {
                         currentSeen++;
 
@@ -530,9 +529,9 @@ namespace EmpyreanFrontier
             
 
 
-            // The per-type counts are rebuilt every pass from allScoutedEnemies. Building strength
-            // is never reset here, so it keeps growing from pass to pass.
+            // The per-type counts are rebuilt every pass from allScoutedEnemies.
             enemyFighterStrength = 0;
+            enemyBuildingStrength = 0;
             enemyFrigateStrength = 0;
             enemyAntiFighterStrength = 0;
             enemyAntiFrigateStrength = 0;
@@ -682,9 +681,9 @@ namespace EmpyreanFrontier
 
 
         /// <summary>
-        /// Walks the grid containers of the currently visible system that this AI can see. Each
+        /// Walks the grid containers of this AI's system that this AI can see. Each
         /// object of the tracked player that is not yet tracked gets a one-unit group, and is also
-        /// added to allScoutedEnemies. FindSolarSystemWithIndex is assumed to find the visible
+        /// added to allScoutedEnemies. FindSolarSystemWithIndex is assumed to find that
         /// system.
         /// </summary>
         public void SetupEnemyMarkers()
@@ -692,7 +691,7 @@ namespace EmpyreanFrontier
 
 
                 //SETUP ENEMY MARKERS IF NOT SEEN
-            int tempSystemIndex = compAI.game.FindSolarSystemWithIndex(compAI.game.level1.visibleSystem);
+            int tempSystemIndex = compAI.game.FindSolarSystemWithIndex(compAI.systemID);
             for (int i = 0; i < compAI.game.level1.solarSystems[tempSystemIndex].objectGrid.objectContainers.Count; i++)
             {
                 for (int j = 0; j < compAI.game.level1.solarSystems[tempSystemIndex].objectGrid.objectContainers[i].visibleToPlayers.Count; j++)
