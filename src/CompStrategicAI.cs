@@ -669,9 +669,9 @@ namespace EmpyreanFrontier
                         {
                             for (int k = 0; k < totalZPoints; k++)
                             {
-                                // Guarded on mapStrategicPoints2 being non-empty, because
-                                // chosenMapStrategicPoint2 is only set when that list has entries.
-                                if (systemIndex != -1 && compAI.thisPlayerData.controlGroups[i].mapStrategicPoints2.Count > 0)
+                                // Guarded on chosenMapStrategicPoint2, which is null when no
+                                // refined candidate passed the filters.
+                                if (systemIndex != -1 && compAI.thisPlayerData.controlGroups[i].chosenMapStrategicPoint2 != null)
                                 {
                                     CompStrategicPoint point = new CompStrategicPoint();
                                     point.type = "map"; //map, playerBase, controlGroup, enemyLocation;
@@ -1278,7 +1278,7 @@ namespace EmpyreanFrontier
             }
             SolarSystem thisSystem = compAI.game.level1.solarSystems[solarSystemIndex];
 
-            CompStrategicPoint targetPoint = new CompStrategicPoint();
+            CompStrategicPoint targetPoint = null;
 
             // Minimum per-axis offset used when measuring threat. It is at least 100000 or half
             // the first cell's size, whichever is larger, so distances near a cell never fall
@@ -1572,9 +1572,9 @@ namespace EmpyreanFrontier
                                     Vector3 oldControlGroupPosition = controlGroupPosition;
 
                                     // Step per unit of speed towards the expected goal, pointing
-                                    // from goal to current position. It is scaled by the group's
+                                    // from current position to goal. It is scaled by the group's
                                     // travel time / 1000.
-                                    Vector3 oldDirection = (oldControlGroupPosition - controlGroupPosition2) / enemyStrategicPoints[j].enemyLocation.averageSpeed;
+                                    Vector3 oldDirection = (controlGroupPosition2 - oldControlGroupPosition) / enemyStrategicPoints[j].enemyLocation.averageSpeed;
 
                                     controlGroupPosition += oldDirection * (closestControlGroupTime / 1000);
 
@@ -2451,7 +2451,7 @@ namespace EmpyreanFrontier
 
             }
 
-            // val11 holds the best total so far; it is seeded only when the first candidate passes
+            // val11 holds the best total so far; it is seeded by the first candidate that passes
             // both filters.
             float val11 = 0;
             float val41 = 0;
@@ -2546,10 +2546,9 @@ namespace EmpyreanFrontier
                         for (int j = 0; j < inStrategicPoints[i].mapEvents.Count; j++)
                         {
                             val41 = inStrategicPoints[i].mapEvents[j].total;
-                            // Seeding happens on index 0 only. If that candidate is filtered out,
-                            // a later one has to beat val11 = 0; when none does, the blank point
-                            // created at the start is returned, not null.
-                            if (i == 0)
+                            // Seeding happens on the first candidate that passes the filters.
+                            // When none passes, null is returned.
+                            if (targetPoint == null)
                             {
                                 val11 = val41;
                                 targetPoint = inStrategicPoints[i];
