@@ -435,6 +435,7 @@ namespace EmpyreanFrontier
                              if (gridIntArea.Contains(planePoint))
                                  {
                                  indexOfEnemyLocation = k;
+                                 distanceToEnemyLocation = 0f;
                                  continue;
                                  }
 
@@ -465,7 +466,7 @@ namespace EmpyreanFrontier
                                  edgePoint.Y = maxY - 10;
                                  }
                               
-                             if (indexOfEnemyLocation == -1)
+                             if (distanceToEnemyLocation != 0f)
                                  {
                                  float distanceToEdgePoint = Vector2.Distance(edgePoint, new Vector2(inEnemyStrategicPoints[i].enemyLocation.position.X, inEnemyStrategicPoints[i].enemyLocation.position.Z));
                                  if (distanceToEdgePoint < distanceToEnemyLocation || distanceToEnemyLocation < 0)
@@ -2405,7 +2406,7 @@ namespace EmpyreanFrontier
                         float closestBattleDistance = -1f;
                         for (int j = 0; j < compAI.game.level1.solarSystems[indexOfCurrentSystem].battleEvents.Count; j++)
                             {
-                            if (compAI.game.level1.solarSystems[indexOfCurrentSystem].battleEvents[j].battleFinished == false)
+                            if (compAI.game.level1.solarSystems[indexOfCurrentSystem].battleEvents[j].battleFinished == false && IsBattleParticipant(compAI.game.level1.solarSystems[indexOfCurrentSystem].battleEvents[j]))
                                 {
                                 Vector3 tempPos = new Vector3(0f, 0f, 0f);
                                 int tempSubSystem = -1;
@@ -2584,6 +2585,18 @@ namespace EmpyreanFrontier
                 }
 
             return foundBattle;
+            }
+
+        private bool IsBattleParticipant(BattleEvent inBattle)
+            {
+            for (int p = 0; p < inBattle.players.Count; p++)
+                {
+                if (inBattle.players[p] == compAI.owner)
+                    {
+                    return true;
+                    }
+                }
+            return false;
             }
 
         /// <summary>
