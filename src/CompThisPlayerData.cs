@@ -207,7 +207,7 @@ namespace EmpyreanFrontier
         }
 
         /// <summary>
-        /// Rebuilds topScrapLocations for the currently visible system: one entry per grid cell
+        /// Rebuilds topScrapLocations for the AI's own system: one entry per grid cell
         /// that holds scrap. The entries are scored, sorted by container count, merged with
         /// neighbouring cells, and given a center point. Any basesMining lists from the previous
         /// build are dropped along with the old entries.
@@ -217,9 +217,13 @@ namespace EmpyreanFrontier
             topScrapLocations = new List<CompResourceLocData>();
 
             int index;
-            // Works on level1.visibleSystem, not compAI.systemID. The markers describe whatever
-            // system is on screen.
-            index = compAI.game.FindSolarSystemWithIndex(compAI.game.level1.visibleSystem);
+            // Works on compAI.systemID, the AI's own system. If that system is not found, the
+            // markers stay empty.
+            index = compAI.game.FindSolarSystemWithIndex(compAI.systemID);
+            if (index == -1)
+            {
+                return;
+            }
             for (int i = 0; i < compAI.game.level1.solarSystems[index].objectGrid.objectContainers.Count; i++)
             {
                 if (compAI.game.level1.solarSystems[index].objectGrid.objectContainers[i].scrapCount > 0)
