@@ -163,9 +163,9 @@ namespace EmpyreanFrontier
 
                 foreach (BasicEffect effect in mesh1.Effects)
                 {
-                    // Color.White channels are bytes, so this sets diffuse to 255 per channel and
-                    // not 1.
-                    effect.DiffuseColor = new Vector3(Color.White.R, Color.White.G, Color.White.B);
+                    // Color.White is converted to a normalized vector, so diffuse is 1 per
+                    // channel.
+                    effect.DiffuseColor = Color.White.ToVector3();
                     effect.Alpha = 1f;
                     effect.LightingEnabled = true;
                     effect.DirectionalLight0.DiffuseColor = currentSystem.systemLight;
