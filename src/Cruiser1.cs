@@ -267,15 +267,17 @@ namespace EmpyreanFrontier
 
 
 
-            // Four spheres with radius 15000 are centred at -30000, -15000, 15000 and 30000 on X.
-            // They overlap to cover the hull from -45000 to 45000, leaving the origin inside the
-            // two inner spheres.
+            // Five spheres with radius 15000 are centred at -30000, -15000, 0, 15000 and 30000 on X.
+            // They overlap to cover the hull from -45000 to 45000, with the central sphere
+            // covering the middle of the hull.
             hasMultipleHitSpheres = true;
             BoundingSphere newHitSphere = new BoundingSphere();
             newHitSphere.Center = new Vector3(0, 0, 0);
             newHitSphere.Radius = 15000;
-            // The sphere centred at the origin is replaced before it is added, so only four
-            // spheres are registered.
+            // The sphere centred at the origin is registered first, so five spheres are
+            // registered.
+            multipleHitSpheres.Add(newHitSphere);
+
             newHitSphere = new BoundingSphere();
             newHitSphere.Center = new Vector3(15000, 0, 0);
             newHitSphere.Radius = 15000;
