@@ -150,9 +150,12 @@ namespace EmpyreanFrontier{
                                      effect.Parameters["reColor"].SetValue(reColor);
                                      effect.Parameters["playerColor"].SetValue(playerColor);
                                       // These two lines index solarSystems with the lookup result
-                                      // without the -1 check used for SunPosition below.
+                                      // behind the same -1 check used for SunPosition below.
+                                      if(gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem) != -1)
+                                      {
                                       effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
                                       effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                                      }
 
 
                                      effect.Parameters["Transparency"].SetValue(instanceAlpha);
@@ -203,9 +206,8 @@ namespace EmpyreanFrontier{
                             //make sure our instance counter, and arrays are all set to given value.
                             {
                                 instanceCounter = modelList.Count;
-                                // Sized to modelList.Count, which assumes one effect per model;
-                                // the loop below writes once per mesh effect and would overrun
-                                // with more.
+                                // Sized to modelList.Count; the loop below writes one entry
+                                // per list item.
                                 Array.Resize(ref instanceTransforms, instanceCounter);      
                                 Array.Resize(ref colorArray, instanceCounter);
                             }
@@ -241,15 +243,15 @@ namespace EmpyreanFrontier{
                                                         // Fixed scale of 10, then yaw/pitch/roll from
                                                         // directionRadians (Y, X, Z), then move to the
                                                         // entry's position.
-                                                        instanceTransforms[instanceCounter] 
+                                                        instanceTransforms[i] 
                                                                                         = Matrix.CreateScale(10)* 
                                                                                             Matrix.CreateFromYawPitchRoll(modelList[i].directionRadians.Y, modelList[i].directionRadians.X, modelList[i].directionRadians.Z)* 
                                                                                             Matrix.CreateTranslation(modelList[i].position);
                                                         // Every instance gets opaque white, so no
                                                         // per-instance tint is applied.
-                                                        colorArray[instanceCounter] 
+                                                        colorArray[i] 
                                                                                         = new Color(255, 255, 255, 255);
-                                                        instanceCounter++;
+                                                        instanceCounter = i + 1;
                                                     }
                                                 }
                                             }
