@@ -241,8 +241,8 @@ namespace EmpyreanFrontier
             dss = DepthStencilState.None;
             graphicsDevice.DepthStencilState = dss;
 
-            // Translation here uses height 0, unlike Update, which uses pos.Y.
-            world_matrix = Matrix.CreateScale(1) * Matrix.CreateTranslation(new Vector3(pos.X,0.0f,pos.Z));
+            // The vertices already sit around pos, so no translation is added here.
+            world_matrix = Matrix.CreateScale(1);
             Vector3 test = Vector3.Transform(pos, world_matrix);
 
             effect.Parameters["WorldViewProjection"].SetValue(world_matrix * View * Projection);
@@ -255,7 +255,7 @@ namespace EmpyreanFrontier
             {
                 pass.Apply();
                 // Four vertices and two triangles, matching the six indices.
-                graphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 4, squareVertices.Length, 0, 2);
+                graphicsDevice.DrawIndexedPrimitives(PrimitiveType.TriangleList, 0, 0, squareVertices.Length, 0, 2);
             }
             //return the depth state to the default
             dss = new DepthStencilState();
@@ -263,7 +263,7 @@ namespace EmpyreanFrontier
             graphicsDevice.DepthStencilState = dss;
 
             //also reset the blend state so that we don't make the rest of the game transparent
-            graphicsDevice.BlendState = BlendState.Additive;
+            graphicsDevice.BlendState = BlendState.Opaque;
         }
     }
 }
