@@ -173,11 +173,12 @@ namespace EmpyreanFrontier
             // gets a different rotation about Y.
             Vector3 eftPosition = new Vector3(0, 0, 0);
             float effectSize = 2f;
+            float savedPositionY = this.position.Y;
             // Create ring explosions which get larger
             for (int i = 0; i < 10; i ++)
             {
-                // This object's own height is raised by 500 per ring; the sphere loops later put
-                // it back to 0.
+                // This object's own height is raised by 500 per ring and reset to 0 by the sphere
+                // loops while they run; it is restored after the last loop.
                 eftPosition.Y += (float)randomGenerator.Next(0, 360);
                 this.position.Y += 500f;
                 // Sizes climb 4, 6 ... 22 over this loop and the next loop brings them back down
@@ -323,6 +324,7 @@ namespace EmpyreanFrontier
                     game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(255, 0, 175);
                 }
             }
+            this.position.Y = savedPositionY;
         }
 
         public override void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
