@@ -92,6 +92,7 @@ namespace EmpyreanFrontier
             abilityModuleChargeTimer = abilityModuleChargeTimerMax;
 
             superWeaponToldToFire = false;
+            float savedPositionY = position.Y;
             
             List<GameObject> tempObjects = new List<GameObject>();
             // The box is a coarse grid query. Its half-width is 1.5 times the radius and its
@@ -278,6 +279,7 @@ namespace EmpyreanFrontier
                     game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(255, 255, 0);
                 }
             }
+            position.Y = savedPositionY;
         }
 
         public override void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
