@@ -121,13 +121,14 @@ namespace EmpyreanFrontier
             Random rand = new Random(this.game.RandomSeed());
             Vector3 orien = new Vector3(0f, 0f, 0f);
             float size = 2f;
+            float savedPositionY = this.position.Y;
             // The first ten rings grow in size from 4 to 22 and the next ten shrink back from 20
             // to 2, with expansion rate rising by 0.05 each step.
             for (int m = 0; m < 10; m++)
             {
                 orien.Y += rand.Next(0, 360);
-                // These loops also shift and reset the module's own position.Y, although the
-                // effects are placed at groundTargetPosition.
+                // These loops also shift and reset the module's own position.Y while they run; it is
+                // restored afterwards, since the effects are placed at groundTargetPosition.
                 this.position.Y += 500f;
                 size += 2f;
                 this.game.ActiveSpriteEffects.Add(new SpriteEffectRingExplosion1());
@@ -234,6 +235,7 @@ namespace EmpyreanFrontier
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].color = new Vector3(0xff, 0xff, 0f);
                 }
             }
+            this.position.Y = savedPositionY;
         }
 
         public override void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
