@@ -141,14 +141,14 @@ namespace EmpyreanFrontier
             // explosion class.
             Random rand = new Random(game.RandomSeed());
             Vector3 newRotation = new Vector3(0, 0, 0);
+            Vector3 blastPosition = position;
             float height = 2f;
             for (int i1 = 0; i1 < 10; i1++)
             {
                 newRotation.Y += rand.Next(0, 360);
-                // Changing position.Y here moves the module itself and has no effect on the rings,
-                // which are all placed at groundTargetPosition. The sphere loops below reset
-                // position.Y to 0.
-                position.Y += 500;
+                // Changing blastPosition.Y here has no effect on the rings, which are all placed at
+                // groundTargetPosition. The sphere loops below reset blastPosition.Y to 0.
+                blastPosition.Y += 500;
                 height += 2;
                 SpriteEffectRingExplosion1 effect1 = new SpriteEffectRingExplosion1();
                 game.ActiveSpriteEffects.Add(effect1);
@@ -172,7 +172,7 @@ namespace EmpyreanFrontier
             for (int i1 = 0; i1 < 10; i1++)
             {
                 newRotation.Y += rand.Next(0, 360);
-                position.Y += 500;
+                blastPosition.Y += 500;
                 height -= 2;
                 SpriteEffectRingExplosion1 effect1 = new SpriteEffectRingExplosion1();
                 game.ActiveSpriteEffects.Add(effect1);
@@ -197,7 +197,7 @@ namespace EmpyreanFrontier
             for (int i1 = 0; i1 < 5; i1++)
             {
                 newRotation.Y += rand.Next(0, 360);
-                position.Y = 0;
+                blastPosition.Y = 0;
                 height += 1;
                 SpriteEffectSphereExplosion1 effect1 = new SpriteEffectSphereExplosion1();
                 game.ActiveSpriteEffects.Add(effect1);
@@ -224,7 +224,7 @@ namespace EmpyreanFrontier
                 for (int i1 = 0; i1 < 5; i1++)
                 {
                     newRotation.Y += rand.Next(0, 360);
-                    position.Y = 0;
+                    blastPosition.Y = 0;
                     height += 1;
                     SpriteEffectSphereExplosion1 effect1 = new SpriteEffectSphereExplosion1();
                     game.ActiveSpriteEffects.Add(effect1);
@@ -246,7 +246,7 @@ namespace EmpyreanFrontier
                 for (int i1 = 0; i1 < 5; i1++)
                 {
                     newRotation.Y += rand.Next(0, 360);
-                    position.Y += 500;
+                    blastPosition.Y += 500;
                     // These rings reuse the final sphere height (7) rather than stepping their
                     // size.
                     SpriteEffectRingExplosion1 effect1 = new SpriteEffectRingExplosion1();
