@@ -96,6 +96,7 @@ namespace EmpyreanFrontier
         {
             abilityModuleChargeTimer = abilityModuleChargeTimerMax;
             superWeaponToldToFire = false;
+            float originalHeight = this.position.Y;
 
             //Look for objects within range of target!
             List<GameObject> objectsInRadius = new List<GameObject>();
@@ -129,7 +130,7 @@ namespace EmpyreanFrontier
                             // Restores (max * 0.5 + 500) * 0.5, which is max / 4 + 250. For
                             // example, maxShields 2000 gives +750.
                             objectsInRadius[i].selectionObjects[j].currentShields += (objectsInRadius[i].selectionObjects[j].maxShields * 0.5f + 500) * 0.5f;
-                            if (objectsInRadius[i].selectionObjects[j].currentShields > objectsInRadius[i].maxShields)
+                            if (objectsInRadius[i].selectionObjects[j].currentShields > objectsInRadius[i].selectionObjects[j].maxShields)
                             {
                                 objectsInRadius[i].selectionObjects[j].currentShields = objectsInRadius[i].selectionObjects[j].maxShields;
                             }
@@ -277,6 +278,7 @@ namespace EmpyreanFrontier
                     game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(0, 255, 255);
                 }
             }
+            this.position.Y = originalHeight;
         }
 
         public override void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
