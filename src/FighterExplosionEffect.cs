@@ -25,7 +25,10 @@ namespace EmpyreanFrontier
 
             float randomDistance = (float)rand.Next(10, 40);
             Vector3 motionDirection = sourceObject.position - sourceObject.lastPosition;
-            motionDirection.Normalize();
+            if (motionDirection != Vector3.Zero)
+            {
+                motionDirection.Normalize();
+            }
             float motionDistance = Vector3.Distance(sourceObject.position, sourceObject.lastPosition);
 
             // Density goes 1 to 4 for quality 0 to 3. scaleIncreaseMult is close to the square
