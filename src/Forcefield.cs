@@ -47,13 +47,13 @@ namespace EmpyreanFrontier
 
         public virtual void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
         {
-            // One/Zero blending writes the mesh colour straight over whatever is already on
-            // screen.
+            // One/InverseSourceAlpha blending mixes the premultiplied mesh colour with whatever
+            // is already on screen, so alpha sets the opacity.
             BlendState bs = new BlendState();
             bs.ColorSourceBlend = Blend.One;
-            bs.ColorDestinationBlend = Blend.Zero;
+            bs.ColorDestinationBlend = Blend.InverseSourceAlpha;
             bs.AlphaSourceBlend = Blend.One;
-            bs.AlphaDestinationBlend = Blend.Zero;
+            bs.AlphaDestinationBlend = Blend.InverseSourceAlpha;
             bs.ColorBlendFunction = BlendFunction.Add;
             graphicsDevice.BlendState = bs;
 
