@@ -36,6 +36,10 @@ namespace EmpyreanFrontier
                     tempList.Add(fList[i]);
                 }
             }
+            if (tempList.Count == 0)
+            {
+                return;
+            }
             // Scaling the heading by ten million gives a far point along it, so the ship nearest
             // that point leads the line.
             tempObj = FindClosest(shipDirection * 10000000, tempList);
