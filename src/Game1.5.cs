@@ -126,14 +126,16 @@ namespace EmpyreanFrontier
                             }
                             catch (Exception e)
                             {
-                                // An unreadable or malformed file yields a default CampaignData.
-                                // That default still replaces the current campaign data on the
-                                // next step.
+                                // An unreadable or malformed file leaves the current campaign data
+                                // untouched and returns before anything is saved.
                                 saveData = new CampaignData();
+                                stream.Close();
+                                container.Dispose();
+                                GameSaveRequested = false;
+                                return;
                             }
 							
-                            // The loaded data replaces campaignData whether it was read or
-                            // defaulted.
+                            // The loaded data replaces campaignData once it was read.
                             campaignData = saveData;
 
                             // The zone type comes from the file name, not from the file contents.
@@ -164,7 +166,8 @@ namespace EmpyreanFrontier
 				GameSaveRequested = false;
 			}
 				
-            // Runs whether or not loading succeeded, using the load type taken from the name.
+            // Runs unless the file was missing or could not be parsed, using the load type taken
+            // from the name.
             SaveCampaignUnThreaded(campaignLoadType);
 		}
 	
