@@ -74,13 +74,16 @@ namespace EmpyreanFrontier
     					SkirmishSaveData loadedSkirmishGame = new SkirmishSaveData();
     					try
     					{
-    						// A save that fails to parse is replaced by empty data, and loading
-    						// carries on from that blank state.
+    						// A save that fails to parse stops the load and leaves the current
+    						// game as it is.
     						loadedSkirmishGame = (SkirmishSaveData) xs.Deserialize(stream);
     					}
     					catch (Exception e)
     					{
-    						loadedSkirmishGame = new SkirmishSaveData();
+    						stream.Close();
+    						container.Dispose();
+    						GameSaveRequested = false;
+    						return;
     					}
     					
 	    				    				
@@ -755,6 +758,7 @@ namespace EmpyreanFrontier
 								if (loadedSkirmishGame.saveUnitList[i].typeOfObject == "flagship") {
 									for (int j = 0; j < ActiveObjects.Count; j++) {
 										if (ActiveObjects[j].id == loadedSkirmishGame.saveUnitList[i].id) {
+											tempObject = ActiveObjects[j];
 											ActiveObjects[j].currentHealth = loadedSkirmishGame.saveUnitList[i].currentHealth;
 											ActiveObjects[j].currentEnergy = loadedSkirmishGame.saveUnitList[i].currentEnergy;
 											ActiveObjects[j].currentShields = loadedSkirmishGame.saveUnitList[i].currentShields;
@@ -776,9 +780,8 @@ namespace EmpyreanFrontier
 								
 									for (int j = 0; j < level1.solarSystems.Count; j++) {
 										if (level1.solarSystems[j].systemID == loadedSkirmishGame.saveUnitList[i].currentSystemID) {
-											// tempObject here is the blank placeholder, not the
-											// flagship. The grid update below works on the
-											// placeholder's id.
+											// tempObject here is the matched flagship. The grid
+											// update below works on the flagship's id.
 											tempObject.currentSystem = level1.solarSystems[j];
 									
 											for (int k = 0; k < level1.solarSystems[j].objectGrid.objectContainers.Count; k++) {
