@@ -1564,7 +1564,7 @@ namespace EmpyreanFrontier
 
 					// For tracking projectiles, the first target is tested directly, regardless of
 					// whether the spatial query found it.
-					if (projectile.tracking && projectile.collidable && projectile.targetObjects.Count > 0)
+					if (projectile.tracking && projectile.collidable && projectile.currentLife < projectile.lifespan && projectile.targetObjects.Count > 0)
 					{
 						int targetIndex = FindObjectWithIndex(projectile.targetObjects[0]);
 						if (targetIndex != -1)
@@ -1574,7 +1574,15 @@ namespace EmpyreanFrontier
 								for (int j = 0; j < ActiveObjects[targetIndex].selectionObjects.Count; j++)
 								{
 									GameObject member = ActiveObjects[targetIndex].selectionObjects[j];
-									if (collisionDetector.CollidesWith(member, projectile))
+									bool alreadyHit = false;
+									for (int m = 0; m < projectile.projectileHitTargets.Count; m++)
+									{
+										if (member.id == projectile.projectileHitTargets[m].id && member.groupMemberID == projectile.projectileHitTargets[m].groupMemberID)
+										{
+											alreadyHit = true;
+										}
+									}
+									if (!alreadyHit && projectile.collidable && projectile.currentLife < projectile.lifespan && collisionDetector.CollidesWith(member, projectile))
 									{
 										if (!projectile.hitsMultipleTargets)
 										{
@@ -1594,7 +1602,7 @@ namespace EmpyreanFrontier
 										}
 										else
 										{
-											projectile.projectileHitTargets.Add(ActiveObjects[targetIndex]);
+											projectile.projectileHitTargets.Add(member);
 										}
 										bool wasAlive = member.currentHealth > 0;
 										member.ApplyDamage(projectile.damage, projectile.position, projectile.lastPosition, projectile);
