@@ -161,6 +161,7 @@ namespace EmpyreanFrontier
             // The Random is seeded from game.RandomSeed(), so the ring rotations come from the
             // game's own seed source, not from the clock.
             Random randomNumber = new Random(game.RandomSeed());
+            Vector3 savedPosition = position;
 
             // size is shared across the ring loops. The first loop grows it from 2 to 22 in steps
             // of 2, and the second loop shrinks it back to 2. The rings at the centre therefore
@@ -169,8 +170,8 @@ namespace EmpyreanFrontier
             for (int i = 0; i < 10; i++)
             {
                 rotation.Y += randomNumber.Next(0, 360);
-                // This moves the module's own position up by 500 each pass. The rings are placed
-                // at groundTargetPosition, so the change does not affect where they appear.
+                // This moves the module's own position up by 500 each pass; it is restored after
+                // the effects are added. The rings are placed at groundTargetPosition.
                 position.Y += 500;
                 size += 2;
                 game.ActiveSpriteEffects.Add(new SpriteEffectRingExplosion1());
@@ -272,6 +273,7 @@ namespace EmpyreanFrontier
                     game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(255, 000, 175);
                 }
             }
+            position = savedPosition;
 
 
 
