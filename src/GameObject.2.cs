@@ -10,6 +10,9 @@ namespace EmpyreanFrontier
      * */
     public partial class GameObject
     {
+        // Set while this object is passing transferDamage on to its targets.
+        private bool forwardingTransferDamage = false;
+
         /// <summary>
         /// Applies damage to a GameObject
         /// </summary>
@@ -69,13 +72,24 @@ namespace EmpyreanFrontier
                     // Each remaining target takes inDamage * strength2 with this object as the
                     // source. The forwarded amount comes from the raw damage, not from the already
                     // modified value. A target carrying its own transferDamage buff can pass the
-                    // damage on again.
-                    for (int j = buffs[i].targetUnits.Count - 1; j >= 0; j--)
+                    // damage on again, except to an object that is already passing it on.
+                    if (!forwardingTransferDamage)
                     {
-                        int gameObjectIndex = game.FindObjectWithIndex(buffs[i].targetUnits[j]);
-                        if (gameObjectIndex != -1)
+                        forwardingTransferDamage = true;
+                        try
                         {
-                            game.ActiveObjects[gameObjectIndex].ApplyDamage(inDamage * buffs[i].strength2, inPosition, inLastPosition, this);
+                            for (int j = buffs[i].targetUnits.Count - 1; j >= 0; j--)
+                            {
+                                int gameObjectIndex = game.FindObjectWithIndex(buffs[i].targetUnits[j]);
+                                if (gameObjectIndex != -1 && !game.ActiveObjects[gameObjectIndex].forwardingTransferDamage)
+                                {
+                                    game.ActiveObjects[gameObjectIndex].ApplyDamage(inDamage * buffs[i].strength2, inPosition, inLastPosition, this);
+                                }
+                            }
+                        }
+                        finally
+                        {
+                            forwardingTransferDamage = false;
                         }
                     }
                     // Once no targets are left, the buff is made finite with zero time left, which
