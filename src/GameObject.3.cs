@@ -186,8 +186,8 @@ namespace EmpyreanFrontier
                         if (selectionObjects[i].currentHealth > 0)
                         {
                             // The heal rate is 1/60 of max health per 10 s. Example: maxHealth 600
-                            // at 16 ms heals 0.016. Single units are not capped at maxHealth here,
-                            // unlike group members.
+                            // at 16 ms heals 0.016. Single units are capped at maxHealth too,
+                            // like group members.
                             healthAmount = (float)gameTime.ElapsedGameTime.TotalMilliseconds / 10000.0f * (0.016666668f * selectionObjects[i].maxHealth);
                             selectionObjects[i].currentHealth += healthAmount;
                             if (selectionObjects[i].currentHealth >= selectionObjects[i].maxHealth)
@@ -203,6 +203,10 @@ namespace EmpyreanFrontier
                     {
                         healthAmount = (float)gameTime.ElapsedGameTime.TotalMilliseconds / 10000.0f * (0.016666668f * maxHealth);
                         currentHealth += healthAmount;
+                        if (currentHealth >= maxHealth)
+                        {
+                            currentHealth = maxHealth;
+                        }
                     }
                 }
             }
@@ -1190,11 +1194,11 @@ namespace EmpyreanFrontier
                             }
 
                             Vector3 tempVector = warpTarget.position - this.position;
-                            // In the group branch the test uses this object's own warpOffset
-                            // against each member's distance, while the offset added is the
+                            // In the group branch the test uses each member's own warpOffset
+                            // against that member's distance, and the offset added is the
                             // member's. The first member to fail the test ends the warp for this
                             // object and for that member.
-                            if (warpOffset.Length() < Vector3.Distance(selectionObjects[i].position, warpTarget.position) && warpActive == true)
+                            if (selectionObjects[i].warpOffset.Length() < Vector3.Distance(selectionObjects[i].position, warpTarget.position) && warpActive == true)
                             {
                                 tempVector.Normalize();
                                 selectionObjects[i].warpOffset += (float)gameTime.ElapsedGameTime.TotalMilliseconds * tempVector * 100;
@@ -1290,10 +1294,10 @@ namespace EmpyreanFrontier
                             this.warpOffset = new Vector3(0, 0, 0);
 
                             Vector3 exitDirection = new Vector3(1, 0, 0);
-                            // This reads warpTarget.wormholeExit before the null check further
-                            // down, so the null check does not guard these reads.
-                            Vector3 exitMovePosition = warpTarget.wormholeExit.position;
-                            if (warpTarget.wormholeExit.moveOrders.Count > 0)
+                            // These reads of warpTarget.wormholeExit come before the null check
+                            // further down, so they carry their own null checks.
+                            Vector3 exitMovePosition = warpTarget.wormholeExit != null ? warpTarget.wormholeExit.position : position;
+                            if (warpTarget.wormholeExit != null && warpTarget.wormholeExit.moveOrders.Count > 0)
                             {
                                 exitMovePosition = warpTarget.wormholeExit.moveOrders[0].destination;
                             }
@@ -1301,7 +1305,7 @@ namespace EmpyreanFrontier
                             // move or its move destination equals its own position, so Normalize
                             // is never called on a zero vector; the offset is then scaled to 100
                             // units from the exit.
-                            if (exitMovePosition != warpTarget.wormholeExit.position) 
+                            if (warpTarget.wormholeExit != null && exitMovePosition != warpTarget.wormholeExit.position) 
                             {
                                 exitDirection = exitMovePosition - warpTarget.wormholeExit.position;
                                 exitDirection.Normalize();
