@@ -319,7 +319,7 @@ namespace EmpyreanFrontier
                     matchFound = false;
                     for (int j = 0; j < buffs.Count; j++)
                     {
-                        if (buffs[j].type == "ramDamageNoFighters" && buffs[j].infiniteTime == false && buffs[j].strength == 500 && buffs[j].strength2 == 2.25f)
+                        if (buffs[j].type == "ramDamageNoFighters" && buffs[j].infiniteTime == false && buffs[j].strength == 5000 && buffs[j].strength2 == 2.25f)
                         {
                             matchFound = true;
                             buffs[j].time += 5;
