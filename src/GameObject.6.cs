@@ -667,6 +667,7 @@ namespace EmpyreanFrontier
                             if (activateOnce2)
                             {
                                 activeUpgradeNode.targetObject = Weapons[i];
+                                bool tWasOccupied = activeUpgradeNode.occupied;
                                 activeUpgradeNode.occupied = false;
                                 // Players are matched by factionName against this unit's owner.
                                 // Every player with that name is credited, and none is credited if
@@ -685,7 +686,7 @@ namespace EmpyreanFrontier
                                             game.level1.players[p].credits += activeUpgradeNode.productionNode.buildingQueue[0].initialCostCredits - activeUpgradeNode.productionNode.buildingQueue[0].remainingCostCredits;
                                             activeUpgradeNode.productionNode.buildingQueue.Clear();
                                         }
-                                        else
+                                        else if (tWasOccupied)
                                         {
                                             // With nothing queued, the build is treated as
                                             // finished, and a flat 500 credits is returned, which
