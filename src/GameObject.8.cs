@@ -606,9 +606,13 @@ namespace EmpyreanFrontier
             }
 
             {
-                // dist starts at -1 to mean "not yet measured". It is only computed once one of
-                // the markers below needs it.
+                // dist starts at -1 to mean "not yet measured". It is measured here, before the
+                // markers below test it.
                 float dist = -1;
+                if (game != null)
+                {
+                    dist = Vector3.Distance(position, game.cameraPosition);
+                }
                 if ((isSelected == true && isSelectable == true) || dist > 500000 && isSelectable == true && isInGroup == false)
                 {
                     if (game != null && dist < 0)
