@@ -146,8 +146,8 @@ namespace EmpyreanFrontier
         {
             DepthStencilState stencilState1 = new DepthStencilState();
             BlendState blendState1 = new BlendState();
-            blendState1.ColorSourceBlend = Blend.DestinationAlpha;
-            blendState1.ColorDestinationBlend = Blend.Zero;
+            blendState1.ColorSourceBlend = Blend.SourceAlpha;
+            blendState1.ColorDestinationBlend = Blend.InverseSourceAlpha;
 
             blendState1.AlphaSourceBlend = Blend.DestinationAlpha;
             blendState1.AlphaDestinationBlend = Blend.Zero;
