@@ -101,8 +101,11 @@ namespace EmpyreanFrontier
 				{
 					centerPos += p.formationNodesPool[i].position;
 				}
-				// When maxNodesWithDrag is 0 this divides by zero and centerPos becomes NaN.
-				centerPos /= (float)maxNodesWithDrag;
+				// When maxNodesWithDrag is 0 the division is skipped and centerPos stays at the origin.
+				if (maxNodesWithDrag > 0)
+				{
+					centerPos /= (float)maxNodesWithDrag;
+				}
 
 				int safetyCount = 20000;
 				bool haventAddedAnyMidPoints = false;
