@@ -91,7 +91,10 @@ namespace EmpyreanFrontier
                     middlePointOfFormationOrder += player.formationNodesPool[i].position;
                 }
                 // This is the centre of the counted nodes. Members are re-centred on it.
-                middlePointOfFormationOrder /= countFormationNodes;
+                if (countFormationNodes > 0)
+                {
+                    middlePointOfFormationOrder /= countFormationNodes;
+                }
                 
                 // Check how far the formation was dragged. If formation was narrower than the node count and nodes are not defined in 1m precision, it would have been possibe that some nodes are not defined; so check this and fill the gaps
                 int firstIndexOfBreak = -1;
