@@ -138,7 +138,8 @@ namespace EmpyreanFrontier
                             // object behind it.
                             for (int j = 0; j < game.selectedObjects.Count; j++)
                             {
-                                if (Vector3.Distance(game.ActiveObjects[game.FindObjectWithIndex(game.selectedObjects[j])].position, game.cursor3D.position) < checkDistance)
+                                int selectedIndex = game.FindObjectWithIndex(game.selectedObjects[j]);
+                                if (selectedIndex != -1 && Vector3.Distance(game.ActiveObjects[selectedIndex].position, game.cursor3D.position) < checkDistance)
                                 {
                                     checkAnother = false;
                                 }
