@@ -3308,6 +3308,10 @@ namespace EmpyreanFrontier
                 {
                     int k;
                     k = interfaceGame.FindObjectWithIndex(interfaceGame.selectedObjects[i]);
+                    if (k == -1)
+                    {
+                        continue;
+                    }
                     if (!shipyardButtonsVisible && interfaceGame.ActiveObjects[k].typeOfObject == "shipyard")
                     {
                         DisplayShipyardButtons(displayThis);
