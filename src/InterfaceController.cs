@@ -1315,7 +1315,7 @@ namespace EmpyreanFrontier
                                 bool fightFinished = false;
                                 if (controllerGame.level1.solarSystems[solarSystemIndex].currentBattle.battleMarker.currentSystem.currentBattle != null)
                                 {
-                                    if (controllerGame.level1.solarSystems[solarSystemIndex].currentBattle.battleMarker.currentSystem.currentBattle.isBattleMarker == false)
+                                    if (controllerGame.level1.solarSystems[solarSystemIndex].currentBattle.battleMarker.currentSystem.currentBattle.isBattleMarker == true)
                                     {
                                         if (controllerGame.level1.solarSystems[solarSystemIndex].currentBattle.battleMarker.currentSystem.currentBattle.battleMarker.id == controllerGame.level1.solarSystems[solarSystemIndex].currentBattle.battleMarker.id)
                                         {
