@@ -709,7 +709,7 @@ namespace EmpyreanFrontier
                     }
                     else if (controller.controllerGame.campaignData.campaignFleetData.fleetUnits[t].type == "FWPlasma2")
                     {
-                        string unitType = "FWPlasma1";
+                        string unitType = "FWPlasma2";
                         UnitTypeInfo typeInfoLookup = controller.controllerGame.LookupUnitTypeInfo(unitType);
 
                         costCredits = typeInfoLookup.baseCostCreditsCampaign;
