@@ -591,8 +591,8 @@ namespace EmpyreanFrontier
                         // Moves the word's last character into a new word that follows it, one
                         // character at a time, until the rest fits. The first move inserts the new
                         // word. Later moves prepend to it, so the split-off part keeps its order.
-                        // A word that cannot fit even as one character ends up empty.
-                        while (measure.X > maxTextWidth && newWords[i].Length > 0)
+                        // A word that cannot fit even as one character keeps that one character.
+                        while (measure.X > maxTextWidth && newWords[i].Length > 1)
                         {
                             if (!wordBroken)
                             {
@@ -694,10 +694,10 @@ namespace EmpyreanFrontier
                 }
 
                 // Moves the last word of an overlong line to the front of the next line, repeating
-                // until the line fits. The first push inserts a new line, so text that was already
-                // there is not joined to it. Later pushes add to that new line. The new line is
-                // checked when the outer loop reaches it.
-                while (measure.X > maxTextWidth && maxTextWidth > 0)
+                // until the line fits or has no space left. The first push inserts a new line, so
+                // text that was already there is not joined to it. Later pushes add to that new
+                // line. The new line is checked when the outer loop reaches it.
+                while (measure.X > maxTextWidth && maxTextWidth > 0 && newLines[z].Contains(' '))
                 {
                     string tempByString = " ";
                     char[] tempBy = tempByString.ToCharArray();
@@ -1080,7 +1080,7 @@ namespace EmpyreanFrontier
 
             if (parentScrollPanel.hasParentScrollPanel)
             {
-                inRectangle = GetSourceRectangleDimensionsR(inRectangle, inPixelOffset, inPixelDimensions);
+                inRectangle = parentScrollPanel.GetSourceRectangleDimensionsR(inRectangle, inPixelOffset, inPixelDimensions);
             }
             sourceRectangle.X = inRectangle.X;
             sourceRectangle.Y = inRectangle.Y;
@@ -1504,7 +1504,7 @@ namespace EmpyreanFrontier
                         }
                         if (!usingSharedTexture)
                         {
-                            controller.controllerGame.textureData[textureID].texture = controller.controllerGame.Content.Load<Texture2D>(textureFile);
+                            backgroundTexture = controller.controllerGame.Content.Load<Texture2D>(textureFile);
                             backgroundSprite = new SpriteBatch(Graphics_Device.GraphicsDevice);
 
                             baseWidth = backgroundTexture.Width;
@@ -1752,17 +1752,18 @@ namespace EmpyreanFrontier
                             else
                             {
                                 string textureFile = "T\\IT\\" + borderData[i].filename;
+                                bool borderUsingSharedTexture = false;
                                 for (int i2 = 0; i2 < controller.controllerGame.textureData.Count; i2++)
                                 {
                                     if (borderData[i].filename == controller.controllerGame.textureData[i2].name)
                                     {
-                                        usingSharedTexture = true;
+                                        borderUsingSharedTexture = true;
                                         borderData[i].textureID = i2;
                                         controller.controllerGame.textureData[borderData[i].textureID].texture = controller.controllerGame.Content.Load<Texture2D>(textureFile);
                                         controller.controllerGame.textureData[borderData[i].textureID].sprite = new SpriteBatch(controller.controllerGame.GraphicsDevice);
                                     }
                                 }
-                                if (!usingSharedTexture)
+                                if (!borderUsingSharedTexture)
                                 {
                                     controller.controllerGame.textureData[borderData[i].textureID].texture = controller.controllerGame.Content.Load<Texture2D>(textureFile);
                                     backgroundSprite = new SpriteBatch(Graphics_Device.GraphicsDevice);
