@@ -346,16 +346,21 @@ namespace EmpyreanFrontier{
 								for (int j = 0; j < thisGraphicsResPanel.interfaceObjects[i].interfaceObjects.Count; j++){
 									if (thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].name == "widthField"){
 										// An empty field keeps the saved dimension. Non-numeric
-										// text makes Convert.ToInt32 throw a FormatException every
-										// frame while Custom is selected. InvariantCulture keeps
+										// text keeps it as well. InvariantCulture keeps
 										// the parse independent of the user's locale.
 										if (thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText.Length > 0){
-											screenWidth = Convert.ToInt32(thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText, System.Globalization.CultureInfo.InvariantCulture);
+											int parsedWidth;
+											if (int.TryParse(thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out parsedWidth)){
+												screenWidth = parsedWidth;
+											}
 										}
 									}
 									if (thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].name == "heightField"){
 										if (thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText.Length > 0){
-											screenHeight = Convert.ToInt32(thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText, System.Globalization.CultureInfo.InvariantCulture);
+											int parsedHeight;
+											if (int.TryParse(thisGraphicsResPanel.interfaceObjects[i].interfaceObjects[j].objectText, System.Globalization.NumberStyles.Integer, System.Globalization.CultureInfo.InvariantCulture, out parsedHeight)){
+												screenHeight = parsedHeight;
+											}
 										}
 									}
 								}
