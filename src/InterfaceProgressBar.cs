@@ -62,8 +62,8 @@ namespace EmpyreanFrontier
             {
                 if (interfaceSprites[i].visible)
                 {
-                    tempDimensions.X = pixelDimensions.X / interfaceSprites[i].textureWidth;
-                    tempDimensions.Y = pixelDimensions.Y / interfaceSprites[i].textureHeight;
+                    tempDimensions.X = pixelDimensions.X / baseWidth;
+                    tempDimensions.Y = pixelDimensions.Y / baseHeight;
                     tempDimensions.Z = 1;
                     tempOffset = new Vector3(pixelOffset.X, pixelOffset.Y, 1);
                     textureDimensions.X = (int)(tempOffset.X);
