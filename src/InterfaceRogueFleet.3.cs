@@ -42,9 +42,10 @@ namespace EmpyreanFrontier
             // This is a half-open range [start, end). After bosses it collapses to one iteration,
             // for the latest zone. Example: zonesCleared 2 gives start 2 and end 3.
             int zoneDialogueStart = 0;
-            int zoneDialogueEnd = controller.controllerGame.metaCampaignData.zonesCleared + 1;
+            int zoneDialogueEnd = 1;
             if (controller.controllerGame.campaignData.bossFoughtOrder.Count > 0)
             {
+                zoneDialogueEnd = controller.controllerGame.metaCampaignData.zonesCleared + 1;
                 zoneDialogueStart = zoneDialogueEnd - 1;
             }
             // Kept across loop iterations so that once a tier unlock is drawn, later iterations
