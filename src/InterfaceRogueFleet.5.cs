@@ -995,7 +995,15 @@ namespace EmpyreanFrontier
                 // The quest with the highest index that is marked currentlyDisplayed is used, or
                 // quest 0 if none is.
                 for (int i = 0; i < controller.controllerGame.campaignData.quests.Count; i++) { if (controller.controllerGame.campaignData.quests[i].currentlyDisplayed) { questDis = i; } }
-                int lastChoice = controller.controllerGame.campaignData.quests[questDis].dialogueScreensWon[controller.controllerGame.campaignData.quests[questDis].currentDialogueScreen].dialogueOptions.Count;
+                int lastChoice = 0;
+                if (controller.controllerGame.campaignData.quests[questDis].questWon)
+                {
+                    if (controller.controllerGame.campaignData.quests[questDis].dialogueScreensWon.Count > 0) { lastChoice = controller.controllerGame.campaignData.quests[questDis].dialogueScreensWon[controller.controllerGame.campaignData.quests[questDis].currentDialogueScreen].dialogueOptions.Count; }
+                }
+                else
+                {
+                    if (controller.controllerGame.campaignData.quests[questDis].dialogueScreensLost.Count > 0) { lastChoice = controller.controllerGame.campaignData.quests[questDis].dialogueScreensLost[controller.controllerGame.campaignData.quests[questDis].currentDialogueScreen].dialogueOptions.Count; }
+                }
 
                 if (Keyboard.GetState().IsKeyDown(Keys.D1) && lastChoice >= 1) { controller.controllerGame.campaignData.quests[questDis].dialogueChoice = 1; dialogueNumKeyDown = true; }
                 if (Keyboard.GetState().IsKeyDown(Keys.D2) && lastChoice >= 2) { controller.controllerGame.campaignData.quests[questDis].dialogueChoice = 2; dialogueNumKeyDown = true; }
