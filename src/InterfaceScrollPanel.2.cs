@@ -485,7 +485,7 @@ namespace EmpyreanFrontier
 
                 scrollItemList.Clear();
 
-                for (int i = 0; i < parentPanel.skirmishMaps.Count; i++)
+                for (int i = 0; i < parentPanel.multiGridMaps.Count; i++)
                 {
                     scrollItemList.Add(i);
                 }
@@ -562,7 +562,7 @@ namespace EmpyreanFrontier
 
                 scrollItemList.Clear();
 
-                for (int i = 0; i < parentPanel.skirmishMaps.Count; i++)
+                for (int i = 0; i < parentPanel.systemMaps.Count; i++)
                 {
                     scrollItemList.Add(i);
                 }
