@@ -66,9 +66,9 @@ namespace EmpyreanFrontier
 
             if (hasParentScrollPanel == true)
             {
-                // This multiplies by the parent's result rather than adding it, so each level of
+                // This multiplies in the parent's factor rather than adding it, so each level of
                 // nesting compounds the factor.
-                tempBonusIndent *= parentScrollPanel.GetParentIndents(tempBonusIndent);
+                tempBonusIndent *= parentScrollPanel.GetParentIndents(1f);
             }
 
             return tempBonusIndent;
