@@ -82,7 +82,10 @@ namespace EmpyreanFrontier
                         
                         if (iO.buttonDown == true)
                         {
-                            iO.buttonDown = false;
+                            if (allowDeselection)
+                            {
+                                iO.buttonDown = false;
+                            }
                         }
                         else
                         {
@@ -153,6 +156,14 @@ namespace EmpyreanFrontier
                     if (iO.mouseOverInfo != null)
                     {
                         iO.mouseOverInfo.visible = false;
+                    }
+                    if (iO.mouseOverInfo2 != null)
+                    {
+                        iO.mouseOverInfo2.visible = false;
+                        for (int j = 0; j < iO.mouseOverInfo2.interfaceObjects.Count; j++)
+                        {
+                            iO.mouseOverInfo2.interfaceObjects[j].visible = false;
+                        }
                     }
                     iO.pressed = false;
                     iO.keyed = false;
