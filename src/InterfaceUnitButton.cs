@@ -2580,8 +2580,8 @@ namespace EmpyreanFrontier
             }
             else
             {
-                // When the cursor leaves, the tooltips are hidden and the left press is dropped,
-                // so releasing outside the button never fires the action.
+                // When the cursor leaves, the tooltips are hidden and the left and right presses
+                // are dropped, so releasing outside the button never fires the action.
                 if (mouseOverInfo != null && !mouseOverDisabled)
                 {
                     mouseOverInfo.visible = false;
@@ -2600,9 +2600,11 @@ namespace EmpyreanFrontier
                     }
                 }
                 pressed = false;
+                pressedRight = false;
                 // A new left press requires the cursor to come back and see a released frame
                 // first.
                 keyed = false;
+                keyedRight = false;
 
                 if (interfaceSprites.Count > 0)
                     interfaceSprites.Last().visible = false;
