@@ -2287,7 +2287,7 @@ namespace EmpyreanFrontier
             // Draws the visible system and then the debug overlays of AIs active in it. The
             // overlays are skipped while the interface is hidden, and the player and neutral sides
             // never have them.
-            if(game.FindSolarSystemWithIndex(visibleSystem) < solarSystems.Count)
+            if(game.FindSolarSystemWithIndex(visibleSystem) >= 0 && game.FindSolarSystemWithIndex(visibleSystem) < solarSystems.Count)
             {
                 solarSystems[game.FindSolarSystemWithIndex(visibleSystem)].Draw(game, gameTime, viewMatrix, projectionMatrix);
             }
