@@ -1290,7 +1290,7 @@ namespace EmpyreanFrontier
                     lineSprite.sprite.End();
                 }
             }
-            for (int i = 0; i < game.level1.solarSystems[solarIndex].BackgroundPlane2.platforms.Count; i++)
+            for (int i = 0; solarIndex != -1 && i < game.level1.solarSystems[solarIndex].BackgroundPlane2.platforms.Count; i++)
             {
                 rotation = 0.0f;
                 int xCoords = (int)pixelOffset.X;
