@@ -371,7 +371,7 @@ namespace EmpyreanFrontier
                                                         bool excludedByType = false;
                                                         for (int k = 0; k < excludedTypes.Count; k++)
                                                         {
-                                                            if (thisCommand.buildingModules[j].typeOfObject == excludedTypes[k])
+                                                            if (thisCommand.shipBuildingModules[j].typeOfObject == excludedTypes[k])
                                                             {
                                                                 excludedByType = true;
                                                             }
@@ -386,7 +386,7 @@ namespace EmpyreanFrontier
                                                         bool excludedByPos = false;
                                                         for (int k = 0; k < excludedPositions.Count; k++)
                                                         {
-                                                            if (Vector3.Distance(thisCommand.buildingModules[j].position, new Vector3(excludedPositions[k].X, excludedPositions[k].Y, excludedPositions[k].Z)) < excludedPositions[k].W)
+                                                            if (Vector3.Distance(thisCommand.shipBuildingModules[j].position, new Vector3(excludedPositions[k].X, excludedPositions[k].Y, excludedPositions[k].Z)) < excludedPositions[k].W)
                                                             {
                                                                 excludedByPos = true;
                                                             }
@@ -398,7 +398,7 @@ namespace EmpyreanFrontier
                                                     }
                                                     if (withinPosExcludes)
                                                     {
-                                                        selectedIDs.Add(thisCommand.buildingModules[j].id);
+                                                        selectedIDs.Add(thisCommand.shipBuildingModules[j].id);
                                                     }
                                                 }
                                             }
@@ -437,7 +437,7 @@ namespace EmpyreanFrontier
                                                         bool excludedByType = false;
                                                         for (int k = 0; k < excludedTypes.Count; k++)
                                                         {
-                                                            if (thisCommand.buildingModules[j].typeOfObject == excludedTypes[k])
+                                                            if (thisCommand.shipBuildingModules[j].typeOfObject == excludedTypes[k])
                                                             {
                                                                 excludedByType = true;
                                                             }
@@ -452,7 +452,7 @@ namespace EmpyreanFrontier
                                                         bool excludedByPos = false;
                                                         for (int k = 0; k < excludedPositions.Count; k++)
                                                         {
-                                                            if (Vector3.Distance(thisCommand.buildingModules[j].position, new Vector3(excludedPositions[k].X, excludedPositions[k].Y, excludedPositions[k].Z)) < excludedPositions[k].W)
+                                                            if (Vector3.Distance(thisCommand.shipBuildingModules[j].position, new Vector3(excludedPositions[k].X, excludedPositions[k].Y, excludedPositions[k].Z)) < excludedPositions[k].W)
                                                             {
                                                                 excludedByPos = true;
                                                             }
@@ -464,7 +464,7 @@ namespace EmpyreanFrontier
                                                     }
                                                     if (withinPosExcludes)
                                                     {
-                                                        selectedIDs.Add(thisCommand.buildingModules[j].id);
+                                                        selectedIDs.Add(thisCommand.shipBuildingModules[j].id);
                                                     }
                                                 }
                                             }
