@@ -227,9 +227,9 @@ namespace EmpyreanFrontier
                             bool hasScouts = false;
                             // Scouts live in the highest control groups, counting down from index
                             // 9 for activeScouts groups. For example, activeScouts 2 checks groups
-                            // 9 and 8. The guard requires Count >= 9, but index 9 needs at least
+                            // 9 and 8. The guard requires Count >= 10, because index 9 needs at least
                             // 10 groups. An activeScouts of 0 or less makes the loop run no times.
-                            if (gridGame.level1.players[k].subSystemAI != null && gridGame.level1.players[k].subSystemAI.thisPlayerData != null && gridGame.level1.players[k].subSystemAI.thisPlayerData.controlGroups.Count >= 9)
+                            if (gridGame.level1.players[k].subSystemAI != null && gridGame.level1.players[k].subSystemAI.thisPlayerData != null && gridGame.level1.players[k].subSystemAI.thisPlayerData.controlGroups.Count >= 10)
                             {
                                 for (int j = 9; j >= 9 - (gridGame.level1.players[k].subSystemAI.thisPlayerData.activeScouts - 1); j--)
                                 {
