@@ -139,15 +139,15 @@ namespace EmpyreanFrontier
                             {
                                 GameObject bestMatch = null;
                                 float bestDistance = -1f;
-                                for (int j = 0; j < game.level1.solarSystems[game.level1.visibleSystem].celestialBodies.Count; j++)
+                                for (int j = 0; j < ss.celestialBodies.Count; j++)
                                 {
-                                    float testDistance = Vector3.Distance(foundContainers[i].position, game.level1.solarSystems[game.level1.visibleSystem].celestialBodies[j].position);
-                                    if (testDistance < game.level1.solarSystems[game.level1.visibleSystem].celestialBodies[j].influenceRadius)
+                                    float testDistance = Vector3.Distance(foundContainers[i].position, ss.celestialBodies[j].position);
+                                    if (testDistance < ss.celestialBodies[j].influenceRadius)
                                     {
                                         if (bestDistance == -1f || testDistance < bestDistance)
                                         {
                                             bestDistance = testDistance;
-                                            bestMatch = game.level1.solarSystems[game.level1.visibleSystem].celestialBodies[j];
+                                            bestMatch = ss.celestialBodies[j];
                                         }
                                     }
                                 }
@@ -333,7 +333,7 @@ namespace EmpyreanFrontier
             BlendState bs = new BlendState();
             // Outside a solar system the destination factor is Zero, so the overlay replaces what
             // lies beneath instead of mixing with it.
-            if (!game.level1.solarSystems[game.level1.visibleSystem].isSolarSystem)
+            if (!game.level1.solarSystems[game.FindSolarSystemWithIndex(game.level1.visibleSystem)].isSolarSystem)
             {
                 bs.ColorSourceBlend = Blend.SourceAlpha;
                 bs.ColorDestinationBlend = Blend.Zero;
@@ -510,7 +510,7 @@ namespace EmpyreanFrontier
         public void DrawInstancedAsteroidGrid(Game1 game, AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
         {
             BlendState bs = new BlendState();
-            if (!game.level1.solarSystems[game.level1.visibleSystem].isSolarSystem)
+            if (!game.level1.solarSystems[game.FindSolarSystemWithIndex(game.level1.visibleSystem)].isSolarSystem)
             {
                 bs.ColorSourceBlend = Blend.SourceAlpha;
                 bs.ColorDestinationBlend = Blend.Zero;
