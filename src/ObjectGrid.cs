@@ -134,7 +134,7 @@ namespace EmpyreanFrontier
                     Vector3 p = new Vector3(0, 0, 0);
                     // Cell centre: column start minus half the grid, plus half a cell. E.g. sX 10,
                     // width 100, i 0 gives 0 - 500 + 50 = -450.
-                    p = offsetPosition + new Vector3((float)((((i * squareWidth) - ((sX / 2) * squareWidth)) + (squareWidth / 2))), 0f, (float)((((j * squareLength) - ((sZ / 2) * squareLength)) + (squareLength / 2))));
+                    p = offsetPosition + new Vector3((float)((((i * squareWidth) - (wX * 0.5f)) + (squareWidth / 2))), 0f, (float)((((j * squareLength) - (wZ * 0.5f)) + (squareLength / 2))));
                     ObjectGridContainer item = new ObjectGridContainer();
                     item.Initialize(i, j, squareWidth, squareLength, p);
                     item.parentGrid = this;
