@@ -303,8 +303,8 @@ namespace EmpyreanFrontier
         #region Main Grid Stuff
         /// <summary>
         /// Every object in the root boundary is removed and re-added, so the ids follow objects
-        /// that have moved between leaves. Because findBox uses the object's current position, the
-        /// remove and the add both look in the new leaf.
+        /// that have moved between leaves. The remove clears the id from every cell in this
+        /// subtree, and the add stores it in the leaf for the object's current position.
         /// </summary>
         public void Update()
         {
@@ -314,8 +314,24 @@ namespace EmpyreanFrontier
 
             for (int i = 0; i < allGameObjects.Count; i++)
             {
-                RemoveID(allGameObjects[i]);
+                RemoveIDFromSubtree(allGameObjects[i]);
                 AddID(allGameObjects[i]);
+            }
+        }
+
+        private void RemoveIDFromSubtree(GameObject tempObject)
+        {
+            for (int i = 0; i < GridContainers.Count; i++)
+            {
+                GridContainers[i].gameObjectIDs.Remove(tempObject.id);
+            }
+
+            if (subdivided)
+            {
+                northEast.RemoveIDFromSubtree(tempObject);
+                northWest.RemoveIDFromSubtree(tempObject);
+                southEast.RemoveIDFromSubtree(tempObject);
+                southWest.RemoveIDFromSubtree(tempObject);
             }
         }
 
@@ -1237,7 +1253,7 @@ namespace EmpyreanFrontier
             // faction squares brighten and mix instead of covering each other.
             BlendState blend = new BlendState();
 
-            if (game.level1.solarSystems[game.level1.visibleSystem].isSolarSystem)
+            if (game.level1.solarSystems[game.FindSolarSystemWithIndex(game.level1.visibleSystem)].isSolarSystem)
             {
                 graphicsDevice.BlendState = BlendState.AlphaBlend;
             }
