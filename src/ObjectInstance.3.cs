@@ -149,13 +149,13 @@ public partial class ObjectInstance
       bool hasType = false;
       for (int i = 0; i < visibleObjectDataList.Count; i++)
       {
-         if (visibleObjectDataList[i].type == objectInfo.type)
+         if (visibleObjectDataList[i].type == objectInfo.type && visibleObjectDataList[i].owner == objectInfo.owner)
          {
 				hasType = true;
 			}
 		}
-      // Every call records objectInfo, even for a type already seen, and returns early for a
-      // repeated type, so each type's hulls and weapons are drawn only once while
+      // Every call records objectInfo, even for a type and owner already seen, and returns early for
+      // a repeated pair, so each type and owner's hulls and weapons are drawn only once while
       // visibleObjectDataList is not cleared.
       visibleObjectDataList.Add(objectInfo);
 
@@ -165,7 +165,7 @@ public partial class ObjectInstance
       for (int i = 0; i < idList.Count; i++)
       {
          int index = game.FindObjectWithIndex(idList[i]);
-         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].selectionObjects.Count > 0)
+         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].owner == objectInfo.owner && game.ActiveObjects[index].selectionObjects.Count > 0)
          {
             firstObject = game.ActiveObjects[index].selectionObjects[0];
             hasObject = true;
@@ -181,9 +181,9 @@ public partial class ObjectInstance
       for (int i = 0; i < idList.Count; i++)
       {
          int index = game.FindObjectWithIndex(idList[i]);
-         // The hull pass matches by type only, not by owner, so members of every faction with this
-         // type are batched together and tinted with the first object's owner.
-         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].groupObjetMembersVisible)
+         // The hull pass matches by type and owner, so each faction's members of this type are
+         // batched together and tinted with their own owner's color.
+         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].owner == objectInfo.owner && game.ActiveObjects[index].groupObjetMembersVisible)
          {
             for (int k = 0; k < game.ActiveObjects[index].selectionObjects.Count; k++)
             {
@@ -217,7 +217,7 @@ public partial class ObjectInstance
       for (int i = 0; i < idList.Count; i++)
       {
          int index = game.FindObjectWithIndex(idList[i]);
-         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].groupObjetMembersVisible)
+         if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].owner == objectInfo.owner && game.ActiveObjects[index].groupObjetMembersVisible)
          {
             for (int k = 0; k < game.ActiveObjects[index].selectionObjects.Count; k++)
             {
@@ -458,9 +458,9 @@ public partial class ObjectInstance
       
       BlendState newBlendState = new BlendState();
       newBlendState.ColorSourceBlend = Blend.SourceAlpha;
-      newBlendState.ColorDestinationBlend = Blend.Zero;
+      newBlendState.ColorDestinationBlend = Blend.InverseSourceAlpha;
       newBlendState.AlphaSourceBlend = Blend.SourceAlpha;
-      newBlendState.AlphaDestinationBlend = Blend.Zero;
+      newBlendState.AlphaDestinationBlend = Blend.InverseSourceAlpha;
       newBlendState.ColorBlendFunction = BlendFunction.Add;
       graphicsDevice.BlendState = newBlendState;
       
