@@ -105,9 +105,9 @@ namespace EmpyreanFrontier
                                 drawTransparent = true;
                                 currentObject.drawTransparentAlpha = currentObject.percentBuilt / 100f;
                             }
+                            int effectCounter = 0;
                             foreach (ModelMesh mesh in currentModelGlass.Meshes)
                             {
-                                int effectCounter = 0;
                                 foreach (BasicEffect effect in mesh.Effects)
                                 {
                                     effect.Alpha = currentObject.drawTransparentAlpha;
@@ -133,9 +133,9 @@ namespace EmpyreanFrontier
                                         rimCol.A = 64;
                                     }
                                     effect.TextureEnabled = true;
-                                    // Only the first effect of a mesh records an instance, so a
-                                    // mesh with several effects does not add the object several
-                                    // times.
+                                    // Only the first effect of the first mesh records an instance,
+                                    // so a model with several meshes or effects does not add the
+                                    // object several times.
                                     if (currentObject.percentBuilt >= 100 && effectCounter == 0)
                                     {
                                         // The matrices go scale first, then rotation, then
@@ -463,11 +463,12 @@ namespace EmpyreanFrontier
                             {
                                 currentObject.drawTransparentAlpha = currentObject.percentBuilt / 100f;
                             }
+                            bool recordedInstance = false;
                             foreach (ModelMesh mesh in currentModelGlass.Meshes)
                             {
                                 foreach (BasicEffect effect in mesh.Effects)
                                 {
-                                    if (currentObject.percentBuilt >= 100)
+                                    if (currentObject.percentBuilt >= 100 && !recordedInstance)
                                     {
                                         // buildSize cancels displayScale, so the circle does not
                                         // grow with the display scale. For example, with
@@ -485,9 +486,10 @@ namespace EmpyreanFrontier
                                         // places them.
                                         instanceTransforms[instanceCounter] = Matrix.CreateScale(currentObject.displayScale * currentObject.size * currentObject.buildingScale * currentObject.warpScale * currentObject.selectionSize * rang * buildSize * 1.5f) * Matrix.CreateFromYawPitchRoll(0, 0, 0) * currentObject.currentOffMatrix;
                                         colorArray[instanceCounter] = new Color(255, 255, 255, 255);
-                                        // One instance slot is taken per effect of each mesh of
-                                        // the circle model.
+                                        // One instance slot is taken per object, by the first
+                                        // effect of the first mesh of the circle model.
                                         instanceCounter++;
+                                        recordedInstance = true;
                                     }
                                     if (currentObject.typeOfObject == "planet")
                                     {
