@@ -122,11 +122,12 @@ namespace EmpyreanFrontier
                             currentObject.drawTransparentAlpha = (float)(currentObject.percentBuilt / 100f);
                         }
 
+                        // meshCount counts effects across all meshes of this object, so the write
+                        // below runs once per object.
+                        var meshCount = 0;
+
                         foreach (var mesh in currentModel.Meshes)
                         {
-                            // meshCount restarts for every mesh, so the write below runs for the
-                            // first effect of each mesh.
-                            var meshCount = 0;
 
                             foreach (BasicEffect effect in mesh.Effects)
                             {
@@ -236,9 +237,13 @@ namespace EmpyreanFrontier
                                     effect.DirectionalLight0.DiffuseColor = currentObject.currentSystem.systemLight;
                                     effect.DirectionalLight0.Direction = currentObject.direction;
 
-                                    // In this pass the light always points away from the sun, with
-                                    // no fallback direction.
-                                    dist2 = currentObject.position - currentObject.currentSystem.Sun.position;
+                                    // In this pass the light points away from the sun, or straight
+                                    // down the negative Y axis when the system has no sun.
+                                    dist2 = new Vector3(0, -1, 0);
+                                    if (currentObject.currentSystem.Sun != null)
+                                    {
+                                        dist2 = currentObject.position - currentObject.currentSystem.Sun.position;
+                                    }
                                     dist2.Normalize();
 
                                     effect.DirectionalLight0.Direction = dist2;
@@ -318,7 +323,11 @@ namespace EmpyreanFrontier
                                     effect.DirectionalLight0.DiffuseColor = currentObject.currentSystem.systemLight;
                                     effect.DirectionalLight0.Direction = currentObject.direction;
 
-                                    var dist = currentObject.position - currentObject.currentSystem.Sun.position;
+                                    var dist = new Vector3(0, -1, 0);
+                                    if (currentObject.currentSystem.Sun != null)
+                                    {
+                                        dist = currentObject.position - currentObject.currentSystem.Sun.position;
+                                    }
                                     dist.Normalize();
                                     effect.DirectionalLight0.Direction = dist * 1.5f;
                                     effect.DirectionalLight0.SpecularColor = new Vector3(1, 1, 1);
@@ -666,9 +675,10 @@ namespace EmpyreanFrontier
                             currentObject.drawTransparentAlpha = (float)(currentObject.percentBuilt / 100f);
                         }
 
+                        var meshCount = 0;
+
                         foreach (var mesh in currentModel.Meshes)
                         {
-                            var meshCount = 0;
 
                             foreach (BasicEffect effect in mesh.Effects)
                             {
