@@ -99,8 +99,8 @@ namespace EmpyreanFrontier
                         graphicsDevice.DepthStencilState = dss;
                     }
 
-                    // The effects are configured here but not drawn in this method. Whatever later
-                    // draws these meshes gets the values set for the last object in the list.
+                    // Each mesh is drawn right after its effects are configured for the current
+                    // object.
                     foreach (ModelMesh mesh in this.currentModel.Meshes)
                     {
                         foreach (BasicEffect effect in mesh.Effects)
@@ -148,6 +148,7 @@ namespace EmpyreanFrontier
                             effect.View = View;
                             effect.Projection = Projection;
                         }
+                        mesh.Draw();
                     }
 
                     //build stuff
@@ -201,6 +202,7 @@ namespace EmpyreanFrontier
                                 effect.View = View;
                                 effect.Projection = Projection;
                             }
+                            mesh.Draw();
                         }
                     }
 
@@ -233,6 +235,8 @@ namespace EmpyreanFrontier
                         // front of them.
                         dss = DepthStencilState.None;
                         graphicsDevice.DepthStencilState = dss;
+                        Matrix[] ringBoneTransforms = new Matrix[game.selectionModel.Bones.Count];
+                        game.selectionModel.CopyAbsoluteBoneTransformsTo(ringBoneTransforms);
                         foreach (ModelMesh mesh in game.selectionModel.Meshes)
                         {
                             foreach (BasicEffect effect in mesh.Effects)
@@ -253,7 +257,7 @@ namespace EmpyreanFrontier
                                 effect.DiffuseColor *= effect.Alpha / 128;
                                 // The ring uses the object's position directly instead of
                                 // currentOffMatrix, and has no building or warp scale.
-                                effect.World = boneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * 20 * this.currentObject.size * this.currentObject.selectionSize) * this.currentObject.currentRotMatrix * Matrix.CreateTranslation(new Vector3(this.currentObject.position.X, this.currentObject.position.Y, this.currentObject.position.Z));
+                                effect.World = ringBoneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * 20 * this.currentObject.size * this.currentObject.selectionSize) * this.currentObject.currentRotMatrix * Matrix.CreateTranslation(new Vector3(this.currentObject.position.X, this.currentObject.position.Y, this.currentObject.position.Z));
                                 effect.View = View;
                                 effect.Projection = Projection;
                             }
@@ -279,6 +283,8 @@ namespace EmpyreanFrontier
                             dss = DepthStencilState.None;
                             graphicsDevice.DepthStencilState = dss;
 
+                            Matrix[] upBoneTransforms = new Matrix[game.selectionCylinderUp.Bones.Count];
+                            game.selectionCylinderUp.CopyAbsoluteBoneTransformsTo(upBoneTransforms);
                             foreach (ModelMesh mesh in game.selectionCylinderUp.Meshes)
                             {
                                 foreach (BasicEffect effect in mesh.Effects)
@@ -301,13 +307,15 @@ namespace EmpyreanFrontier
                                     // layer the scale turns negative, and a layerSpacing of 0
                                     // divides by zero.
                                     scaleToCylinderOnAxis.Y = scaleToCylinderOnAxis.Y * (5 * ((this.currentObject.currentSystem.layerSpacing - this.currentObject.position.Y) / (this.currentObject.currentSystem.layerSpacing)));
-                                    effect.World = boneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * scaleToCylinderOnAxis) * Matrix.CreateRotationY(this.currentObject.directionRadians.Y) * Matrix.CreateTranslation(this.currentObject.position);
+                                    effect.World = upBoneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * scaleToCylinderOnAxis) * Matrix.CreateRotationY(this.currentObject.directionRadians.Y) * Matrix.CreateTranslation(this.currentObject.position);
                                     effect.View = View;
                                     effect.Projection = Projection;
                                 }
                                 mesh.Draw();
                             }
 
+                            Matrix[] downBoneTransforms = new Matrix[game.selectionCylinderDown.Bones.Count];
+                            game.selectionCylinderDown.CopyAbsoluteBoneTransformsTo(downBoneTransforms);
                             foreach (ModelMesh mesh in game.selectionCylinderDown.Meshes)
                             {
                                 foreach (BasicEffect effect in mesh.Effects)
@@ -326,7 +334,7 @@ namespace EmpyreanFrontier
                                     // down to -layerSpacing. At Y = 0 it is 5 times the base size,
                                     // and at Y = -layerSpacing it is 0.
                                     scaleToCylinderOnAxis.Y = scaleToCylinderOnAxis.Y * (5 * ((this.currentObject.position.Y - -this.currentObject.currentSystem.layerSpacing) / (this.currentObject.currentSystem.layerSpacing)));
-                                    effect.World = boneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * scaleToCylinderOnAxis) * Matrix.CreateRotationY(this.currentObject.directionRadians.Y) * Matrix.CreateTranslation(this.currentObject.position);
+                                    effect.World = downBoneTransforms[mesh.ParentBone.Index] * Matrix.CreateScale(this.currentObject.displayScale * scaleToCylinderOnAxis) * Matrix.CreateRotationY(this.currentObject.directionRadians.Y) * Matrix.CreateTranslation(this.currentObject.position);
                                     effect.View = View;
                                     effect.Projection = Projection;
                                 }
