@@ -120,9 +120,12 @@ namespace EmpyreanFrontier
                     effect.Parameters["reColor"].SetValue(reColor);
                     effect.Parameters["playerColor"].SetValue(playerColor);
                     // Fog colour and strength index solarSystems with the lookup result, which can
-                    // be -1; only the sun position below guards against that.
-                    effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
-                    effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    // be -1; they and the sun position below are skipped in that case.
+                    if (gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem) != -1)
+                    {
+                        effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
+                        effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    }
                     effect.Parameters["Transparency"].SetValue(instanceAlpha);
                     // Diffuse gets a fixed 0.15 added on top of diffuseLight, separate from the
                     // accumulated ambient value.
