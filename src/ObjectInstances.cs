@@ -147,6 +147,8 @@ namespace EmpyreanFrontier
                             }
                         else
                             {
+                            bool sellHighlight = currentObject.sellHighlighted;
+                            bool repairHighlight = currentObject.repairHighlighted;
                             foreach (ModelMesh mesh in currentModel.Meshes)
                                 {
                                 foreach (BasicEffect effect in mesh.Effects)
@@ -333,7 +335,7 @@ namespace EmpyreanFrontier
                                     float selectionScaleAdjust = 1;
                                     // Sell highlighting overrides the class tint, the alpha and
                                     // the distance fade, and grows the overlay by 5%.
-                                    if (currentObject.sellHighlighted)
+                                    if (sellHighlight)
                                         {
                                         shieldDepthState = DepthStencilState.Default;
                                         selectionScaleAdjust = 1.05f;
@@ -350,7 +352,7 @@ namespace EmpyreanFrontier
                                         }
                                     // This is checked after sell, so when both flags are set, the
                                     // repair colour, the 0.75 alpha and the 1% growth win.
-                                    if (currentObject.repairHighlighted)
+                                    if (repairHighlight)
                                         {
                                         shieldDepthState = DepthStencilState.Default;
                                         selectionScaleAdjust = 1.01f;
@@ -451,6 +453,8 @@ namespace EmpyreanFrontier
                             }
 
                         //draw highlight effects
+                        bool sellHighlight = currentObject.sellHighlighted;
+                        bool repairHighlight = currentObject.repairHighlighted;
                         foreach (ModelMesh mesh in currentModel.Meshes)
                             {
                             foreach (BasicEffect effect in mesh.Effects)
@@ -495,7 +499,7 @@ namespace EmpyreanFrontier
                                     }
 
                                 float selectionScaleAdjust = 1;
-                                if (currentObject.sellHighlighted)
+                                if (sellHighlight)
                                     {
                                     shieldDepthState = DepthStencilState.Default;
                                     selectionScaleAdjust = 1.05f;
@@ -505,7 +509,7 @@ namespace EmpyreanFrontier
                                     effect.Alpha = 0.5f;
                                     currentObject.sellHighlighted = false;
                                     }
-                                if (currentObject.repairHighlighted)
+                                if (repairHighlight)
                                     {
                                     shieldDepthState = DepthStencilState.Default;
                                     selectionScaleAdjust = 1.01f;
