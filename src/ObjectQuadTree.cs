@@ -144,7 +144,7 @@ namespace EmpyreanFrontier
 		}
 
 		/// <summary>
-		/// Each child has half this node's half-extent and sits a quarter of the full width off
+		/// Each child has half this node's half-extent, rounded up, and sits a quarter of the full width off
 		/// centre. For example, a half-width of 1000 gives children with half-width 500 centred at
 		/// ±500.
 		/// </summary>
@@ -156,16 +156,16 @@ namespace EmpyreanFrontier
 			southWest = new ObjectQuadTree();
 			southEast = new ObjectQuadTree();
 
-			northWest.Init(quadContent, boxWidth/2, boxHeight/2, position + new Vector3(-boxWidth/2, 0, boxHeight/2), this);
+			northWest.Init(quadContent, (boxWidth+1)/2, (boxHeight+1)/2, position + new Vector3(-boxWidth/2f, 0, boxHeight/2f), this);
             northWest.depth = depth + 1;
 			
-            northEast.Init(quadContent, boxWidth/2, boxHeight/2, position + new Vector3(boxWidth/2, 0, boxHeight/2), this);
+            northEast.Init(quadContent, (boxWidth+1)/2, (boxHeight+1)/2, position + new Vector3(boxWidth/2f, 0, boxHeight/2f), this);
             northEast.depth = depth + 1;
 			
-            southWest.Init(quadContent, boxWidth/2, boxHeight/2, position + new Vector3(-boxWidth/2, 0, -boxHeight/2), this);
+            southWest.Init(quadContent, (boxWidth+1)/2, (boxHeight+1)/2, position + new Vector3(-boxWidth/2f, 0, -boxHeight/2f), this);
             southWest.depth = depth + 1;
 			
-            southEast.Init(quadContent, boxWidth/2, boxHeight/2, position + new Vector3(boxWidth/2, 0, -boxHeight/2), this);
+            southEast.Init(quadContent, (boxWidth+1)/2, (boxHeight+1)/2, position + new Vector3(boxWidth/2f, 0, -boxHeight/2f), this);
             southEast.depth = depth + 1;
 		}
 
