@@ -584,6 +584,7 @@ namespace EmpyreanFrontier
 
             if (firstObject.usesAlphaBlend)
                 currentBlendState = BlendState.AlphaBlend;
+            graphicsDevice.BlendState = currentBlendState;
             // Explosion5, Construction and any template with reColor are drawn with recolouring
             // on; everything else draws with it off.
             if (firstObject.typeOfObject == "SpriteEffectExplosion5" || firstObject.typeOfObject == "SpriteEffectConstruction" || firstObject.reColor)
