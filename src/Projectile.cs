@@ -321,7 +321,7 @@ namespace EmpyreanFrontier
 
                         rExplosionSlow.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        rExplosionSlow.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        rExplosionSlow.currentSystem = currentSystem;
                         rExplosionSlow.size = sequenceSize;
                         rExplosionSlow.explode = false;
                         rExplosionSlow.timeToExplode = 0;
@@ -352,7 +352,7 @@ namespace EmpyreanFrontier
 
                         rExplosionSlow.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        rExplosionSlow.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        rExplosionSlow.currentSystem = currentSystem;
                         rExplosionSlow.size = sequenceSize;
                         rExplosionSlow.explode = false;
                         rExplosionSlow.timeToExplode = 0;
@@ -386,7 +386,7 @@ namespace EmpyreanFrontier
 
                         sExplosionMid.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        sExplosionMid.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        sExplosionMid.currentSystem = currentSystem;
                         sExplosionMid.size = sequenceSize;
                         sExplosionMid.explode = false;
                         sExplosionMid.timeToExplode = 0;
@@ -408,7 +408,7 @@ namespace EmpyreanFrontier
                         SpriteEffectExplosion5 sExplosionMid = new SpriteEffectExplosion5();
                         sExplosionMid.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        sExplosionMid.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        sExplosionMid.currentSystem = currentSystem;
                         sExplosionMid.explode = true;
                         sExplosionMid.counter = 0;
                         sExplosionMid.explodeRate *= 20;
@@ -422,7 +422,7 @@ namespace EmpyreanFrontier
                         SpriteEffectDarkClouds blackClouds = new SpriteEffectDarkClouds();
 
                         blackClouds.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, new Vector3(0, 0, 0), 0);
-                        blackClouds.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        blackClouds.currentSystem = currentSystem;
                         blackClouds.explode = true;
                         blackClouds.counter = 0;
                         blackClouds.explodeRate *= 3;
@@ -483,7 +483,7 @@ namespace EmpyreanFrontier
 
                         rExplosionSlow.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        rExplosionSlow.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        rExplosionSlow.currentSystem = currentSystem;
                         rExplosionSlow.size = sequenceSize;
                         rExplosionSlow.explode = false;
                         rExplosionSlow.timeToExplode = 0;
@@ -514,7 +514,7 @@ namespace EmpyreanFrontier
 
                         rExplosionSlow.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        rExplosionSlow.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        rExplosionSlow.currentSystem = currentSystem;
                         rExplosionSlow.size = sequenceSize;
                         rExplosionSlow.explode = false;
                         rExplosionSlow.timeToExplode = 0;
@@ -543,7 +543,7 @@ namespace EmpyreanFrontier
 
                         sExplosionMid.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        sExplosionMid.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        sExplosionMid.currentSystem = currentSystem;
                         sExplosionMid.size = sequenceSize;
                         sExplosionMid.explode = false;
                         sExplosionMid.timeToExplode = 0;
@@ -565,7 +565,7 @@ namespace EmpyreanFrontier
                         SpriteEffectExplosion5 sExplosionMid = new SpriteEffectExplosion5();
                         sExplosionMid.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, sequenceRot, 0);
 
-                        sExplosionMid.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        sExplosionMid.currentSystem = currentSystem;
                         sExplosionMid.explode = true;
                         sExplosionMid.counter = 0;
                         sExplosionMid.explodeRate *= 20;
@@ -579,7 +579,7 @@ namespace EmpyreanFrontier
                         SpriteEffectDarkClouds blackClouds = new SpriteEffectDarkClouds();
 
                         blackClouds.Initialize(game, game.Content, game.GraphicsDevice, tempSeqPos, new Vector3(0, 0, 0), 0);
-                        blackClouds.currentSystem = game.ActiveProjectiles[secProj].currentSystem;
+                        blackClouds.currentSystem = currentSystem;
                         blackClouds.explode = true;
                         blackClouds.counter = 0;
                         blackClouds.explodeRate *= 2;
