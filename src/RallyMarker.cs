@@ -99,9 +99,9 @@ namespace EmpyreanFrontier {
             DepthStencilState depthStencilState = new DepthStencilState();
             BlendState blendState = new BlendState();
             blendState.ColorSourceBlend = Blend.SourceAlpha;
-            blendState.ColorDestinationBlend = Blend.Zero;
+            blendState.ColorDestinationBlend = Blend.InverseSourceAlpha;
             blendState.AlphaSourceBlend = Blend.SourceAlpha;
-            blendState.AlphaDestinationBlend = Blend.Zero;
+            blendState.AlphaDestinationBlend = Blend.InverseSourceAlpha;
             blendState.ColorBlendFunction = BlendFunction.Add;
 
             graphicsDevice.BlendState = blendState;
