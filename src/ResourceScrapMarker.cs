@@ -51,6 +51,7 @@ namespace EmpyreanFrontier
 
             graphicsDevice.BlendState = blendState;
             graphicsDevice.BlendState = BlendState.AlphaBlend;
+            blendState.Dispose();
 
             originalDepthBufferState = new DepthStencilState();
             // Depth is disabled, so the circle draws over geometry regardless of distance.
