@@ -366,7 +366,7 @@ namespace EmpyreanFrontier
 
                     // The default direction comes from the module heading; a pending ground target
                     // replaces it with the straight line to the target.
-                    rotation = -directionRadians.Y + (float)(Math.PI / 2);
+                    rotation = -directionRadians.Y - (float)(Math.PI / 2);
 
                     Vector3 tangentDirection = new Vector3(0, 0, 0);
                     tangentDirection.X = (float)(1 * Math.Cos(rotation));
@@ -481,7 +481,7 @@ namespace EmpyreanFrontier
             CelestialBody body = null;
 
             float rotation = 0;
-            rotation = -directionRadians.Y + (float)(Math.PI / 2);
+            rotation = -directionRadians.Y - (float)(Math.PI / 2);
 
             Vector3 tangentDirection = new Vector3(0, 0, 0);
             tangentDirection.X = (float)(1 * Math.Cos(rotation));
