@@ -540,7 +540,7 @@ namespace EmpyreanFrontier
                                 // instead of bunching.
                                 this.selectionObjects[i].fighterOrbit += ((this.unitRand.Next(0, 100) + ((this.selectionObjects.Count - i) * 10)) / 300f) * this.selectionObjects[i].fighterOrbitDir;
                                 Vector3 heading = new Vector3(1f, 0f, 0f);
-                                if (this.selectionObjects[i].PotentialTargets.Count > 0)
+                                if ((this.selectionObjects[i].PotentialTargets.Count > 0) && (this.PotentialTargets.Count > 0))
                                 {
                                     Vector3 toTarget = this.PotentialTargets[0].position - this.position;
                                     toTarget.Y *= 0.25f;
