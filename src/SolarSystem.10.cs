@@ -420,6 +420,8 @@ namespace EmpyreanFrontier
                         placeholder.X = (float)((float)1.0 * System.Math.Cos(0.0));
                         placeholder.Y = 0;
                         placeholder.Z = (float)((float)1.0 * System.Math.Sin(0.0));
+                        placeholder.Normalize();
+                        placeholder *= systemWidth / 2.5f;
                     }
                     else if (game1.level1.players[i].factionName == "enemy2")
                     {
