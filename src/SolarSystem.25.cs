@@ -848,7 +848,7 @@ namespace EmpyreanFrontier
                 // starting units.
                 if (game1.level1.players[k].factionName != "neutral" && game1.level1.players[k].factionType != "observer")
                 {
-                    if (game1.level1.players.Count - 1 != 0)
+                    if (numSlots - 1 != 0)
                     {
                         startAngle += MathHelper.TwoPi / (numSlots - 1);
                     }
