@@ -232,7 +232,7 @@ namespace EmpyreanFrontier
             game1.ActiveObjects.Add(currentEntrance3);
             currentEntrance3.currentSystem = this;
             objectGrid.AddID(currentEntrance3);
-            extraObjectGrids[2].wormholeEntrances.Add(currentEntrance3);
+            extraObjectGrids[3].wormholeEntrances.Add(currentEntrance3);
 
             wormholeExitPos = new Vector3(-800000, 0, 600000);
             WormholeExit currentExit4 = new WormholeExit();
@@ -332,7 +332,7 @@ namespace EmpyreanFrontier
             game1.ActiveObjects.Add(currentEntrance7);
             currentEntrance7.currentSystem = this;
             objectGrid.AddID(currentEntrance7);
-            extraObjectGrids[1].wormholeEntrances.Add(currentEntrance7);
+            extraObjectGrids[2].wormholeEntrances.Add(currentEntrance7);
 
             // One tower-defence path trigger is built for every entrance registered in a
             // sub-region, so an entrance that is not added to some extraObjectGrids list gets no
