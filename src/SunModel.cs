@@ -269,8 +269,8 @@ namespace EmpyreanFrontier
 			depthState = DepthStencilState.DepthRead;
 			graphicsDevice.DepthStencilState = depthState;
 
-			Matrix[] boneTransforms = new Matrix[objectModel.Bones.Count];
-			objectModel.CopyAbsoluteBoneTransformsTo(boneTransforms);
+			Matrix[] boneTransforms = new Matrix[sunFlareModel.Bones.Count];
+			sunFlareModel.CopyAbsoluteBoneTransformsTo(boneTransforms);
 
 			// Both arrays are resized to the flare count every frame so the instance buffers
 			// always match sunFlares; with no flares the instanced draw returns early.
