@@ -325,6 +325,12 @@ namespace EmpyreanFrontier
                         this.visitedStations.Clear();
                         this.tradeRoute.Clear();
                         this.FindTradeRoute();
+                        this.currentNode = 0;
+
+                        if (this.tradeRoute.Count == 0)
+                        {
+                            return;
+                        }
                     }
 
                     for (int i = 0; i < this.game.level1.players.Count; i++)
