@@ -373,6 +373,11 @@ namespace EmpyreanFrontier
                         visitedStations.Clear();
                         tradeRoute.Clear();
                         FindTradeRoute();
+                        currentNode = 0;
+                        if (tradeRoute.Count == 0)
+                        {
+                            return;
+                        }
                     }
                     for (int p = 0; p < game.level1.players.Count; p++)
                     {
