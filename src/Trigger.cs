@@ -141,7 +141,10 @@ namespace EmpyreanFrontier
 
                             checkAgain = true;
                         }
-                        doneOnce = false;
+                        else
+                        {
+                            doneOnce = false;
+                        }
                         i = continuingConditions.Count;
                     }
 
