@@ -343,7 +343,7 @@ namespace EmpyreanFrontier
             Trigger victoryOC = new Trigger();
             victoryOC.idString = "objectivesComplete";
             TriggerConditionTriggersCompleted finalWaveTC = new TriggerConditionTriggersCompleted();
-            finalWaveTC.triggerStrings.Add("wave2_9");
+            finalWaveTC.triggerStrings.Add("wave3_9");
             victoryOC.conditions.Add(finalWaveTC);
             TriggerConditionUnitsDestroyed unitsDestroyed2 = new TriggerConditionUnitsDestroyed();
             // Selection is refreshed from the whole map by owner only, so any enemy unit, whatever
