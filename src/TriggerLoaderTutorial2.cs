@@ -1028,6 +1028,10 @@ namespace EmpyreanFrontier
             messageImagePanel7.objectText = " ";
             messageImagePanel7.flashing = true;
             messageImagePanel7.flashPeriod = 0.5f;
+            messageImagePanel7.id = level.levelGame.FindNextNewInterfaceIndex();
+            imageResult7.imagePanelID = messageImagePanel7.id;
+
+            level.levelGame.TriggerInterfaceObjects.Add(messageImagePanel7);
 
             imageResult7.messageString = " ";
             imageResult7.scale = 1.00f;
