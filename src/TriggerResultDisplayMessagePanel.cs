@@ -322,9 +322,13 @@ namespace EmpyreanFrontier
                 int interfaceIndex = game.FindInterfaceWithIndex(backgroundPanelID);
                 if (interfaceIndex != -1)
                 {
-                    // The typed text is written to the background panel's objectText, not to the
-                    // text area child.
-                    game.TriggerInterfaceObjects[interfaceIndex].objectText = currentMessageString;
+                    // The typed text is written to the text area child's objectText before the
+                    // background panel draws.
+                    int textIndex = game.FindInterfaceWithIndex(textPanelID);
+                    if (textIndex != -1)
+                    {
+                        game.TriggerInterfaceObjects[textIndex].objectText = currentMessageString;
+                    }
                     game.TriggerInterfaceObjects[interfaceIndex].Draw();
                 }
             }
