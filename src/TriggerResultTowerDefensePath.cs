@@ -52,13 +52,16 @@ namespace EmpyreanFrontier
                 r.Direction.Y = angle;
                 path[i] = r;
             }
-            // The last point has no successor and reuses the previous heading; an empty path would
-            // make this index -1 and throw.
-            r = new Ray();
-            r.Position = path[path.Count - 1].Position;
-            r.Direction = path[path.Count - 1].Direction;
-            r.Direction.Y = angle;
-            path[path.Count - 1] = r;
+            // The last point has no successor and reuses the previous heading; an empty path is
+            // left as it is.
+            if (path.Count > 0)
+            {
+                r = new Ray();
+                r.Position = path[path.Count - 1].Position;
+                r.Direction = path[path.Count - 1].Direction;
+                r.Direction.Y = angle;
+                path[path.Count - 1] = r;
+            }
             base.Init(game);
         }
         public override void Update(Game1 game)
