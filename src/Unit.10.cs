@@ -489,6 +489,10 @@ namespace EmpyreanFrontier
                     {
                         this.turningAccelerationFactor = 0;
                         this.previousRotations.Clear();
+                        if (specialReset)
+                        {
+                            destination = h;
+                        }
                         return;
                     }
                 }
