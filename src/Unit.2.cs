@@ -993,7 +993,8 @@ namespace EmpyreanFrontier
 
                                                 bool isToAddNewDest = true;
                                                 if (nearbyObjects[i].moveOrders.Count > 0
-                                                    && nearbyObjects[i].moveOrders[0].isReturnHome == true)
+                                                    && nearbyObjects[i].moveOrders[0].isReturnHome == true
+                                                    && owner == nearbyObjects[i].owner)
                                                 {
                                                     tempOldDest2 = nearbyObjects[i].moveOrders[0].destination;
 
@@ -1128,7 +1129,8 @@ namespace EmpyreanFrontier
 
                                                         bool isToAddNewDest = true;
                                                         if (nearbyObjects[i].moveOrders.Count > 0
-                                                            && nearbyObjects[i].moveOrders[0].isReturnHome == true)
+                                                            && nearbyObjects[i].moveOrders[0].isReturnHome == true
+                                                            && owner == nearbyObjects[i].owner)
                                                         {
                                                             tempOldDest = nearbyObjects[i].moveOrders[0].destination;
 
