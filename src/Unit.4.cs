@@ -113,11 +113,14 @@ namespace EmpyreanFrontier
                                 else
                                 {
                                     // This branch is also reached when only ore is over the limit,
-                                    // or when creditsToUse is zero; metalToUse of zero makes the
-                                    // ratio NaN.
+                                    // or when creditsToUse is zero; with metalToUse of zero the
+                                    // credits are left unscaled.
                                     actualMetalToUse = metalToUse / game.level1.players[i].currentOreSpent * game.level1.players[i].currentOreTotal;
 
-                                    actualCreditsToUse *= (actualMetalToUse / metalToUse);
+                                    if (metalToUse > 0)
+                                    {
+                                        actualCreditsToUse *= (actualMetalToUse / metalToUse);
+                                    }
                                 }
                             }
                         }
@@ -317,8 +320,11 @@ namespace EmpyreanFrontier
                             }
                             // Stored after the charge so the next frame only charges the new
                             // difference.
-                            buildingQueue[inIndex].previousCostCreditsInt = buildingQueue[inIndex].remainingCostCreditsInt;
-                            buildingQueue[inIndex].previousCostOreInt = buildingQueue[inIndex].remainingCostOreInt;
+                            if (buildingQueue[inIndex].remainingCostCreditsInt >= 0 && buildingQueue[inIndex].remainingCostOreInt >= 0)
+                            {
+                                buildingQueue[inIndex].previousCostCreditsInt = buildingQueue[inIndex].remainingCostCreditsInt;
+                                buildingQueue[inIndex].previousCostOreInt = buildingQueue[inIndex].remainingCostOreInt;
+                            }
                         }
                     }
 
@@ -499,7 +505,8 @@ namespace EmpyreanFrontier
                         {
                             if (Weapons[i].firesWithoutTarget == false)
                             {
-                                if (ownerSelectionGroup.selectionObjects[leaderToFollow].Weapons[i].weaponTarget != null)
+                                if (i < ownerSelectionGroup.selectionObjects[leaderToFollow].Weapons.Count &&
+                                    ownerSelectionGroup.selectionObjects[leaderToFollow].Weapons[i].weaponTarget != null)
                                 {
                                     // Only the last weapon checked decides the result, because
                                     // each check overwrites the flag.
