@@ -780,8 +780,10 @@ namespace EmpyreanFrontier
                 while (angle2 >= 2*Math.PI) {angle2 -= 2f*(float)Math.PI;}
                 while (angle2 < 0) {angle2 += 2f*(float)Math.PI;}
                 // This branch returns before the ±pi adjustment below, so its difference of two
-                // [0, 2pi) headings can lie anywhere in (-2pi, 2pi).
+                // [0, 2pi) headings is wrapped here into [-pi, pi].
                 angle = angle1 - angle2;
+                if (angle > Math.PI) {angle -= 2f*(float)Math.PI;}
+                if (angle < -Math.PI) {angle += 2f*(float)Math.PI;}
                 return angle;
             }
             else if (object1.moveOrders.Count > 0)
