@@ -1176,7 +1176,7 @@ namespace EmpyreanFrontier
 
 
                         //Add move order to list
-                        object1.moveOrders.Add(tempMoveOrder);
+                        object1.moveOrders.Insert(0, tempMoveOrder);
 
                     }
                 }
