@@ -333,8 +333,8 @@ namespace EmpyreanFrontier
             game.ActiveObjects.Add(battleMarker);
             this.currentSystem.objectGrid.AddID(battleMarker);
 
-            // From here on, the battle system is assumed to be the last entry in solarSystems.
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].associatedBattleMarker = battleMarker;
+            // From here on, the battle system is reached through battleSystem.
+            battleSystem.associatedBattleMarker = battleMarker;
 
             float nebulaWeight = 0;
             Vector3 cloudColor = new Vector3(0, 0, 0);
@@ -360,34 +360,34 @@ namespace EmpyreanFrontier
             if (nebulaWeight > 0)
             {
                 cloudColor /= nebulaWeight;
-                game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemCloudColor = cloudColor * 0.5f;
-                game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemCloudStrength = nebulaWeight;
-                game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemFogColor =cloudColor;
-                game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemFogStrength = nebulaWeight;
+                battleSystem.systemCloudColor = cloudColor * 0.5f;
+                battleSystem.systemCloudStrength = nebulaWeight;
+                battleSystem.systemFogColor =cloudColor;
+                battleSystem.systemFogStrength = nebulaWeight;
             }
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].Initialize(game, 2, "battle", "", 2000000, 2000000, "player");
+            battleSystem.Initialize(game, 2, "battle", "", 2000000, 2000000, "player");
             // The sun is pushed far away. For a distance of 1,000,000, distanceToSun is
             // (1,000,000+500,000)*100 = 150,000,000.
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].distanceToSun = (Vector3.Distance(battleOffset, currentSystem.Sun.position) + 500000) * 100;
+            battleSystem.distanceToSun = (Vector3.Distance(battleOffset, currentSystem.Sun.position) + 500000) * 100;
             Vector3 sunDirection = currentSystem.Sun.position - battleOffset;
             sunDirection.Normalize();
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].Sun = new SunBillboardEffect();
+            battleSystem.Sun = new SunBillboardEffect();
             // Sun size scales inversely with that distance. At 150,000,000 it is 5e9*2000/1.5e8,
             // about 66,667.
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].Sun.Initialize(game, (game.level1.solarSystems[game.level1.solarSystems.Count - 1].distanceToSun) * sunDirection,
-                    (float)5000000.0f * 1000 * (2000 / game.level1.solarSystems[game.level1.solarSystems.Count - 1].distanceToSun), 0);
+            battleSystem.Sun.Initialize(game, (battleSystem.distanceToSun) * sunDirection,
+                    (float)5000000.0f * 1000 * (2000 / battleSystem.distanceToSun), 0);
 
             // Light strength is the parent width*2 divided by a tenth of distanceToSun, capped at
             // 1.
-            float thisTypeMulti = ((float)currentSystem.systemWidth * 2.0f) / ((float)game.level1.solarSystems[game.level1.solarSystems.Count - 1].distanceToSun * 0.1f);
+            float thisTypeMulti = ((float)currentSystem.systemWidth * 2.0f) / ((float)battleSystem.distanceToSun * 0.1f);
             if (thisTypeMulti > 1.0f)
             {
                 thisTypeMulti = 1.0f;
             }
             // The light ranges from (0.22,0.21,0.20) at strength 0 to (0.745,0.71,0.575) at
             // strength 1. Ambient light ranges from 0.1 to 0.2.
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemLight = new Vector3(0.225f + 0.3f, 0.21f + 0.29f, 0.195f + 0.18f) * thisTypeMulti + new Vector3(0.22f, 0.21f, 0.20f);
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * thisTypeMulti + new Vector3(0.1f, 0.1f, 0.1f);
+            battleSystem.systemLight = new Vector3(0.225f + 0.3f, 0.21f + 0.29f, 0.195f + 0.18f) * thisTypeMulti + new Vector3(0.22f, 0.21f, 0.20f);
+            battleSystem.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * thisTypeMulti + new Vector3(0.1f, 0.1f, 0.1f);
 
             // Maxing the territory timer makes the parent system's grid handle the new marker on
             // its next territory pass.
@@ -401,7 +401,7 @@ namespace EmpyreanFrontier
             battleEvent.players.Add(owner);
             battleEvent.players.Add(game.ActiveObjects[tempAOIndex].owner);
             currentSystem.battleEvents.Add(battleEvent);
-            game.level1.solarSystems[game.level1.solarSystems.Count - 1].associatedBattleEvents.Add(battleEvent);
+            battleSystem.associatedBattleEvents.Add(battleEvent);
 
             GameObject oldUnit = game.ActiveObjects[tempAOIndex];
 
@@ -475,6 +475,7 @@ namespace EmpyreanFrontier
                 }
             }
 
+            randomWidth = (int)(Math.Sqrt(containedObjectIDs.Count) * 10000.0f);
             bool isSingleShip = false;
             if (containedObjectIDs.Count > 0)
             {
