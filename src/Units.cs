@@ -1203,7 +1203,7 @@ namespace EmpyreanFrontier
                                         if (game.ActiveObjects[game.FindObjectWithIndex(containedObjectIDs[i])].typeOfObject == "mcs"
                                            || game.ActiveObjects[game.FindObjectWithIndex(containedObjectIDs[i])].typeOfObject == "CommandShip")
                                         {
-
+                                            containsSpecialUnit = true;
                                         }
                                     }
 
