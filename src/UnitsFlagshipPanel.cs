@@ -157,6 +157,7 @@ namespace EmpyreanFrontier
             for (int k = 0; k < moduleButtonList.Count; k++)
             {
                 moduleButtonList[k].visible = false;
+                moduleButtonList[k].objectDataID = -1;
             }
 
             for (int i = 0; i < controller.controllerGame.ActiveObjects.Count; i++)
@@ -185,10 +186,8 @@ namespace EmpyreanFrontier
                         // index starts at 23.
                         int moduleButtonListIndex = moduleButtonList.Count - 1;
 
-                        // Buttons are hidden above, but objectDataID is never reset in this
-                        // method. A button filled on an earlier frame keeps its old id and is
-                        // shown again by the loop below, even if its module is gone or no flagship
-                        // is visible.
+                        // Buttons are hidden and their objectDataID reset above, so only slots
+                        // filled on this frame are shown again by the loop below.
                         for (int j = 0; j < controllingFlagship.shipBuildingModules.Count; j++)
                         {
                             bool ignoreDisplay = false;
@@ -197,10 +196,10 @@ namespace EmpyreanFrontier
                                 ignoreDisplay = true;
                             }
 
-                            // Because the index only counts down, the upper-bound check never
-                            // fails. A flagship with more shown modules than free slots drives the
-                            // index below zero, and the next indexed access throws.
-                            if (!ignoreDisplay && moduleButtonListIndex < moduleButtonList.Count)
+                            // Because the index only counts down, the lower bound is checked. A
+                            // flagship with more shown modules than free slots has the extra
+                            // modules left undisplayed.
+                            if (!ignoreDisplay && moduleButtonListIndex >= 0)
                             {
                                 UnitTypeInfo moduleTypeInfo = controller.controllerGame.LookupUnitTypeInfo(controllingFlagship.shipBuildingModules[j].typeOfObject);
                                 // The texture is only replaced when the file name differs, so a
@@ -281,8 +280,8 @@ namespace EmpyreanFrontier
                 }
             }
 
-            // A button is shown only if it holds a module id. Any button still at the -1 set in
-            // Init stays hidden.
+            // A button is shown only if it holds a module id. Any button still at the -1 set
+            // above stays hidden.
             for (int i = 0; i < moduleButtonList.Count; i++)
             {
                 if (moduleButtonList[i].objectDataID != -1)
