@@ -118,9 +118,8 @@ public class UnitsFleetPortalPanel : InterfaceObject
         if (currentName == "DeployCS")
         {
             deployCooldownPanelCS = new InterfacePanel();
-            // The cooldown panel uses the same one-fifth-width slot at offset 0 as the button. It
-            // is not repositioned by DrawUnitsPanel, so it stays in the first slot even when the
-            // button moves.
+            // The cooldown panel uses the same one-fifth-width slot at offset 0 as the button.
+            // DrawUnitsPanel moves it along with the button.
             deployCooldownPanelCS.Init("Game", currentName + "Cooldown", content, GraphicsDevice, Sw, Sh, 0, 0, 1 / 5d, 1.0, "MM\\BlankPanel", unitDescriptionBackground, currentController); deployCooldownPanelCS.visible = true; deployCooldownPanelCS.hasText = true; deployCooldownPanelCS.fontSize *= 1.5f;
             deployCooldownPanelCS.objectText = " "; deployCooldownPanelCS.textCentered = true; deployCooldownPanelCS.textColor = new Color(237, 217, 127); deployCooldownPanelCS.textCenteredVert = true;
 
@@ -415,6 +414,17 @@ public class UnitsFleetPortalPanel : InterfaceObject
                         interfaceObjects[k].percentDimensions.X = 1 / 5f;
                         interfaceObjects[k].percentDimensions.Y = 1.0f;
                         interfaceObjects[k].posNeedsUpdate = true;
+                    }
+
+                    if (interfaceObjects[k].name == "DeployCS")
+                    {
+                        deployCooldownPanelCS.percentOffset.X = interfaceObjects[k].percentOffset.X;
+                        deployCooldownPanelCS.posNeedsUpdate = true;
+                    }
+                    if (interfaceObjects[k].name == "DeployMCS")
+                    {
+                        deployCooldownPanelMCS.percentOffset.X = interfaceObjects[k].percentOffset.X;
+                        deployCooldownPanelMCS.posNeedsUpdate = true;
                     }
 
                     //Then need to update the number of units there
