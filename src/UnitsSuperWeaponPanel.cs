@@ -91,6 +91,7 @@ namespace EmpyreanFrontier
             InitActionPortrait("Game", "LaserGrid1Fire", content, GraphicsDevice, Sw, Sh, 0.0, 0.0, 1.0, 1.0, "IB\\SuperLaserWideButton", this, currentController, unitListPanel, "Laser Grid", "-fires many laser bolts (25 energy)", " ");
             InitActionPortrait("Game", "PlasmaGun1Fire", content, GraphicsDevice, Sw, Sh, 0.0, 0.0, 1.0, 1.0, "IB\\SuperLaserWideButton", this, currentController, unitListPanel, "Plasma Cannon", "-fires heavy plasma bolts (25 energy)", " ");
             InitActionPortrait("Game", "ArtilleryGun1Fire", content, GraphicsDevice, Sw, Sh, 0.0, 0.0, 1.0, 1.0, "IB\\SuperLaserWideButton", this, currentController, unitListPanel, "Artillery Rockets", "-fires multiple rockets (25 energy)", " ");
+            InitActionPortrait("Game", "Shredder1Fire", content, GraphicsDevice, Sw, Sh, 0.0, 0.0, 1.0, 1.0, "IB\\SuperLaserWideButton", this, currentController, unitListPanel, "Ship Shredder", "-turns ships into scrap metal (25 energy)", " ");
             InitActionPortrait("Game", "FighterBay1Fire", content, GraphicsDevice, Sw, Sh, 0.0, 0.0, 1.0, 1.0, "UnitP\\UFighterPortrait", this, currentController, unitListPanel, "Fighter Bay", "-launches fighter group (50 energy)", " ");
           
 
