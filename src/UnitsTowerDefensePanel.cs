@@ -276,6 +276,10 @@ namespace EmpyreanFrontier
                     interfaceObjects[i].visible = true;
                 }
             }
+            for (int j = 0; j < towerTogglePanel.toggleButtons.Count; j++)
+            {
+                towerTogglePanel.toggleButtons[j].visible = false;
+            }
             for (int i = 0; i < unitTypes.Count; i++)
             {
                 for (int j = 0; j < towerTogglePanel.interfaceObjects.Count; j++)
