@@ -958,6 +958,10 @@ namespace EmpyreanFrontier
                     weaponDirY *= (180 / MathHelper.Pi);
 
                     angleDiff = (float)Math.Abs(dirToTargetRad - weaponDirY);
+                    if (angleDiff > 180f)
+                    {
+                        angleDiff = 360f - angleDiff;
+                    }
 
                 }
 
