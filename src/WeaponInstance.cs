@@ -143,8 +143,11 @@ namespace EmpyreanFrontier
                     this.effect.Parameters["playerColor"].SetValue(playerColor);
                     // Fog comes from the solar system currently being viewed, not from each
                     // weapon's own system.
-                    this.effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
-                    this.effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    if (gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem) != -1)
+                    {
+                        this.effect.Parameters["FogColor"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogColor);
+                        this.effect.Parameters["FogStrength"].SetValue(gridGame.level1.solarSystems[gridGame.FindSolarSystemWithIndex(gridGame.level1.visibleSystem)].systemFogStrength);
+                    }
                     this.effect.Parameters["Transparency"].SetValue(instanceAlpha);
                     // Brightened above the system light. For example a diffuse of 1.0 becomes
                     // 1.15, and the default ambient of 0.25 becomes 0.65.
