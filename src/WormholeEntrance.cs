@@ -318,6 +318,7 @@ namespace EmpyreanFrontier
                     effect.View = View;
                     effect.Projection = Projection;
                 }
+                mesh.Draw();
             }
             foreach (ModelMesh mesh in game.selectionCylinderDown.Meshes)
             {
@@ -356,6 +357,7 @@ namespace EmpyreanFrontier
                     effect.View = View;
                     effect.Projection = Projection;
                 }
+                mesh.Draw();
             }
             if (rallyLines.objectModel != null)
             {
