@@ -326,6 +326,8 @@ namespace EmpyreanFrontier {
                     effect.View = View;
                     effect.Projection = Projection;
                 }
+
+                mesh.Draw();
             }
 
             foreach (ModelMesh mesh in game.selectionCylinderDown.Meshes) {
@@ -360,6 +362,8 @@ namespace EmpyreanFrontier {
                     effect.View = View;
                     effect.Projection = Projection;
                 }
+
+                mesh.Draw();
             }
 
             if (rallyLines.objectModel != null && isSelected) {
