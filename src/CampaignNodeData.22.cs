@@ -271,7 +271,6 @@ namespace EmpyreanFrontier
                 // buffs have none.
                 tempBuff.cooldownTimerMax = 2.0f;
                 tempBuff.firesProjectile = true;
-                tempFleet.specialBuffs.Add(tempBuff);                
             }
             else if (randomBuffType == 1)
             {
