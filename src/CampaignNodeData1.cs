@@ -361,9 +361,6 @@ namespace EmpyreanFrontier
 					weaponBuff.appliesToWeapons = true;
 					weaponBuff.cooldownTimerMax = 2;
 					weaponBuff.firesProjectile = true;
-
-					//add buffs to player
-					fleetMakeup.specialBuffs.Add(weaponBuff);
 				}
 				else if (randInt == 1)
 				{
