@@ -1893,8 +1893,8 @@ namespace EmpyreanFrontier
             circle1Trigger5.conditions.Add(trigCondition5);
 
             // Enemy funds: i=1 gives 200000 ore and 100000 credits, and i=2 gives 300000 of each.
-            // Normal adds 50000 to both; hard replaces both with 100000 whatever the phase. The
-            // i==3 branch never runs, because the loop stops at 2.
+            // Normal adds 50000 to both; hard adds 100000 to both. The i==3 branch never runs,
+            // because the loop stops at 2.
             TriggerResultGiveMoney resultGive = new TriggerResultGiveMoney();
             resultGive.player = "enemy1";
             resultGive.ore = 200000;
@@ -1916,8 +1916,8 @@ namespace EmpyreanFrontier
             }
             if (inGame.campaignData.difficulty == "hard")
             {
-                resultGive.ore = 100000;
-                resultGive.credits = 100000;
+                resultGive.ore += 100000;
+                resultGive.credits += 100000;
             }
             circle1Trigger5.results.Add(resultGive);
             if (i == 1)
