@@ -151,9 +151,9 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "UHeavyFighterGroup";
-            // tempUnitInfo was last looked up for UFighterGroup, so this and every later count is
-            // a share of creditValue measured in fighter-group cost. In the 5000/250 example this
-            // gives 4 heavy groups.
+            tempUnitInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
+            // tempUnitInfo is looked up again for each type, so every count is a share of
+            // creditValue measured in that type's own cost.
             if (tempUnitInfo.baseCostCreditsCampaign != 0)
             {
                 float tempNumber = creditValue / tempUnitInfo.baseCostCreditsCampaign;
@@ -163,17 +163,19 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate1GroupU";
+            tempUnitInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (tempUnitInfo.baseCostCreditsCampaign != 0)
             {
                 float tempNumber = creditValue / tempUnitInfo.baseCostCreditsCampaign;
-                // A 0.05 share: in the 5000/250 example, 20 * 0.05 gives 1 group. With a smaller
-                // budget it truncates to 0.
+                // A 0.05 share: with 5000 credits and a cost of 250, 20 * 0.05 gives 1 group.
+                // With a smaller budget it truncates to 0.
                 fleetMakeup.number = (int)(tempNumber * 0.05f);
             }
             newEnemyFleetData.fleetMakeup.Add(fleetMakeup);
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate3GroupU";
+            tempUnitInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (tempUnitInfo.baseCostCreditsCampaign != 0)
             {
                 float tempNumber = creditValue / tempUnitInfo.baseCostCreditsCampaign;
@@ -183,16 +185,18 @@ namespace EmpyreanFrontier
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate4GroupU";
+            tempUnitInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (tempUnitInfo.baseCostCreditsCampaign != 0)
             {
                 float tempNumber = creditValue / tempUnitInfo.baseCostCreditsCampaign;
-                // A 0.1 share: in the 5000/250 example this gives 2 groups.
+                // A 0.1 share of the count this type's cost allows.
                 fleetMakeup.number = (int)(tempNumber * 0.1f);
             }
             newEnemyFleetData.fleetMakeup.Add(fleetMakeup);
 
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "uAssaultCruiser";
+            tempUnitInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (tempUnitInfo.baseCostCreditsCampaign != 0)
             {
                 float tempNumber = creditValue / tempUnitInfo.baseCostCreditsCampaign;
