@@ -109,11 +109,11 @@ namespace EmpyreanFrontier
                 fleetMakeup.number = (int)(number * 0.2f);
             }
             enemyData.fleetMakeup.Add(fleetMakeup);
-            // unitTypeInfo is not looked up again for the types that follow. Every count below is
-            // divided by the UFighterGroup cost, and only the share changes: 0.2, 0.05, 0.05, 0.1
-            // and 0.05.
+            // unitTypeInfo is looked up again for each type that follows, so every count below is
+            // divided by that type's own cost, with the shares 0.2, 0.05, 0.05, 0.1 and 0.05.
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "UHeavyFighterGroup";
+            unitTypeInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (unitTypeInfo.baseCostCreditsCampaign != 0)
             {
                 float number = playerFleetCost / unitTypeInfo.baseCostCreditsCampaign;
@@ -122,6 +122,7 @@ namespace EmpyreanFrontier
             enemyData.fleetMakeup.Add(fleetMakeup);
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate1GroupU";
+            unitTypeInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (unitTypeInfo.baseCostCreditsCampaign != 0)
             {
                 float number = playerFleetCost / unitTypeInfo.baseCostCreditsCampaign;
@@ -132,6 +133,7 @@ namespace EmpyreanFrontier
             enemyData.fleetMakeup.Add(fleetMakeup);
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate3GroupU";
+            unitTypeInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (unitTypeInfo.baseCostCreditsCampaign != 0)
             {
                 float number = playerFleetCost / unitTypeInfo.baseCostCreditsCampaign;
@@ -140,6 +142,7 @@ namespace EmpyreanFrontier
             enemyData.fleetMakeup.Add(fleetMakeup);
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "frigate4GroupU";
+            unitTypeInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (unitTypeInfo.baseCostCreditsCampaign != 0)
             {
                 float number = playerFleetCost / unitTypeInfo.baseCostCreditsCampaign;
@@ -148,6 +151,7 @@ namespace EmpyreanFrontier
             enemyData.fleetMakeup.Add(fleetMakeup);
             fleetMakeup = new CampaignFleetMakeup();
             fleetMakeup.type = "uAssaultCruiser";
+            unitTypeInfo = inGame.LookupUnitTypeInfo(fleetMakeup.type);
             if (unitTypeInfo.baseCostCreditsCampaign != 0)
             {
                 float number = playerFleetCost / unitTypeInfo.baseCostCreditsCampaign;
