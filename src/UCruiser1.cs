@@ -368,15 +368,15 @@ namespace EmpyreanFrontier
 
 
 
-            // The first sphere built below is overwritten before it is added, so four spheres are
-            // used, centred at X = -40000, -20000, 20000 and 40000 with radius 20000, leaving no
-            // sphere at the centre.
+            // Five spheres are used, centred at X = -40000, -20000, 0, 20000 and 40000 with
+            // radius 20000, so the centre of the hull is covered.
             hasMultipleHitSpheres = true;
             BoundingSphere temp;
 
             temp = new BoundingSphere();
             temp.Center = new Vector3(0, 0, 0);
             temp.Radius = 20000f;
+            multipleHitSpheres.Add(temp);
             temp = new BoundingSphere();
             temp.Center = new Vector3(20000, 0, 0);
             temp.Radius = 20000f;
