@@ -158,6 +158,12 @@ namespace EmpyreanFrontier
                         targetAsteroid.beingMined = false;
                         targetAsteroid = null;
                     }
+                    if (homeRefinery != null && homeRefinery.harvesterIsDocked && homeRefinery.harvesterDocked != null && homeRefinery.harvesterDocked.id == this.id)
+                    {
+                        homeRefinery.harvesterDocked = null;
+                        homeRefinery.harvesterIsDocked = false;
+                    }
+                    docked = false;
                 }
                 if (moveOrders[0].hasTarget == true)
                 {
