@@ -169,11 +169,11 @@ namespace EmpyreanFrontier
 
             if (name == "file")
             {
-                if (controller.controllerGame.level1.solarSystems[controller.controllerGame.level1.visibleSystem].systemType == 1)
+                if (controller.controllerGame.level1.solarSystems[controller.controllerGame.FindSolarSystemWithIndex(controller.controllerGame.level1.visibleSystem)].systemType == 1)
                 {
-                    objectText = controller.controllerGame.level1.solarSystems[controller.controllerGame.level1.visibleSystem].systemName;
+                    objectText = controller.controllerGame.level1.solarSystems[controller.controllerGame.FindSolarSystemWithIndex(controller.controllerGame.level1.visibleSystem)].systemName;
                 }
-                if (controller.controllerGame.level1.solarSystems[controller.controllerGame.level1.visibleSystem].systemType == 2)
+                if (controller.controllerGame.level1.solarSystems[controller.controllerGame.FindSolarSystemWithIndex(controller.controllerGame.level1.visibleSystem)].systemType == 2)
                 {
                     objectText = "Battle";
                 }
