@@ -208,9 +208,9 @@ namespace EmpyreanFrontier
                 for (int j = 0; j < sZ; j++)
                 {
                     Vector3 placePosition = new Vector3(0, 0, 0);
-                    // Odd counts shift the layout. With sX=3 and boundX=1000, sX/2 is 1, so the
-                    // centres are -500, 500 and 1500, off-centre by half a cell.
-                    placePosition = new Vector3((i * boundX - ((sX/2) * boundX) + (boundX/2)), 0, (j * boundZ - ((sZ / 2) * boundZ) + (boundZ / 2)));
+                    // Cells start at the map edge, as in ObjectGrid.Initialize. With sX=3 and
+                    // wX=3000, the centres are -1000, 0 and 1000.
+                    placePosition = new Vector3((i * boundX - (wX * 0.5f) + (boundX/2)), 0, (j * boundZ - (wZ * 0.5f) + (boundZ / 2)));
                     placePosition += globalOffset;
 
                     ObjectGridContainer temp = new ObjectGridContainer();
