@@ -11,13 +11,13 @@ namespace EmpyreanFrontier
             List<int> idList, Game1 game, AdjustedGameTime gameTime,
             GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
         {
-            // Only the first call for a given object type in a frame draws anything. Later calls
-            // with the same type return at the check below.
+            // Only the first call for a given object type and owner in a frame draws anything.
+            // Later calls with the same type and owner return at the check below.
             bool found = false;
 
             for (var i = 0; i < visibleObjectDataList.Count; i++)
             {
-                if (visibleObjectDataList[i].type == objectInfo.type)
+                if (visibleObjectDataList[i].type == objectInfo.type && visibleObjectDataList[i].owner == objectInfo.owner)
                 {
                     found = true;
                 }
@@ -31,13 +31,13 @@ namespace EmpyreanFrontier
 
             found = false;
 
-            // Finds the first live object of this type. Its model, system lighting, owner and
-            // texture settings then stand for the whole batch.
+            // Finds the first live object of this type and owner. Its model, system lighting,
+            // owner and texture settings then stand for the whole batch.
             for (var i = 0; i < idList.Count; i++)
             {
                 var index = game.FindObjectWithIndex(idList[i]);
 
-                if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type)
+                if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].owner == objectInfo.owner)
                 {
                     firstObject = game.ActiveObjects[index];
                     found = true;
@@ -61,6 +61,7 @@ namespace EmpyreanFrontier
                 var index = game.FindObjectWithIndex(idList[i]);
 
                 if (index != -1 && game.ActiveObjects[index].typeOfObject == firstObject.typeOfObject &&
+                    game.ActiveObjects[index].owner == firstObject.owner &&
                     game.ActiveObjects[index].percentBuilt >= 100)
                 {
                     instanceCounter++;
@@ -100,7 +101,7 @@ namespace EmpyreanFrontier
             {
                 var index = game.FindObjectWithIndex(idList[i]);
 
-                if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type)
+                if (index != -1 && game.ActiveObjects[index].typeOfObject == objectInfo.type && game.ActiveObjects[index].owner == objectInfo.owner)
                 {
                     currentObject = game.ActiveObjects[index];
 
