@@ -403,13 +403,13 @@ namespace EmpyreanFrontier
             southWest = new ObjectGridQuadTree();
             southEast = new ObjectGridQuadTree();
 
-            northWest.Init(gridGame, quadContent, (boxWidth / 2), (boxHeight / 2), position + new Vector3(-(boxWidth / 2), 0, (boxHeight / 2)), this);
+            northWest.Init(gridGame, quadContent, (boxWidth + 1) / 2, (boxHeight + 1) / 2, position + new Vector3(-(boxWidth / 2f), 0, (boxHeight / 2f)), this);
             northWest.gridGame = gridGame;
-            northEast.Init(gridGame, quadContent, (boxWidth / 2), (boxHeight / 2), position + new Vector3((boxWidth / 2), 0, (boxHeight / 2)), this);
+            northEast.Init(gridGame, quadContent, (boxWidth + 1) / 2, (boxHeight + 1) / 2, position + new Vector3((boxWidth / 2f), 0, (boxHeight / 2f)), this);
             northEast.gridGame = gridGame;
-            southWest.Init(gridGame, quadContent, (boxWidth / 2), (boxHeight / 2), position + new Vector3(-(boxWidth / 2), 0, -(boxHeight / 2)), this);
+            southWest.Init(gridGame, quadContent, (boxWidth + 1) / 2, (boxHeight + 1) / 2, position + new Vector3(-(boxWidth / 2f), 0, -(boxHeight / 2f)), this);
             southWest.gridGame = gridGame;
-            southEast.Init(gridGame, quadContent, (boxWidth / 2), (boxHeight / 2), position + new Vector3((boxWidth / 2), 0, -(boxHeight / 2)), this);
+            southEast.Init(gridGame, quadContent, (boxWidth + 1) / 2, (boxHeight + 1) / 2, position + new Vector3((boxWidth / 2f), 0, -(boxHeight / 2f)), this);
             southEast.gridGame = gridGame;
         }
 
