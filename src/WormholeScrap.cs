@@ -379,8 +379,6 @@ namespace EmpyreanFrontier
                 tempDepth = DepthStencilState.None;
                 graphicsDevice.DepthStencilState = tempDepth;
 
-                // The up-cylinder effects are configured, but its meshes are not drawn in this
-                // loop.
                 foreach (ModelMesh mesh in game.selectionCylinderUp.Meshes)
                 {
                     foreach (BasicEffect target in mesh.Effects)
@@ -418,6 +416,7 @@ namespace EmpyreanFrontier
 
                         target.Projection = Projection;
                     }
+                    mesh.Draw();
                 }
                 foreach (ModelMesh mesh in game.selectionCylinderDown.Meshes)
                 {
@@ -451,6 +450,7 @@ namespace EmpyreanFrontier
 
                         target.Projection = Projection;
                     }
+                    mesh.Draw();
                 }
 
                 if (rallyLines.objectModel != null && isSelected == true)
