@@ -1164,10 +1164,9 @@ namespace EmpyreanFrontier
             item309.triggerUpdateSelectedIDs.matchType = true;
             item309.triggerUpdateSelectedIDs.matchPlayer = true;
             item309.triggerUpdateSelectedIDs.unitTypes.Add("frigate1GroupU");
-            // This order filters on owner "enemy", while the spawned units and the destroyed-units
-            // check use "enemy1". The two names refer to the same group only if the owner match
-            // treats them alike.
-            item309.triggerUpdateSelectedIDs.owners.Add("enemy");
+            // This order filters on owner "enemy1", the same owner as the spawned units and the
+            // destroyed-units check.
+            item309.triggerUpdateSelectedIDs.owners.Add("enemy1");
             item306.results.Add(item309);
             TriggerResultSatisfyTrigger item310 = new TriggerResultSatisfyTrigger();
             // This trigger re-satisfies "formationsOrderIssued", which it also waits on.
