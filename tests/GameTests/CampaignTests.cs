@@ -253,6 +253,36 @@ namespace GameTests
         }
 
         [Fact]
+        public void ABrokenNamedCampaignSaveLeavesTheCampaignAndItsAutosaveAlone()
+        {
+            StartCampaign();
+            fixture.Click("RogueFleet", "SaveGame");
+            fixture.Run(() => Find("NameField").objectText = "torn");
+            fixture.Frames(1);
+            fixture.Click("CampaignSavingMenu", "SaveGame");
+            Assert.Equal(12, Game.mainInterface.type);
+            // The named save is cut off halfway through its XML.
+            string named = Assert.Single(Directory.GetFiles(SaveFile("Campaign"), "torn-frontier-*"));
+            byte[] whole = File.ReadAllBytes(named);
+            File.WriteAllBytes(named, whole.Take(whole.Length / 2).ToArray());
+            byte[] autosave = File.ReadAllBytes(SaveFile("campaign.sav"));
+            float credits = Game.campaignData.campaignFleetData.credits;
+            int seed = Game.campaignData.randomSeed;
+            int nodes = Game.campaignData.campaignMapData.mapNodes.Count;
+            fixture.Click("RogueFleet", "LoadGame");
+            Assert.Equal(23, Game.mainInterface.type);
+            fixture.Run(() => Find("NameField").objectText = "torn");
+            fixture.Frames(1);
+            fixture.Click("CampaignLoadingMenu", "LoadCampaign");
+            Assert.Equal(12, Game.mainInterface.type);
+            Assert.Equal(credits, Game.campaignData.campaignFleetData.credits);
+            Assert.Equal(seed, Game.campaignData.randomSeed);
+            Assert.Equal(nodes, Game.campaignData.campaignMapData.mapNodes.Count);
+            Assert.Equal(autosave, File.ReadAllBytes(SaveFile("campaign.sav")));
+            BackToMainMenu();
+        }
+
+        [Fact]
         public void MidBattleSaveResumesFromTheCampaignMap()
         {
             StartCampaign();
