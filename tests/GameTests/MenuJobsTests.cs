@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using EmpyreanFrontier;
 using Microsoft.Xna.Framework.Input;
 using Steamworks;
@@ -216,6 +217,48 @@ namespace GameTests
                 Game.keyBindings.SetDefaultValues();
                 Game.SaveKeyBindings();
             });
+        }
+
+        [Fact]
+        public void OptionsCustomWidthTooLongToReadKeepsTheSavedWidth()
+        {
+            fixture.Click("MainMenu", "Options");
+            int savedWidth = Game.gameSettings.screenWidth;
+            InterfaceObject resPanel = Game.mainInterface.optionsMenu.thisGraphicsResPanel;
+            InterfaceDropDown resolution = (InterfaceDropDown)resPanel.interfaceObjects.Find(o => o.name == "resDropDown");
+            InterfaceObject customPanel = resPanel.interfaceObjects.Find(o => o.name == "customResPanel");
+            InterfaceObject width = customPanel.interfaceObjects.Find(o => o.name == "widthField");
+            InterfaceObject height = customPanel.interfaceObjects.Find(o => o.name == "heightField");
+            Press(fixture, resolution);
+            Press(fixture, resolution.dropDownButtons.Find(b => b.objectText == "Custom"));
+            Assert.Equal("Custom", resolution.objectText);
+
+            // The fields take digit keys only (typed as InputController hands them to
+            // TypeInTextField). The height is typed as saved, so Apply clamps nothing; the width
+            // gets ten nines, more than an int holds, and the options screen goes on updating.
+            Press(fixture, height);
+            fixture.Run(() =>
+            {
+                foreach (Keys key in Enumerable.Repeat(Keys.Back, 4).Concat(Game.gameSettings.screenHeight.ToString().Select(c => Keys.D0 + (c - '0'))))
+                {
+                    Game.mainInterface.interfaceController.TypeInTextField(new[] { key }, new Keys[0]);
+                }
+            });
+            Press(fixture, width);
+            fixture.Run(() =>
+            {
+                foreach (Keys key in Enumerable.Repeat(Keys.Back, 4).Concat(Enumerable.Repeat(Keys.D9, 10)))
+                {
+                    Game.mainInterface.interfaceController.TypeInTextField(new[] { key }, new Keys[0]);
+                }
+            });
+            Assert.Equal("9999999999", width.objectText);
+            fixture.Frames(3);
+
+            Press(fixture, Game.mainInterface.optionsMenu.interfaceObjects.Find(o => o.name == "Apply"));
+            Assert.Equal(savedWidth, Game.gameSettings.screenWidth);
+            Press(fixture, Game.mainInterface.optionsMenu.interfaceObjects.Find(o => o.name == "BackToMain"));
+            Assert.Equal(1, Game.mainInterface.type);
         }
 
         [Fact]
