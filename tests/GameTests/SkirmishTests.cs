@@ -185,6 +185,36 @@ namespace GameTests
         }
 
         [Fact]
+        public void DamageLinksPointingAtEachOtherPassAHitOnOnceAndNotBack()
+        {
+            StartSkirmish();
+            GameObject hit = Owned("player", "mcs");
+            GameObject linked = Owned(Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral").factionName, "mcs");
+            float hitLoss = 0;
+            float linkedLoss = 0;
+            fixture.Run(() =>
+            {
+                // The campaign's damage link: each unit of the first selection gets a
+                // transferDamage buff aimed at the second. With both units in both, each one's
+                // buff points at the other.
+                TriggerResultBuffUnits link = new TriggerResultBuffUnits { buffType = "transferDamage", buffStrength = 0.5f, buffStrength2 = 0.25f, buffInfiniteTime = true };
+                link.selectedIDs = new List<int> { hit.id, linked.id };
+                link.selectedIDs2 = new List<int> { hit.id, linked.id };
+                link.Update(Game);
+                float hitBefore = hit.currentHealth + hit.currentShields;
+                float linkedBefore = linked.currentHealth + linked.currentShields;
+                hit.ApplyDamage(1000, hit.position, hit.position, Owned("neutral", "capScrapTurret"));
+                hitLoss = hitBefore - (hit.currentHealth + hit.currentShields);
+                linkedLoss = linkedBefore - (linked.currentHealth + linked.currentShields);
+            });
+            QuitToMainMenu();
+            // The hit unit keeps strength (0.5) of the 1000; the other is sent strength2 (0.25) of
+            // it and keeps its own 0.5 of that; nothing is sent back to the first.
+            Assert.Equal(500, hitLoss);
+            Assert.Equal(125, linkedLoss);
+        }
+
+        [Fact]
         public void J13_EscapePausesAndQuitGoesBackToTheMainMenu()
         {
             StartSkirmish();
