@@ -71,8 +71,8 @@ def unescape(text, verbatim):
 
 
 def class_key(path, var):
-    # Partial classes live in Name.cs, Name.2.cs, ...: one key per class and variable.
-    base = re.sub(r'(\.\d+)?\.cs$', '', os.path.basename(path))
+    # Partial classes live in Name.cs, Name.Part.cs, ...: one key per class and variable.
+    base = os.path.basename(path).split('.')[0]
     var = var[5:] if var.startswith('this.') else var
     return (base, var)
 
@@ -129,8 +129,8 @@ def main():
             elif first == 'Sounds' and value.split('\\')[1] == 'Music':
                 add('Song', value)
 
-    # Names built at run time (see InterfaceOptionsMenu.2.cs, InterfaceSkirmishPanel.cs,
-    # InterfaceObject.cs borders, LaserBoltWhite1.cs, Buff/Game1.12.cs ground cursors).
+    # Names built at run time (see InterfaceOptionsMenu.Init.cs, InterfaceSkirmishPanel.cs,
+    # InterfaceObject.cs borders, LaserBoltWhite1.cs, Buff/Game1.TechData.cs ground cursors).
     for colour in ('Blue', 'Yellow', 'Red', 'Green', 'Purple', 'Orange', 'Cyan', 'Pink'):
         add('Texture2D', 'T\\IT\\MM\\Color' + colour + 'ButtonUp')
         add('Texture2D', 'T\\IT\\MM\\Color' + colour + 'ButtonDown')
