@@ -57,7 +57,7 @@ namespace EmpyreanFrontier
         /// </summary>
         public override void Update(AdjustedGameTime gameTime)
         {
-            var num = Vector3.Distance(position, missileStartPos);
+            var distanceFromLaunch = Vector3.Distance(position, missileStartPos);
 
             //accelerate normally from 0 to 200
             if (speed < 200f)
@@ -118,7 +118,7 @@ namespace EmpyreanFrontier
                     // If the missile has already gone past distanceToActivate, the beam origin is
                     // pulled back to exactly that distance from launch along the flight line. The
                     // beam then starts at the same place however fast the frame was.
-                    if (num >= distanceToActivate)
+                    if (distanceFromLaunch >= distanceToActivate)
                     {
                         var fixedPosition = position - missileStartPos;
                         fixedPosition.Normalize();
@@ -136,7 +136,7 @@ namespace EmpyreanFrontier
             }
 
             //if distance traveled, instantly be at max speed
-            if (num >= distanceToActivate && !atMaxSpeed)
+            if (distanceFromLaunch >= distanceToActivate && !atMaxSpeed)
             {
                 speed = 750f;
                 displayShape.Y -= (float) (gameTime.ElapsedGameTime.TotalMilliseconds / 1000.0) * speedIncreaseSM *
@@ -238,7 +238,7 @@ namespace EmpyreanFrontier
         {
             // Hits farther along the ray than this are ignored, so a planet on the path shields
             // everything behind it.
-            var num = LaserDistToEdge(laserPos);
+            var beamLength = LaserDistToEdge(laserPos);
             var list = new List<GameObject>();
             for (var i = 0; i < game.ActiveObjects.Count; i++)
             {
@@ -258,15 +258,14 @@ namespace EmpyreanFrontier
                 }
 
                 var ray = default(Ray);
-                var num2 = 0f;
-                num2 = -directionRadians.Y + 1.57079637f;
-                var vector = new Vector3(0f, 0f, 0f);
-                vector.X = (float) (1.0 * Math.Cos(num2));
-                vector.Y = 0f;
-                vector.Z = (float) (1.0 * Math.Sin(num2));
-                vector = direction;
-                vector.Normalize();
-                ray.Direction = vector;
+                var angle = -directionRadians.Y + MathHelper.PiOver2;
+                var beamDirection = new Vector3(0f, 0f, 0f);
+                beamDirection.X = (float) Math.Cos(angle);
+                beamDirection.Y = 0f;
+                beamDirection.Z = (float) Math.Sin(angle);
+                beamDirection = direction;
+                beamDirection.Normalize();
+                ray.Direction = beamDirection;
                 ray.Position = laserPos;
                 // modelRadius is computed once and then cached on the object. The loop keeps the
                 // value of the last mesh only, scaled by 100 and by size.
@@ -335,7 +334,7 @@ namespace EmpyreanFrontier
                         }
 
                         var distance2 = ray.Intersects(boundingSphere);
-                        if (distance2.HasValue && distance2.Value < num && distance2.HasValue)
+                        if (distance2.HasValue && distance2.Value < beamLength && distance2.HasValue)
                         {
                             // The missile's own position is passed as both hit point and source,
                             // not the point where the beam meets the target.
@@ -343,7 +342,7 @@ namespace EmpyreanFrontier
                         }
                     }
                 }
-                else if (distance.Value < num && distance.HasValue)
+                else if (distance.Value < beamLength && distance.HasValue)
                 {
                     list[j].ApplyDamage(laserDamage, position, position, this);
                 }
@@ -358,43 +357,40 @@ namespace EmpyreanFrontier
         public CelestialBody LaserFirstPlanetCollision(Vector3 laserPos)
         {
             CelestialBody result = null;
-            var num = 0f;
-            num = -directionRadians.Y + 1.57079637f;
-            var vector = new Vector3(0f, 0f, 0f);
-            vector.X = (float) (1.0 * Math.Cos(num));
-            vector.Y = 0f;
-            vector.Z = (float) (1.0 * Math.Sin(num));
-            vector = direction;
-            vector.Normalize();
-            var result2 = default(Ray);
-            result2.Direction = vector;
-            result2.Position = laserPos;
+            var angle = -directionRadians.Y + MathHelper.PiOver2;
+            var beamDirection = new Vector3(0f, 0f, 0f);
+            beamDirection.X = (float) Math.Cos(angle);
+            beamDirection.Y = 0f;
+            beamDirection.Z = (float) Math.Sin(angle);
+            beamDirection = direction;
+            beamDirection.Normalize();
+            var ray = default(Ray);
+            ray.Direction = beamDirection;
+            ray.Position = laserPos;
             // -1 marks "no hit yet": the first hit is always taken, and later hits replace it only
             // if closer, so the nearest body wins.
-            var num2 = -1f;
-            var result3 = default(BoundingSphere);
+            var nearestHit = -1f;
+            var bodySphere = default(BoundingSphere);
             for (var i = 0; i < currentSystem.celestialBodies.Count; i++)
             {
-                result3.Center = currentSystem.celestialBodies[i].position;
-                result3.Radius = currentSystem.celestialBodies[i].planetRadius;
-                float? num3 = result2.Intersects(result3);
-                if (!num3.HasValue)
+                bodySphere.Center = currentSystem.celestialBodies[i].position;
+                bodySphere.Radius = currentSystem.celestialBodies[i].planetRadius;
+                float? hit = ray.Intersects(bodySphere);
+                if (!hit.HasValue)
                 {
                     continue;
                 }
 
-                float? num4 = result2.Intersects(result3);
-                if (!(num4.Value < num2) && num2 != -1f)
+                if (!(hit.Value < nearestHit) && nearestHit != -1f)
                 {
                     continue;
                 }
 
-                float? num5 = result2.Intersects(result3);
-                num2 = (float) num5.Value;
+                nearestHit = hit.Value;
                 result = currentSystem.celestialBodies[i];
             }
 
-            if (num2 != -1f)
+            if (nearestHit != -1f)
             {
                 return result;
             }
@@ -409,88 +405,82 @@ namespace EmpyreanFrontier
         /// </summary>
         public float LaserDistToEdge(Vector3 laserPos)
         {
-            var num = 0f;
-            num = -directionRadians.Y + 1.57079637f;
-            var vector = new Vector3(0f, 0f, 0f);
-            vector.X = (float) (1.0 * Math.Cos(num));
-            vector.Y = 0f;
-            vector.Z = (float) (1.0 * Math.Sin(num));
-            vector = direction;
-            vector.Normalize();
-            var result = default(Ray);
-            result.Direction = vector;
-            result.Position = laserPos;
+            var angle = -directionRadians.Y + MathHelper.PiOver2;
+            var beamDirection = new Vector3(0f, 0f, 0f);
+            beamDirection.X = (float) Math.Cos(angle);
+            beamDirection.Y = 0f;
+            beamDirection.Z = (float) Math.Sin(angle);
+            beamDirection = direction;
+            beamDirection.Normalize();
+            var ray = default(Ray);
+            ray.Direction = beamDirection;
+            ray.Position = laserPos;
             // Same nearest-hit search as LaserFirstPlanetCollision, with -1 as the "no hit"
             // marker; only the distance is kept here.
-            var num2 = -1f;
-            var result2 = default(BoundingSphere);
+            var hitDistance = -1f;
+            var bodySphere = default(BoundingSphere);
             for (var i = 0; i < currentSystem.celestialBodies.Count; i++)
             {
-                result2.Center = currentSystem.celestialBodies[i].position;
-                result2.Radius = currentSystem.celestialBodies[i].planetRadius;
-                float? num3 = result.Intersects(result2);
-                if (!num3.HasValue)
+                bodySphere.Center = currentSystem.celestialBodies[i].position;
+                bodySphere.Radius = currentSystem.celestialBodies[i].planetRadius;
+                float? hit = ray.Intersects(bodySphere);
+                if (!hit.HasValue)
                 {
                     continue;
                 }
 
-                float? num4 = result.Intersects(result2);
-                if (!(num4.Value < num2) && num2 != -1f)
+                if (!(hit.Value < hitDistance) && hitDistance != -1f)
                 {
                     continue;
                 }
 
-                float? num5 = result.Intersects(result2);
-                num2 = (float) num5.Value;
+                hitDistance = hit.Value;
             }
 
             // A planet on the path ends the beam before the map border is ever checked.
-            if (num2 != -1f)
+            if (hitDistance != -1f)
             {
-                return num2;
+                return hitDistance;
             }
 
             // Each border is a flat box with zero thickness on one axis. They are tested in the
             // order +X, -X, +Z, -Z, and the first one the ray crosses is returned.
-            var result3 = default(BoundingBox);
-            result3.Min = new Vector3(currentSystem.objectGrid.mapW / 2, -100000f,
+            var border = default(BoundingBox);
+            border.Min = new Vector3(currentSystem.objectGrid.mapW / 2, -100000f,
                 -(currentSystem.objectGrid.mapL / 2));
-            result3.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, currentSystem.objectGrid.mapL / 2);
-            float? num6 = result.Intersects(result3);
-            if (num6.HasValue)
+            border.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, currentSystem.objectGrid.mapL / 2);
+            float? borderHit = ray.Intersects(border);
+            if (borderHit.HasValue)
             {
-                float? num7 = result.Intersects(result3);
-                num2 = (float) num7.Value;
-                return num2;
+                hitDistance = borderHit.Value;
+                return hitDistance;
             }
 
-            result3.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, -(currentSystem.objectGrid.mapL / 2));
-            result3.Max = new Vector3(-(currentSystem.objectGrid.mapW / 2), 100000f, currentSystem.objectGrid.mapL / 2);
-            float? num8 = result.Intersects(result3);
-            if (num8.HasValue)
+            border.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, -(currentSystem.objectGrid.mapL / 2));
+            border.Max = new Vector3(-(currentSystem.objectGrid.mapW / 2), 100000f, currentSystem.objectGrid.mapL / 2);
+            borderHit = ray.Intersects(border);
+            if (borderHit.HasValue)
             {
-                float? num9 = result.Intersects(result3);
-                num2 = (float) num9.Value;
-                return num2;
+                hitDistance = borderHit.Value;
+                return hitDistance;
             }
 
-            result3.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, currentSystem.objectGrid.mapL / 2);
-            result3.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, currentSystem.objectGrid.mapL / 2);
-            float? num10 = result.Intersects(result3);
-            if (num10.HasValue)
+            border.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, currentSystem.objectGrid.mapL / 2);
+            border.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, currentSystem.objectGrid.mapL / 2);
+            borderHit = ray.Intersects(border);
+            if (borderHit.HasValue)
             {
-                float? num11 = result.Intersects(result3);
-                num2 = (float) num11.Value;
-                return num2;
+                hitDistance = borderHit.Value;
+                return hitDistance;
             }
 
-            result3.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, -(currentSystem.objectGrid.mapL / 2));
-            result3.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, -(currentSystem.objectGrid.mapL / 2));
-            float? num12 = result.Intersects(result3);
-            if (num12.HasValue)
+            border.Min = new Vector3(-(currentSystem.objectGrid.mapW / 2), -100000f, -(currentSystem.objectGrid.mapL / 2));
+            border.Max = new Vector3(currentSystem.objectGrid.mapW / 2, 100000f, -(currentSystem.objectGrid.mapL / 2));
+            borderHit = ray.Intersects(border);
+            if (borderHit.HasValue)
             {
-                num2 = (float) result.Intersects(result3).Value;
-                return num2;
+                hitDistance = borderHit.Value;
+                return hitDistance;
             }
 
             // Reached only when the ray hits no body and no border, for example when laserPos lies
@@ -507,88 +497,88 @@ namespace EmpyreanFrontier
         {
             // Seeded from the game, so the trail's scatter depends on game.RandomSeed.
             var random = new Random(game.RandomSeed());
-            var num = LaserDistToEdge(position);
-            var num3 = 40000f;
+            var beamLength = LaserDistToEdge(position);
+            var spacing = 40000f;
             // The number of steps is truncated. A 400000 beam gives 10 steps of 40000; 39999 gives
             // none.
-            float quantity = (int) (num / num3);
-            var num4 = 1f;
-            var num5 = 1f;
+            float quantity = (int) (beamLength / spacing);
+            var particlesPerStep = 1f;
+            var alphaDivisor = 1f;
             // Higher particle quality packs 1 to 4 particles into each step and divides alpha by
             // about the square root of that count (1.1, 1.41, 1.73, 2), so denser trails are not
             // brighter overall. Any other quality value keeps density 1 and alpha 1.
             if (game.gameSettings.particleQuality == 0)
             {
-                num4 = 1f;
-                num5 = 1.1f;
+                particlesPerStep = 1f;
+                alphaDivisor = 1.1f;
             }
 
             if (game.gameSettings.particleQuality == 1)
             {
-                num4 = 2f;
-                num5 = 1.41f;
+                particlesPerStep = 2f;
+                alphaDivisor = 1.41f;
             }
 
             if (game.gameSettings.particleQuality == 2)
             {
-                num4 = 3f;
-                num5 = 1.73f;
+                particlesPerStep = 3f;
+                alphaDivisor = 1.73f;
             }
 
             if (game.gameSettings.particleQuality == 3)
             {
-                num4 = 4f;
-                num5 = 2f;
+                particlesPerStep = 4f;
+                alphaDivisor = 2f;
             }
 
-            var vector = position - lastPosition;
-            vector.Normalize();
+            var travelDirection = position - lastPosition;
+            travelDirection.Normalize();
             // With quantity 10 and quality 3, 40 particles are placed 10000 apart. Their burst
             // delay grows by 0.005 for each step of distance, so the trail lights up from the
             // missile outward.
-            for (var i = 0; i < quantity * num4; i++)
+            for (var i = 0; i < quantity * particlesPerStep; i++)
             {
-                var vector2 = new Vector3(0f, 0f, 0f);
-                var num6 = (float) i / num4;
-                var vector3 = direction;
-                vector3.Normalize();
-                vector2.X = (float) (num6 * num3 * vector3.X);
-                vector2.Y = 0f;
-                vector2.Z = (float) (num6 * num3 * vector3.Z);
-                var vector4 = new Vector3(random.Next(0, 360), random.Next(0, 360), random.Next(0, 360));
-                var vector5 = new Vector3(1f, 0f, 0f);
-                vector5.X = random.Next(-360, 360);
-                vector5.Y = random.Next(-360, 360);
-                vector5.Z = random.Next(-360, 360);
+                var offset = new Vector3(0f, 0f, 0f);
+                var step = i / particlesPerStep;
+                var beamDirection = direction;
+                beamDirection.Normalize();
+                offset.X = step * spacing * beamDirection.X;
+                offset.Y = 0f;
+                offset.Z = step * spacing * beamDirection.Z;
+                var rotation = new Vector3(random.Next(0, 360), random.Next(0, 360), random.Next(0, 360));
+                var drift = new Vector3(1f, 0f, 0f);
+                drift.X = random.Next(-360, 360);
+                drift.Y = random.Next(-360, 360);
+                drift.Z = random.Next(-360, 360);
                 // Vertical scatter is squashed before normalizing. Adding the travel direction
                 // three times then dividing by 4 weights each drift 3 to 1 toward the flight line.
-                vector5.Y *= 0.25f;
-                vector5.Normalize();
-                vector5 += vector;
-                vector5 += vector;
-                vector5 += vector;
-                vector5 /= 4f;
-                var num7 = random.Next(100, 200) * 0.5f;
-                var item = new SpriteEffectExplosion2();
-                game.ActiveSpriteEffects.Add(item);
+                drift.Y *= 0.25f;
+                drift.Normalize();
+                drift += travelDirection;
+                drift += travelDirection;
+                drift += travelDirection;
+                drift /= 4f;
+                var driftSpeed = random.Next(100, 200) * 0.5f;
+                var explosion = new SpriteEffectExplosion2();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
-                    game.GraphicsDevice, position + vector2, vector4, 0);
+                    game.GraphicsDevice, position + offset, rotation, 0);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].currentSystem = currentSystem;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explode = false;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].timeToExplode = 0.1f + num6 * 0.005f;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].timeToExplode = 0.1f + step * 0.005f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan *= 1.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 12f;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = num7;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector5;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 1f / num5;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = driftSpeed;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = drift;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 1f / alphaDivisor;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isLowQuality = true;
             }
 
             //wide wave
-            num3 = 40000f;
-            quantity = (int) (num / num3);
+            spacing = 40000f;
+            quantity = (int) (beamLength / spacing);
             // Wave loops start at 1, so the beam makes quantity - 1 waves and none sits on the
             // missile. A 400000 beam gives 9 waves at 40000 spacing, 9 at 37500, 10 at 35000 and
             // 12 at 30000.
@@ -597,16 +587,16 @@ namespace EmpyreanFrontier
                 var warpSound = new WavePulse3();
                 warpSound.owner = owner;
                 warpSound.damage = damage;
-                var vector6 = new Vector3(0f, 0f, 0f);
-                var vector7 = direction;
-                vector7.Normalize();
-                vector6.X = (float) (j * num3 * vector7.X);
-                vector6.Y = 0f;
-                vector6.Z = (float) (j * num3 * vector7.Z);
+                var offset = new Vector3(0f, 0f, 0f);
+                var beamDirection = direction;
+                beamDirection.Normalize();
+                offset.X = j * spacing * beamDirection.X;
+                offset.Y = 0f;
+                offset.Z = j * spacing * beamDirection.Z;
                 // quantity is a float, so this is a real fraction from 0 to 1 and the alpha rises
                 // slightly toward the far end.
                 warpSound.objectAlpla = j / quantity * 0.025f + 1.1f;
-                warpSound.Initialize(game, goContent, goGraphics, position + vector6, directionRadians, id);
+                warpSound.Initialize(game, goContent, goGraphics, position + offset, directionRadians, id);
                 warpSound.damage = damage;
                 warpSound.currentSystem = currentSystem;
 
@@ -624,21 +614,21 @@ namespace EmpyreanFrontier
             }
 
             //wide wave
-            num3 = 37500f;
-            quantity = (int) (num / num3);
+            spacing = 37500f;
+            quantity = (int) (beamLength / spacing);
             for (var k = 1; k < quantity; k++)
             {
                 var warpSound = new WavePulse3();
                 warpSound.owner = owner;
                 warpSound.damage = damage;
-                var vector9 = new Vector3(0f, 0f, 0f);
-                var vector10 = direction;
-                vector10.Normalize();
-                vector9.X = (float) (k * num3 * vector10.X);
-                vector9.Y = 0f;
-                vector9.Z = (float) (k * num3 * vector10.Z);
+                var offset = new Vector3(0f, 0f, 0f);
+                var beamDirection = direction;
+                beamDirection.Normalize();
+                offset.X = k * spacing * beamDirection.X;
+                offset.Y = 0f;
+                offset.Z = k * spacing * beamDirection.Z;
                 warpSound.objectAlpla = k / quantity * 0.025f + 1.1f;
-                warpSound.Initialize(game, goContent, goGraphics, position + vector9, directionRadians, id);
+                warpSound.Initialize(game, goContent, goGraphics, position + offset, directionRadians, id);
                 warpSound.damage = damage;
                 warpSound.currentSystem = currentSystem;
 
@@ -654,21 +644,21 @@ namespace EmpyreanFrontier
             }
 
             //wide wave
-            num3 = 35000f;
-            quantity = (int) (num / num3);
+            spacing = 35000f;
+            quantity = (int) (beamLength / spacing);
             for (var l = 1; l < quantity; l++)
             {
                 var warpSound = new WavePulse3();
                 warpSound.owner = owner;
                 warpSound.damage = damage;
-                var vector12 = new Vector3(0f, 0f, 0f);
-                var vector13 = direction;
-                vector13.Normalize();
-                vector12.X = (float) (l * num3 * vector13.X);
-                vector12.Y = 0f;
-                vector12.Z = (float) (l * num3 * vector13.Z);
+                var offset = new Vector3(0f, 0f, 0f);
+                var beamDirection = direction;
+                beamDirection.Normalize();
+                offset.X = l * spacing * beamDirection.X;
+                offset.Y = 0f;
+                offset.Z = l * spacing * beamDirection.Z;
                 warpSound.objectAlpla = l / quantity * 0.025f + 1.1f;
-                warpSound.Initialize(game, goContent, goGraphics, position + vector12, directionRadians, id);
+                warpSound.Initialize(game, goContent, goGraphics, position + offset, directionRadians, id);
                 warpSound.damage = damage;
                 warpSound.currentSystem = currentSystem;
 
@@ -684,33 +674,33 @@ namespace EmpyreanFrontier
             }
 
             //wide wave
-            num3 = 30000f;
-            quantity = (int) (num / num3);
-            var num8 = ownerObject.directionRadians;
+            spacing = 30000f;
+            quantity = (int) (beamLength / spacing);
+            _ = ownerObject.directionRadians;
             for (var m = 1; m < quantity; m++)
             {
                 var warpSound = new WavePulse3();
                 warpSound.owner = owner;
                 warpSound.damage = damage;
-                var vector15 = new Vector3(0f, 0f, 0f);
-                var vector16 = direction;
-                vector16.Normalize();
-                vector15.X = (float) (m * num3 * vector16.X);
-                vector15.Y = 0f;
-                vector15.Z = (float) (m * num3 * vector16.Z);
+                var offset = new Vector3(0f, 0f, 0f);
+                var beamDirection = direction;
+                beamDirection.Normalize();
+                offset.X = m * spacing * beamDirection.X;
+                offset.Y = 0f;
+                offset.Z = m * spacing * beamDirection.Z;
                 warpSound.objectAlpla = m / quantity * 0.005f + 1.5f;
-                warpSound.Initialize(game, goContent, goGraphics, position + vector15, directionRadians, id);
+                warpSound.Initialize(game, goContent, goGraphics, position + offset, directionRadians, id);
                 warpSound.damage = damage;
                 warpSound.currentSystem = currentSystem;
 
                 warpSound.size *= 5f;
                 warpSound.displaySize *= 5f;
                 warpSound.displayShape.X *= 2f;
-                var vector18 = new Vector3(0f, 0f, 0f);
-                vector18.X = (float) ((m + 1) * num3 * vector16.X);
-                vector18.Y = 0f;
-                vector18.Z = (float) ((m + 1) * num3 * vector16.Z);
-                warpSound.destination = vector15 + vector18;
+                var nextOffset = new Vector3(0f, 0f, 0f);
+                nextOffset.X = (m + 1) * spacing * beamDirection.X;
+                nextOffset.Y = 0f;
+                nextOffset.Z = (m + 1) * spacing * beamDirection.Z;
+                warpSound.destination = offset + nextOffset;
                 warpSound.destination = position;
                 warpSound.collidable = false;
                 warpSound.speed = 0f;
@@ -723,11 +713,11 @@ namespace EmpyreanFrontier
             // speed rises with the index so the burst spreads along the flight direction.
             for (var n = 0; n < 10; n++)
             {
-                var vector19 = direction;
-                vector19.Normalize();
+                var burstDirection = direction;
+                burstDirection.Normalize();
 
-                var item2 = new SpriteEffectExplosion5();
-                game.ActiveSpriteEffects.Add(item2);
+                var explosion = new SpriteEffectExplosion5();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isUpgraded = false;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
@@ -738,19 +728,19 @@ namespace EmpyreanFrontier
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 30f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 2500;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector19;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = burstDirection;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 50 + n * 5;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 0.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(64, 64, 64);
             }
 
-            for (var num9 = 0; num9 < 10; num9++)
+            for (var n = 0; n < 10; n++)
             {
-                var vector21 = direction;
-                vector21.Normalize();
+                var burstDirection = direction;
+                burstDirection.Normalize();
 
-                var item4 = new SpriteEffectExplosion5();
-                game.ActiveSpriteEffects.Add(item4);
+                var explosion = new SpriteEffectExplosion5();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isUpgraded = false;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
@@ -761,19 +751,19 @@ namespace EmpyreanFrontier
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 20f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 2250;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector21;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 100 + num9 * 5;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = burstDirection;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 100 + n * 5;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 0.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(64, 64, 64);
             }
 
-            for (var num10 = 0; num10 < 10; num10++)
+            for (var n = 0; n < 10; n++)
             {
-                var vector23 = direction;
-                vector23.Normalize();
+                var burstDirection = direction;
+                burstDirection.Normalize();
 
-                var item6 = new SpriteEffectExplosion5();
-                game.ActiveSpriteEffects.Add(item6);
+                var explosion = new SpriteEffectExplosion5();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isUpgraded = false;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
@@ -784,19 +774,19 @@ namespace EmpyreanFrontier
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 10f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 2000;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector23;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 150 + num10 * 4;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = burstDirection;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 150 + n * 4;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 0.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(64, 64, 64);
             }
 
-            for (var num11 = 0; num11 < 10; num11++)
+            for (var n = 0; n < 10; n++)
             {
-                var vector25 = direction;
-                vector25.Normalize();
+                var burstDirection = direction;
+                burstDirection.Normalize();
 
-                var item8 = new SpriteEffectExplosion3();
-                game.ActiveSpriteEffects.Add(item8);
+                var explosion = new SpriteEffectExplosion3();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isUpgraded = false;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
@@ -806,19 +796,19 @@ namespace EmpyreanFrontier
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explode = true;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 9f;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 1000 + num11 * 50;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector25;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 30 + num11 * 4;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 1000 + n * 50;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = burstDirection;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 30 + n * 4;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 0.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(32, 32, 32);
             }
 
-            for (var num12 = 0; num12 < 15; num12++)
+            for (var n = 0; n < 15; n++)
             {
-                var vector27 = direction;
-                vector27.Normalize();
-                var item10 = new SpriteEffectExplosion2();
-                game.ActiveSpriteEffects.Add(item10);
+                var burstDirection = direction;
+                burstDirection.Normalize();
+                var explosion = new SpriteEffectExplosion2();
+                game.ActiveSpriteEffects.Add(explosion);
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].damage = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].isUpgraded = false;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].Initialize(game, game.Content,
@@ -828,9 +818,9 @@ namespace EmpyreanFrontier
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explode = true;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].explodeRate *= 15f;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 1500 + num12 * 50;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = vector27;
-                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 25 + num12 * 3;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].lifespan = 1500 + n * 50;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].direction = burstDirection;
+                game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].speed = 25 + n * 3;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].baseAlpha = 0.5f;
                 game.ActiveSpriteEffects[game.ActiveSpriteEffects.Count - 1].color = new Vector3(32, 32, 32);
             }
