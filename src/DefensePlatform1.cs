@@ -102,28 +102,28 @@ public class DefensePlatform1 : BuildingModule
         // Lays out two mirrored rows of six nodes, 900 * size apart. With size 10 the row at Z =
         // +22500 has X = -25000, -16000, ..., 20000. For i >= 6, X is shifted back by 6 * 9000 =
         // 54000, so node 6 also sits at X = -25000, on the Z = -22500 row.
-        var num = 12;
-        for (var i = 0; i < num; i++)
+        var nodeCount = 12;
+        for (var i = 0; i < nodeCount; i++)
         {
             var buildingNode = new BuildingNode();
-            var zero = new Vector3(0f, 0f, 0f);
+            var nodeOffset = new Vector3(0f, 0f, 0f);
             _ = buildingRadius;
             var random = new Random(game.RandomSeed());
-            var num2 = 900;
-            zero.X = i * num2 * size - 3 * num2 * size + 200f * size;
-            zero.Y = 0f;
-            zero.Z = 2250f * size;
-            if (i >= num / 2)
+            var nodeSpacing = 900;
+            nodeOffset.X = i * nodeSpacing * size - 3 * nodeSpacing * size + 200f * size;
+            nodeOffset.Y = 0f;
+            nodeOffset.Z = 2250f * size;
+            if (i >= nodeCount / 2)
             {
-                zero.Z *= -1f;
-                zero.X -= num / 2 * num2 * size;
+                nodeOffset.Z *= -1f;
+                nodeOffset.X -= nodeCount / 2 * nodeSpacing * size;
             }
 
             // offsetPosition is the node's position in the platform frame. Update rebuilds the
             // world position from it every frame, so the position given here only holds until
             // then.
-            buildingNode.Initialize(game, content, graphicsDevice, position + zero, new Vector3(0f, 0f, 0f));
-            buildingNode.offsetPosition = zero;
+            buildingNode.Initialize(game, content, graphicsDevice, position + nodeOffset, new Vector3(0f, 0f, 0f));
+            buildingNode.offsetPosition = nodeOffset;
             buildingNode.nodeOwner = this;
             activeNodes.Add(buildingNode);
         }
@@ -131,12 +131,11 @@ public class DefensePlatform1 : BuildingModule
 
     public override void Update(AdjustedGameTime gameTime)
     {
-        int num;
         // Walks backwards so RemoveAt does not skip the entry that moves into the freed slot. Any
         // module whose id is no longer found among the game objects is dropped.
-        for (num = shipBuildingModules.Count - 1; num >= 0; num--)
-            if (game.FindObjectWithIndex(shipBuildingModules[num].id) == -1)
-                shipBuildingModules.RemoveAt(num);
+        for (var i = shipBuildingModules.Count - 1; i >= 0; i--)
+            if (game.FindObjectWithIndex(shipBuildingModules[i].id) == -1)
+                shipBuildingModules.RemoveAt(i);
 
         // Occupancy is rebuilt from scratch each frame. A node counts as taken only while some
         // supporting module's centre node lies within 10 units of it, so nodes free themselves
@@ -150,15 +149,14 @@ public class DefensePlatform1 : BuildingModule
             if (Vector3.Distance(activeNodes[l].position, shipBuildingModules[j].supportingModules[k].centerNode.position) < 10f)
                 activeNodes[l].occupied = true;
 
-        int num2;
         if (isSelected || buildAI)
-            for (num2 = 0; num2 < connectingGhosts.Count; num2++)
+            for (var i = 0; i < connectingGhosts.Count; i++)
             {
                 var zero = new Vector3(0f, 0f, 0f);
-                _ = connectingGhosts[num2].gModuleDistance;
-                Math.Cos(-directionRadians.Y + connectingGhosts[num2].gModuleAngle);
-                _ = connectingGhosts[num2].gModuleDistance;
-                Math.Sin(-directionRadians.Y + connectingGhosts[num2].gModuleAngle);
+                _ = connectingGhosts[i].gModuleDistance;
+                Math.Cos(-directionRadians.Y + connectingGhosts[i].gModuleAngle);
+                _ = connectingGhosts[i].gModuleDistance;
+                Math.Sin(-directionRadians.Y + connectingGhosts[i].gModuleAngle);
             }
 
         if (objectToBuild == "null")
@@ -174,69 +172,54 @@ public class DefensePlatform1 : BuildingModule
             objectToBuildChanged = false;
         }
 
-        int num3;
-        for (num3 = 0; num3 < shipBuildingModules.Count; num3++)
+        for (var i = 0; i < shipBuildingModules.Count; i++)
         {
-            shipBuildingModules[num3].directionRadians = directionRadians;
-            if (shipBuildingModules[num3].supportingModules.Count > 0)
+            shipBuildingModules[i].directionRadians = directionRadians;
+            if (shipBuildingModules[i].supportingModules.Count > 0)
             {
                 // A module with supporting connectors sits at the average of their centre nodes.
                 // For example, connectors at X = -9000 and 0 put it at X = -4500.
-                shipBuildingModules[num3].position = new Vector3(0f, 0f, 0f);
-                for (var m = 0; m < shipBuildingModules[num3].supportingModules.Count; m++)
-                    shipBuildingModules[num3].position += shipBuildingModules[num3].supportingModules[m].centerNode.position;
-                shipBuildingModules[num3].position /= shipBuildingModules[num3].supportingModules.Count;
+                shipBuildingModules[i].position = new Vector3(0f, 0f, 0f);
+                for (var m = 0; m < shipBuildingModules[i].supportingModules.Count; m++)
+                    shipBuildingModules[i].position += shipBuildingModules[i].supportingModules[m].centerNode.position;
+                shipBuildingModules[i].position /= shipBuildingModules[i].supportingModules.Count;
                 // Modules on the +Z row face +90 degrees from the platform's yaw and modules on
                 // the -Z row face -90 degrees, so both rows face outward.
-                if (shipBuildingModules[num3].supportingModules[0].centerNode.offsetPosition.Z > 0f)
-                    shipBuildingModules[num3].directionRadians.Y = directionRadians.Y + 1.57079637f;
+                if (shipBuildingModules[i].supportingModules[0].centerNode.offsetPosition.Z > 0f)
+                    shipBuildingModules[i].directionRadians.Y = directionRadians.Y + MathHelper.PiOver2;
                 else
-                    shipBuildingModules[num3].directionRadians.Y = directionRadians.Y - 1.57079637f;
+                    shipBuildingModules[i].directionRadians.Y = directionRadians.Y - MathHelper.PiOver2;
             }
 
             // Weapons follow their module by a fixed offset. Rotation is not applied to wOffset.
-            for (var n = 0; n < shipBuildingModules[num3].Weapons.Count; n++)
-                shipBuildingModules[num3].Weapons[n].position = shipBuildingModules[num3].position +
-                    shipBuildingModules[num3].Weapons[n].wOffset;
+            for (var n = 0; n < shipBuildingModules[i].Weapons.Count; n++)
+                shipBuildingModules[i].Weapons[n].position = shipBuildingModules[i].position +
+                    shipBuildingModules[i].Weapons[n].wOffset;
         }
 
-        int num4;
-        for (num4 = 0; num4 < connectingModules.Count; num4++)
+        for (var i = 0; i < connectingModules.Count; i++)
         {
-            int num5;
-            for (num5 = 0; num5 < connectingModules.Count; num5++)
+            for (var j = 0; j < connectingModules.Count; j++)
             {
-                connectingModules[num5].position = connectingModules[num5].centerNode.position;
-                connectingModules[num5].directionRadians = directionRadians;
-                int num6;
-                for (num6 = 0; num6 < connectingModules[num5].buildingNodes.Count; num6++)
+                connectingModules[j].position = connectingModules[j].centerNode.position;
+                connectingModules[j].directionRadians = directionRadians;
+                for (var k = 0; k < connectingModules[j].buildingNodes.Count; k++)
                 {
                     new BuildingNode();
                     // Spreads a connector's nodes evenly on a circle of radius buildingRadius,
                     // turned against the platform's yaw. With 4 nodes the angles are 0, 90, 180
                     // and 270 degrees minus directionRadians.Y.
-                    var num7 = (float)(6.283185307179586 / connectingModules[num5].buildingNodes.Count * num6) - directionRadians.Y;
+                    var angle = (float)(Math.Tau / connectingModules[j].buildingNodes.Count * k) - directionRadians.Y;
                     new Vector3(0f, 0f, 0f);
-                    var num8 = buildingRadius;
-                    connectingModules[num5].buildingNodes[num6].position.X = (float)(num8 * Math.Cos(num7));
-                    connectingModules[num5].buildingNodes[num6].position.Y = 0f;
-                    connectingModules[num5].buildingNodes[num6].position.Z = (float)(num8 * Math.Sin(num7));
-                    connectingModules[num5].buildingNodes[num6].position += connectingModules[num5].position;
+                    var radius = buildingRadius;
+                    connectingModules[j].buildingNodes[k].position.X = (float)(radius * Math.Cos(angle));
+                    connectingModules[j].buildingNodes[k].position.Y = 0f;
+                    connectingModules[j].buildingNodes[k].position.Z = (float)(radius * Math.Sin(angle));
+                    connectingModules[j].buildingNodes[k].position += connectingModules[j].position;
                 }
             }
         }
 
-        bool flag;
-        bool flag2;
-        bool flag3;
-        int num9;
-        float num11;
-        int num12;
-        int num13;
-        int num14;
-        Vector3 vector;
-        Matrix matrix;
-        int num16;
         if (isSelected || buildAI)
         {
             if (objectToBuild != "null")
@@ -253,7 +236,7 @@ public class DefensePlatform1 : BuildingModule
                     lastGhostRotation = ghostRotation;
                 }
 
-                flag = false;
+                var pointerInWindow = false;
                 var state = Mouse.GetState();
                 int x;
                 // The click counts only while the pointer is inside the back buffer and not over
@@ -269,44 +252,44 @@ public class DefensePlatform1 : BuildingModule
                         {
                             var state4 = Mouse.GetState();
                             x = state4.Y;
-                            if (x < game.graphics.PreferredBackBufferHeight) flag = true;
+                            if (x < game.graphics.PreferredBackBufferHeight) pointerInWindow = true;
                         }
                     }
                 }
 
-                if (game.mouseOverInterface) flag = false;
-                flag2 = false;
+                if (game.mouseOverInterface) pointerInWindow = false;
+                var buttonDown = false;
                 if (game.gameSettings.placeModules == "Right Click")
                 {
                     var state5 = Mouse.GetState();
-                    if (state5.RightButton == ButtonState.Pressed) flag2 = true;
+                    if (state5.RightButton == ButtonState.Pressed) buttonDown = true;
                 }
                 else
                 {
                     var state6 = Mouse.GetState();
-                    if (state6.LeftButton == ButtonState.Pressed) flag2 = true;
+                    if (state6.LeftButton == ButtonState.Pressed) buttonDown = true;
                 }
 
                 // Placement is a press-then-release action. The press is latched here, and the
                 // build fires on the frame the button is up again. The AI path skips the mouse
                 // entirely.
-                if (flag2 && flag) mousePressed = true;
-                flag3 = false;
+                if (buttonDown && pointerInWindow) mousePressed = true;
+                var buttonUp = false;
                 if (game.gameSettings.placeModules == "Right Click")
                 {
                     var state7 = Mouse.GetState();
                     if (state7.RightButton != ButtonState.Pressed)
                     {
-                        flag3 = true;
+                        buttonUp = true;
                     }
                 }
                 else
                 {
                     var state8 = Mouse.GetState();
-                    if (state8.LeftButton != ButtonState.Pressed) flag3 = true;
+                    if (state8.LeftButton != ButtonState.Pressed) buttonUp = true;
                 }
 
-                if ((mousePressed && flag3 && flag) || buildAI)
+                if ((mousePressed && buttonUp && pointerInWindow) || buildAI)
                 {
                     // Clearing both latches first means one click or one AI request builds at most
                     // once.
@@ -321,9 +304,9 @@ public class DefensePlatform1 : BuildingModule
                     {
                         // The new module's id is passed on so that each connector built next
                         // records it as the module it supports.
-                        num9 = BuildMainModule();
-                        BuildModules(num9);
-                        var num10 = buildingCooldown;
+                        var mainModuleId = BuildMainModule();
+                        BuildModules(mainModuleId);
+                        _ = buildingCooldown;
                         _ = objectToBuild;
                         // Sets the cooldown to 10 after BuildMainModule and BuildModules have left
                         // it at 0, so the next placement waits.
@@ -335,57 +318,53 @@ public class DefensePlatform1 : BuildingModule
 
         if (isSelected || buildAI)
         {
-            num11 = -1f;
-            int num17;
-            for (num17 = 0; num17 < activeNodes.Count; num17++)
+            var nearestFreeDistance = -1f;
+            for (var i = 0; i < activeNodes.Count; i++)
             {
-                num12 = 0;
-                int num18;
-                for (num18 = 0; num18 < connectingModules.Count; num18++)
+                var blocked = 0;
+                for (var j = 0; j < connectingModules.Count; j++)
                 {
-                    int num19;
-                    for (num19 = 0; num19 < connectingGhosts.Count; num19++)
-                        if (Vector3.Distance(connectingModules[num18].position,
-                                activeNodes[num17].position - connectingGhosts[num19].ghostOffset) < 10f)
-                            num12 = 1;
+                    for (var k = 0; k < connectingGhosts.Count; k++)
+                        if (Vector3.Distance(connectingModules[j].position,
+                                activeNodes[i].position - connectingGhosts[k].ghostOffset) < 10f)
+                            blocked = 1;
                 }
 
-                if (!activeNodes[num17].occupied && num12 == 0)
-                    if (num11 == -1f || Vector3.Distance(activeNodes[num17].position, cursorPos) < num11)
-                        num11 = Vector3.Distance(activeNodes[num17].position, cursorPos);
+                if (!activeNodes[i].occupied && blocked == 0)
+                    if (nearestFreeDistance == -1f || Vector3.Distance(activeNodes[i].position, cursorPos) < nearestFreeDistance)
+                        nearestFreeDistance = Vector3.Distance(activeNodes[i].position, cursorPos);
             }
 
             if (objectToBuild != "null")
             {
-                var zero2 = new Vector3(0f, 0f, 0f);
+                var ghostCentre = new Vector3(0f, 0f, 0f);
                 // Ghost offsets are centred on their own average before rotation. This keeps the
                 // connector ghosts symmetric around the building ghost whether their count is odd
                 // or even.
-                for (num13 = 0; num13 < connectingGhosts.Count; num13++) zero2 += connectingGhosts[num13].ghostOffset;
-                if (connectingGhosts.Count > 0) zero2 /= connectingGhosts.Count;
-                var matrix2 = Matrix.CreateFromYawPitchRoll(directionRadians.Y, directionRadians.X, directionRadians.Z);
-                for (num14 = 0; num14 < connectingGhosts.Count; num14++)
+                for (var i = 0; i < connectingGhosts.Count; i++) ghostCentre += connectingGhosts[i].ghostOffset;
+                if (connectingGhosts.Count > 0) ghostCentre /= connectingGhosts.Count;
+                var platformRotation = Matrix.CreateFromYawPitchRoll(directionRadians.Y, directionRadians.X, directionRadians.Z);
+                for (var i = 0; i < connectingGhosts.Count; i++)
                 {
-                    connectingGhosts[num14].position = buildingGhost.position -
-                                                       Vector3.Transform(connectingGhosts[num14].ghostOffset - zero2,
-                                                           matrix2);
-                    connectingGhosts[num14].percentBuilt = 100f;
+                    connectingGhosts[i].position = buildingGhost.position -
+                                                   Vector3.Transform(connectingGhosts[i].ghostOffset - ghostCentre,
+                                                       platformRotation);
+                    connectingGhosts[i].percentBuilt = 100f;
                 }
             }
         }
 
-        for (num16 = 0; num16 < activeNodes.Count; num16++)
+        for (var i = 0; i < activeNodes.Count; i++)
         {
-            vector = new Vector3(0f, 0f, 0f);
             // Nodes are rotated by the X, then Y, then Z rotations of the platform direction and
             // then moved to the platform position. This runs last, so everything above used last
             // frame's node positions.
-            matrix = Matrix.CreateRotationX(directionRadians.X) *
-                     Matrix.CreateRotationY(directionRadians.Y) *
-                     Matrix.CreateRotationZ(directionRadians.Z);
-            activeNodes[num16].position = activeNodes[num16].offsetPosition;
-            vector = Vector3.Transform(activeNodes[num16].position, matrix);
-            activeNodes[num16].position = position + vector;
+            var rotation = Matrix.CreateRotationX(directionRadians.X) *
+                           Matrix.CreateRotationY(directionRadians.Y) *
+                           Matrix.CreateRotationZ(directionRadians.Z);
+            activeNodes[i].position = activeNodes[i].offsetPosition;
+            var rotatedOffset = Vector3.Transform(activeNodes[i].position, rotation);
+            activeNodes[i].position = position + rotatedOffset;
         }
 
         base.Update(gameTime);
@@ -399,22 +378,21 @@ public class DefensePlatform1 : BuildingModule
     /// </summary>
     public virtual Vector4 CheckGhostLayout(BuildingNode currentNode)
     {
-        var num = -1f;
-        var flag = false;
-        var zero = new Vector3(0f, 0f, 0f);
+        var fitMarker = -1f;
+        var fits = false;
+        var layoutOffset = new Vector3(0f, 0f, 0f);
         var list = new List<ConnectingGhostModel>();
-        int num2;
-        for (num2 = 0; num2 < connectingGhosts.Count; num2++) list.Add(connectingGhosts[num2]);
-        var num3 = 0;
+        for (var g = 0; g < connectingGhosts.Count; g++) list.Add(connectingGhosts[g]);
+        var matchCount = 0;
         int i;
         for (i = 0; i < activeNodes.Count; i++)
             for (var j = 0; j < list.Count; j++)
             {
-                var num4 = Vector3.Distance(list[j].ghostOffset + currentNode.offsetPosition,
+                var distance = Vector3.Distance(list[j].ghostOffset + currentNode.offsetPosition,
                     activeNodes[i].offsetPosition);
-                if (num4 < 10f && !activeNodes[i].occupied)
+                if (distance < 10f && !activeNodes[i].occupied)
                 {
-                    num3++;
+                    matchCount++;
                     // Matched node indices go into game.CShipNodesTemp, and 999 is appended after
                     // each call's indices.
                     game.CShipNodesTemp.Add(i);
@@ -425,18 +403,18 @@ public class DefensePlatform1 : BuildingModule
         int k;
         // The fit needs exactly one match per ghost. A ghost covering two free nodes, or none,
         // changes the count and the layout is rejected.
-        if (num3 == list.Count)
+        if (matchCount == list.Count)
         {
-            flag = true;
-            num = 1f;
-            for (k = 0; k < nodesToBuildC.Count; k++) zero += nodesToBuildC[k].offsetPosition;
-            if (nodesToBuildC.Count > 0) zero /= nodesToBuildC.Count;
-            zero = currentNode.offsetPosition - zero;
+            fits = true;
+            fitMarker = 1f;
+            for (k = 0; k < nodesToBuildC.Count; k++) layoutOffset += nodesToBuildC[k].offsetPosition;
+            if (nodesToBuildC.Count > 0) layoutOffset /= nodesToBuildC.Count;
+            layoutOffset = currentNode.offsetPosition - layoutOffset;
         }
 
-        var result = new Vector4(zero.X, zero.Y, zero.Z, 0f);
+        var result = new Vector4(layoutOffset.X, layoutOffset.Y, layoutOffset.Z, 0f);
         game.CShipNodesTemp.Add(999);
-        if (flag && num != -1f)
+        if (fits && fitMarker != -1f)
         {
             result.W = 1f;
             return result;
@@ -448,41 +426,41 @@ public class DefensePlatform1 : BuildingModule
     public virtual void FindGhostPosition(Vector3 gPosition)
     {
         new List<int>();
-        var list = new List<BuildingNode>();
-        var list2 = new List<BuildingNode>();
+        var freeNodes = new List<BuildingNode>();
+        var nodesByDistance = new List<BuildingNode>();
         for (var i = 0; i < activeNodes.Count; i++)
             if (!activeNodes[i].occupied)
-                list.Add(activeNodes[i]);
+                freeNodes.Add(activeNodes[i]);
 
         // Selection sort of free nodes by distance to the cursor, nearest first. With <=, the last
         // of several equally near nodes is picked.
-        while (list.Count > 0)
+        while (freeNodes.Count > 0)
         {
-            var num = -1f;
+            var nearestDistance = -1f;
             var index = 0;
-            for (var i = 0; i < list.Count; i++)
-                if (Vector3.Distance(list[i].position, gPosition) <= num || num == -1f)
+            for (var i = 0; i < freeNodes.Count; i++)
+                if (Vector3.Distance(freeNodes[i].position, gPosition) <= nearestDistance || nearestDistance == -1f)
                 {
-                    num = Vector3.Distance(list[i].position, gPosition);
+                    nearestDistance = Vector3.Distance(freeNodes[i].position, gPosition);
                     index = i;
                 }
 
-            list2.Add(list[index]);
-            list.RemoveAt(index);
+            nodesByDistance.Add(freeNodes[index]);
+            freeNodes.RemoveAt(index);
         }
 
         // Starts empty so that only the layout of the chosen node is left in nodesToBuildC. If no
         // node fits, the list stays empty and placement is refused.
         nodesToBuildC.Clear();
-        for (var i = 0; i < list2.Count; i++)
+        for (var i = 0; i < nodesByDistance.Count; i++)
         {
-            var vector = CheckGhostLayout(list2[i]);
-            var vector2 = new Vector3(vector.X, vector.Y, vector.Z);
-            if (vector.W > 0f)
+            var layout = CheckGhostLayout(nodesByDistance[i]);
+            var layoutOffset = new Vector3(layout.X, layout.Y, layout.Z);
+            if (layout.W > 0f)
             {
                 // If matched nodes exist, the average of their world positions replaces this
                 // position.
-                buildingGhost.position = list2[i].position - vector2;
+                buildingGhost.position = nodesByDistance[i].position - layoutOffset;
                 if (nodesToBuildC.Count > 0)
                 {
                     buildingGhost.position = new Vector3(0f, 0f, 0f);
@@ -491,26 +469,26 @@ public class DefensePlatform1 : BuildingModule
                 }
 
                 buildingGhost.directionRadians = directionRadians;
-                if (list2[i].offsetPosition.Z > 0f)
+                if (nodesByDistance[i].offsetPosition.Z > 0f)
                 {
-                    buildingGhost.directionRadians.Y = directionRadians.Y + 1.57079637f;
-                    ghostRotation = directionRadians.Y + 1.57079637f;
+                    buildingGhost.directionRadians.Y = directionRadians.Y + MathHelper.PiOver2;
+                    ghostRotation = directionRadians.Y + MathHelper.PiOver2;
                 }
                 else
                 {
-                    buildingGhost.directionRadians.Y = directionRadians.Y - 1.57079637f;
-                    ghostRotation = directionRadians.Y - 1.57079637f;
+                    buildingGhost.directionRadians.Y = directionRadians.Y - MathHelper.PiOver2;
+                    ghostRotation = directionRadians.Y - MathHelper.PiOver2;
                 }
 
                 // The first node that fits wins, and setting i to the count ends the loop.
-                i = list2.Count;
+                i = nodesByDistance.Count;
             }
             else
             {
                 // On a failed fit, the partial matches are discarded and the entry is removed. The
                 // i-- keeps the loop on the same index, which now holds the next candidate.
                 nodesToBuildC.Clear();
-                list2.RemoveAt(i);
+                nodesByDistance.RemoveAt(i);
                 i--;
             }
         }
@@ -527,22 +505,22 @@ public class DefensePlatform1 : BuildingModule
         if (buildingCooldown > 0f) return;
         UpdateNodes();
         this.objectToBuild = objToBuild;
-        var num = -1;
-        var num2 = -1f;
+        var nearestIndex = -1;
+        var nearestDistance = -1f;
         new List<int>();
         for (var i = 0; i < activeNodes.Count; i++)
             if (!activeNodes[i].occupied)
-                if (num2 == -1f || Vector3.Distance(activeNodes[i].position, buildTargetPos) < num2)
+                if (nearestDistance == -1f || Vector3.Distance(activeNodes[i].position, buildTargetPos) < nearestDistance)
                 {
-                    num = i;
-                    num2 = Vector3.Distance(activeNodes[i].position, buildTargetPos);
+                    nearestIndex = i;
+                    nearestDistance = Vector3.Distance(activeNodes[i].position, buildTargetPos);
                 }
 
         CheckBuildingRequirements();
-        // num stays -1 when every node is occupied, and nothing is then built.
-        if (num != -1 && buildingCooldown == 0f && hasMoney)
+        // nearestIndex stays -1 when every node is occupied, and nothing is then built.
+        if (nearestIndex != -1 && buildingCooldown == 0f && hasMoney)
         {
-            var currentNode = activeNodes[num];
+            var currentNode = activeNodes[nearestIndex];
             if (objToBuild == "connectingNode") BuildConnectingNode(currentNode, supportingID);
         }
 
@@ -623,17 +601,17 @@ public class DefensePlatform1 : BuildingModule
             shipBuildingModule = new SModuleFrigateShipyard();
             buildingCooldown = 10f;
             buildingMaxCooldown = buildingCooldown;
-            var unitQueueObject2 = new UnitQueueObject();
-            unitQueueObject2.gameObject = new SModuleFrigateShipyard();
-            unitQueueObject2.objectType = "SFrigateShipyard";
-            unitQueueObject2.buildTime = 15f;
-            unitQueueObject2.initialCostCredits = 1E+04f;
-            unitQueueObject2.remainingCostCredits = 1E+04f;
-            unitQueueObject2.remainingCostCreditsInt = 10000;
-            unitQueueObject2.initialCostOre = 20000f;
-            unitQueueObject2.remainingCostOre = 20000f;
-            unitQueueObject2.remainingCostOreInt = 20000;
-            buildingQueue.Add(unitQueueObject2);
+            var unitQueueObject = new UnitQueueObject();
+            unitQueueObject.gameObject = new SModuleFrigateShipyard();
+            unitQueueObject.objectType = "SFrigateShipyard";
+            unitQueueObject.buildTime = 15f;
+            unitQueueObject.initialCostCredits = 1E+04f;
+            unitQueueObject.remainingCostCredits = 1E+04f;
+            unitQueueObject.remainingCostCreditsInt = 10000;
+            unitQueueObject.initialCostOre = 20000f;
+            unitQueueObject.remainingCostOre = 20000f;
+            unitQueueObject.remainingCostOreInt = 20000;
+            buildingQueue.Add(unitQueueObject);
         }
 
         if (objectToBuild == "SColonyStation")
@@ -641,17 +619,17 @@ public class DefensePlatform1 : BuildingModule
             shipBuildingModule = new SModuleColonyStation();
             buildingCooldown = 10f;
             buildingMaxCooldown = buildingCooldown;
-            var unitQueueObject3 = new UnitQueueObject();
-            unitQueueObject3.gameObject = new SModuleColonyStation();
-            unitQueueObject3.objectType = "SColonyStation";
-            unitQueueObject3.buildTime = 15f;
-            unitQueueObject3.initialCostCredits = 1E+04f;
-            unitQueueObject3.remainingCostCredits = 1E+04f;
-            unitQueueObject3.remainingCostCreditsInt = 10000;
-            unitQueueObject3.initialCostOre = 20000f;
-            unitQueueObject3.remainingCostOre = 20000f;
-            unitQueueObject3.remainingCostOreInt = 20000;
-            buildingQueue.Add(unitQueueObject3);
+            var unitQueueObject = new UnitQueueObject();
+            unitQueueObject.gameObject = new SModuleColonyStation();
+            unitQueueObject.objectType = "SColonyStation";
+            unitQueueObject.buildTime = 15f;
+            unitQueueObject.initialCostCredits = 1E+04f;
+            unitQueueObject.remainingCostCredits = 1E+04f;
+            unitQueueObject.remainingCostCreditsInt = 10000;
+            unitQueueObject.initialCostOre = 20000f;
+            unitQueueObject.remainingCostOre = 20000f;
+            unitQueueObject.remainingCostOreInt = 20000;
+            buildingQueue.Add(unitQueueObject);
         }
 
         if (objectToBuild == "SRefinery")
@@ -659,17 +637,17 @@ public class DefensePlatform1 : BuildingModule
             shipBuildingModule = new SModuleRefinery();
             buildingCooldown = 10f;
             buildingMaxCooldown = buildingCooldown;
-            var unitQueueObject4 = new UnitQueueObject();
-            unitQueueObject4.gameObject = new SModuleRefinery();
-            unitQueueObject4.objectType = "SRefinery";
-            unitQueueObject4.buildTime = 15f;
-            unitQueueObject4.initialCostCredits = 2E+04f;
-            unitQueueObject4.remainingCostCredits = 2E+04f;
-            unitQueueObject4.remainingCostCreditsInt = 20000;
-            unitQueueObject4.initialCostOre = 40000f;
-            unitQueueObject4.remainingCostOre = 40000f;
-            unitQueueObject4.remainingCostOreInt = 40000;
-            buildingQueue.Add(unitQueueObject4);
+            var unitQueueObject = new UnitQueueObject();
+            unitQueueObject.gameObject = new SModuleRefinery();
+            unitQueueObject.objectType = "SRefinery";
+            unitQueueObject.buildTime = 15f;
+            unitQueueObject.initialCostCredits = 2E+04f;
+            unitQueueObject.remainingCostCredits = 2E+04f;
+            unitQueueObject.remainingCostCreditsInt = 20000;
+            unitQueueObject.initialCostOre = 40000f;
+            unitQueueObject.remainingCostOre = 40000f;
+            unitQueueObject.remainingCostOreInt = 40000;
+            buildingQueue.Add(unitQueueObject);
         }
 
         if (objectToBuild == "SCruiserShipyard")
@@ -677,26 +655,26 @@ public class DefensePlatform1 : BuildingModule
             shipBuildingModule = new SModuleCruiserShipyard();
             buildingCooldown = 10f;
             buildingMaxCooldown = buildingCooldown;
-            var unitQueueObject5 = new UnitQueueObject();
-            unitQueueObject5.gameObject = new SModuleCruiserShipyard();
-            unitQueueObject5.objectType = "SCruiserShipyard";
-            unitQueueObject5.buildTime = 10f;
-            unitQueueObject5.initialCostCredits = 5000f;
-            unitQueueObject5.remainingCostCredits = 5000f;
-            unitQueueObject5.remainingCostCreditsInt = 5000;
-            unitQueueObject5.initialCostOre = 10000f;
-            unitQueueObject5.remainingCostOre = 10000f;
-            unitQueueObject5.remainingCostOreInt = 10000;
-            buildingQueue.Add(unitQueueObject5);
+            var unitQueueObject = new UnitQueueObject();
+            unitQueueObject.gameObject = new SModuleCruiserShipyard();
+            unitQueueObject.objectType = "SCruiserShipyard";
+            unitQueueObject.buildTime = 10f;
+            unitQueueObject.initialCostCredits = 5000f;
+            unitQueueObject.remainingCostCredits = 5000f;
+            unitQueueObject.remainingCostCreditsInt = 5000;
+            unitQueueObject.initialCostOre = 10000f;
+            unitQueueObject.remainingCostOre = 10000f;
+            unitQueueObject.remainingCostOreInt = 10000;
+            buildingQueue.Add(unitQueueObject);
         }
 
         // With buildsInstantly, the first queued item takes 0.1 instead of its listed time.
         if (buildingQueue.Count > 0 && buildsInstantly) buildingQueue[0].buildTime = 0.1f;
-        var num = 1f;
+        var powerFactor = 1f;
         // Low power doubles the cooldown: 10 / 0.5 = 20, so buildingBuildSpeed = 10 / 20 = 0.5.
-        if (lowPower) num = 0.5f;
-        buildingCooldown /= num;
-        buildingMaxCooldown /= num;
+        if (lowPower) powerFactor = 0.5f;
+        buildingCooldown /= powerFactor;
+        buildingMaxCooldown /= powerFactor;
         shipBuildingModule.owner = owner;
         shipBuildingModule.directionRadians = directionRadians + new Vector3(0f, ghostRotation, 0f);
         shipBuildingModule.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
@@ -753,14 +731,14 @@ public class DefensePlatform1 : BuildingModule
             buildingGhost.size = 10f;
             for (var j = 0; j < 4; j++)
             {
-                var connectingGhostModel2 = new ConnectingGhostModel();
-                connectingGhostModel2.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
+                var connectingGhostModel = new ConnectingGhostModel();
+                connectingGhostModel.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
                     new Vector3(0f, 0f, 0f), 0);
                 model = game.Content.Load<Model>("M\\B\\E\\EWeaponNode");
-                connectingGhostModel2.setObjectModel(model);
-                connectingGhostModel2.size = 0f;
-                connectingGhostModel2.ghostOffset = new Vector3(900f * size * (j - 2), 0f, 0f);
-                connectingGhosts.Add(connectingGhostModel2);
+                connectingGhostModel.setObjectModel(model);
+                connectingGhostModel.size = 0f;
+                connectingGhostModel.ghostOffset = new Vector3(900f * size * (j - 2), 0f, 0f);
+                connectingGhosts.Add(connectingGhostModel);
             }
         }
 
@@ -771,14 +749,14 @@ public class DefensePlatform1 : BuildingModule
             buildingGhost.size = 10f;
             for (var k = 0; k < 3; k++)
             {
-                var connectingGhostModel3 = new ConnectingGhostModel();
-                connectingGhostModel3.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
+                var connectingGhostModel = new ConnectingGhostModel();
+                connectingGhostModel.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
                     new Vector3(0f, 0f, 0f), 0);
                 model = game.Content.Load<Model>("M\\B\\E\\EWeaponNode");
-                connectingGhostModel3.setObjectModel(model);
-                connectingGhostModel3.size = 0f;
-                connectingGhostModel3.ghostOffset = new Vector3(900f * size * (k - 1), 0f, 0f);
-                connectingGhosts.Add(connectingGhostModel3);
+                connectingGhostModel.setObjectModel(model);
+                connectingGhostModel.size = 0f;
+                connectingGhostModel.ghostOffset = new Vector3(900f * size * (k - 1), 0f, 0f);
+                connectingGhosts.Add(connectingGhostModel);
             }
         }
 
@@ -787,14 +765,14 @@ public class DefensePlatform1 : BuildingModule
             var model = game.Content.Load<Model>("M\\B\\U\\URefinery");
             buildingGhost.setObjectModel(model);
             buildingGhost.size = 10f;
-            var connectingGhostModel4 = new ConnectingGhostModel();
-            connectingGhostModel4.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
+            var connectingGhostModel = new ConnectingGhostModel();
+            connectingGhostModel.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
                 new Vector3(0f, 0f, 0f), 0);
             model = game.Content.Load<Model>("M\\B\\E\\EWeaponNode");
-            connectingGhostModel4.setObjectModel(model);
-            connectingGhostModel4.size = 0f;
-            connectingGhostModel4.ghostOffset = new Vector3(0f, 0f, 0f);
-            connectingGhosts.Add(connectingGhostModel4);
+            connectingGhostModel.setObjectModel(model);
+            connectingGhostModel.size = 0f;
+            connectingGhostModel.ghostOffset = new Vector3(0f, 0f, 0f);
+            connectingGhosts.Add(connectingGhostModel);
         }
 
         if (objectToBuild == "SCruiserShipyard")
@@ -804,16 +782,16 @@ public class DefensePlatform1 : BuildingModule
             buildingGhost.size = 10f;
             for (var l = 0; l < 6; l++)
             {
-                var connectingGhostModel5 = new ConnectingGhostModel();
-                connectingGhostModel5.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
+                var connectingGhostModel = new ConnectingGhostModel();
+                connectingGhostModel.Initialize(game, game.Content, game.GraphicsDevice, buildingGhost.position,
                     new Vector3(0f, 0f, 0f), 0);
                 model = game.Content.Load<Model>("M\\B\\E\\EWeaponNode");
-                connectingGhostModel5.setObjectModel(model);
-                connectingGhostModel5.size = 0f;
+                connectingGhostModel.setObjectModel(model);
+                connectingGhostModel.size = 0f;
                 // The cruiser shipyard spans six nodes, from -27000 to 18000, which is the full
                 // width of one row.
-                connectingGhostModel5.ghostOffset = new Vector3(900f * size * (l - 3), 0f, 0f);
-                connectingGhosts.Add(connectingGhostModel5);
+                connectingGhostModel.ghostOffset = new Vector3(900f * size * (l - 3), 0f, 0f);
+                connectingGhosts.Add(connectingGhostModel);
             }
         }
     }
@@ -988,11 +966,11 @@ public class DefensePlatform1 : BuildingModule
 
     public override void Draw(AdjustedGameTime gameTime, GraphicsDevice graphicsDevice, Matrix View, Matrix Projection)
     {
-        float num;
+        float nearestFreeDistance;
         int i;
         if (isSelected)
         {
-            num = -1f;
+            nearestFreeDistance = -1f;
             for (i = 0; i < activeNodes.Count; i++)
                 if (!activeNodes[i].occupied)
                 {
@@ -1008,7 +986,7 @@ public class DefensePlatform1 : BuildingModule
             int j;
             for (j = 0; j < activeNodes.Count; j++)
             {
-                var flag = false;
+                var blocked = false;
                 int k;
                 for (k = 0; k < connectingModules.Count; k++)
                 {
@@ -1016,12 +994,12 @@ public class DefensePlatform1 : BuildingModule
                     for (l = 0; l < connectingGhosts.Count; l++)
                         if (Vector3.Distance(connectingModules[k].position,
                                 activeNodes[j].position - connectingGhosts[l].ghostOffset) < 10f)
-                            flag = true;
+                            blocked = true;
                 }
 
-                if (!activeNodes[j].occupied && !flag)
-                    if (num == -1f || Vector3.Distance(activeNodes[j].position, cursorPos) < num)
-                        num = Vector3.Distance(activeNodes[j].position, cursorPos);
+                if (!activeNodes[j].occupied && !blocked)
+                    if (nearestFreeDistance == -1f || Vector3.Distance(activeNodes[j].position, cursorPos) < nearestFreeDistance)
+                        nearestFreeDistance = Vector3.Distance(activeNodes[j].position, cursorPos);
             }
 
             if (objectToBuild != "null")
@@ -1038,8 +1016,8 @@ public class DefensePlatform1 : BuildingModule
         base.Draw(gameTime, graphicsDevice, View, Projection);
         var array = new Matrix[directionCircleCC.Bones.Count];
         directionCircleCC.CopyAbsoluteBoneTransformsTo(array);
-        var num2 = 0f;
-        if (game != null) num2 = Vector3.Distance(position, game.cameraPosition);
+        var cameraDistance = 0f;
+        if (game != null) cameraDistance = Vector3.Distance(position, game.cameraPosition);
         if (isSelected && isSelectable && isSelectable)
         {
             // The blend multiplies the destination colour by the circle's colour, which tints what
@@ -1068,7 +1046,7 @@ public class DefensePlatform1 : BuildingModule
                     basicEffect.Alpha = 1f;
                     if (!isSelected)
                     {
-                        basicEffect.Alpha = (num2 - 250000f) / 1000000f;
+                        basicEffect.Alpha = (cameraDistance - 250000f) / 1000000f;
                         basicEffect.Alpha *= 0.5f;
                     }
 
