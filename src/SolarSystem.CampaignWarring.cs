@@ -16,25 +16,25 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
             // Normalising makes the sun sit exactly distanceToSun away. The raw vector has a
             // length of about 0.945.
-            vector.Normalize();
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
             // This size works out to 5e9 * 2000 / 1.5e8, which is about 66,667.
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
             // Scales direct light by system size relative to a tenth of the sun distance
             // (15,000,000), capped at 1. For example, a systemWidth of 3,750,000 gives 0.5.
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            // At num = 1 the direct light is (0.745, 0.71, 0.575). At num = 0 only the base (0.22,
-            // 0.21, 0.2) remains.
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            // The ambient light ranges from 0.1 grey up to 0.2 grey as num goes from 0 to 1.
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            // At lightScale = 1 the direct light is (0.745, 0.71, 0.575). At lightScale = 0 only the
+            // base (0.22, 0.21, 0.2) remains.
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            // The ambient light ranges from 0.1 grey up to 0.2 grey as lightScale goes from 0 to 1.
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.25f, 0f, 0.75f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.5f, 0.25f, 1f);
@@ -51,11 +51,11 @@ namespace EmpyreanFrontier
             for (int i = 0; i < 10; i++)
             {
                 // Belt centres are whole numbers in [-500,000, 500,000), all at Y = -35,000.
-                Vector3 vector3 = new Vector3((random.Next(-500000, 500000)), -35000f, (random.Next(-500000, 500000)));
+                Vector3 beltCentre = new Vector3((random.Next(-500000, 500000)), -35000f, (random.Next(-500000, 500000)));
                 // Each centre gets an inner belt of radius 75,000 and an outer one of radius
                 // 150,000 that passes twice the count at half the density value.
-                systemGame.level1.asteroidGenerator.CreateScrapBelt(75000f, 100 * 1000, 0.01f, 1f, vector3, this);
-                systemGame.level1.asteroidGenerator.CreateScrapBelt(150000f, 200 * 1000, 0.005f, 1f, vector3, this);
+                systemGame.level1.asteroidGenerator.CreateScrapBelt(75000f, 100 * 1000, 0.01f, 1f, beltCentre, this);
+                systemGame.level1.asteroidGenerator.CreateScrapBelt(150000f, 200 * 1000, 0.005f, 1f, beltCentre, this);
             }
             // All nebula clusters below share this scale, so one change resizes every cloud.
             float nebulaScale = 0.5f;
@@ -153,18 +153,18 @@ namespace EmpyreanFrontier
             // Default camera target, kept when no "player" faction is placed.
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            // 0.7853982 is pi/4, so the first fleet starts at 45 degrees.
-            float num2 = 0.7853982f;
-            // num3 starts as the full player count and is reduced only by an observer at index 1.
-            // Observers at any other index still count toward the angle spacing.
-            int num3 = game1.level1.players.Count;
+            // The first fleet starts at pi/4, which is 45 degrees.
+            float fleetAngle = MathHelper.PiOver4;
+            // playerCount starts as the full player count and is reduced only by an observer at
+            // index 1. Observers at any other index still count toward the angle spacing.
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -175,12 +175,12 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        // Start from a point on a 1,500,000 ring at angle num2. For example, at
+                        // Start from a point on a 1,500,000 ring at angle fleetAngle. For example, at
                         // pi/4 this gives X = Z = about 1,060,660. Every faction branch below then
                         // overwrites X and Z, so the ring value is only a starting value here.
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2); 
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle); 
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         if (game1.level1.players[j].factionName == "player")
                         {
                             orbit2.X = 0f;
@@ -212,15 +212,16 @@ namespace EmpyreanFrontier
                             orbit2.Z = -1200000f;
 
                         }
-                                // The same point is passed as both position arguments, and num2 is
-                                // passed as the angle, so later factions get the advanced angle.
-                                AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                                // The same point is passed as both position arguments, and fleetAngle
+                                // is passed as the angle, so later factions get the advanced angle.
+                                AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                                 if (((game1.level1.players.Count - 1) != 0))
                                 {
-                                    // 6.28318548 is 2*pi, which spreads the fleets evenly over
-                                    // num3 - 1 steps. With num3 = 3 the step is pi, giving 45 and
-                                    // 225 degrees. The count guard checks players.Count, not num3.
-                                    num2 += 6.28318548f / (num3 - 1);
+                                    // TwoPi spreads the fleets evenly over playerCount - 1 steps.
+                                    // With playerCount = 3 the step is pi, giving 45 and 225
+                                    // degrees. The count guard checks players.Count, not
+                                    // playerCount.
+                                    fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                                 }
                     }
                 }
@@ -238,17 +239,17 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.5f, 0.25f);
@@ -263,15 +264,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -282,9 +283,9 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2);
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         // The player starts at (600,000, 0, 600,000), and the camera aims at
                         // (500,000, 0, 500,000).
                         if (game1.level1.players[j].factionName == "player")
@@ -303,10 +304,10 @@ namespace EmpyreanFrontier
                             orbit2.X = 0.6f * 1000000f;
                             orbit2.Z = -0.6f * 1000000f;
                         }
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
@@ -323,19 +324,19 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            // At num = 1 the direct light is (0.47, 0.26, 0.7), which leans purple.
-            systemLight = (((new Vector3(0.25f, 0.05f, 0.5f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            // At num = 1 the ambient light is (0.225, 0.2, 0.25).
-            systemLightA = (((new Vector3(0.125f, 0.1f, 0.15f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            // At lightScale = 1 the direct light is (0.47, 0.26, 0.7), which leans purple.
+            systemLight = (((new Vector3(0.25f, 0.05f, 0.5f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            // At lightScale = 1 the ambient light is (0.225, 0.2, 0.25).
+            systemLightA = (((new Vector3(0.125f, 0.1f, 0.15f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.25f, 0.05f, 0.5f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.05f, 0.5f);
@@ -350,15 +351,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -369,9 +370,9 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2);
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         if (game1.level1.players[j].factionName == "player")
                         {
                             orbit2.X = 0.6f * 1000000f;
@@ -388,10 +389,10 @@ namespace EmpyreanFrontier
                             orbit2.X = 0.6f * 1000000f;
                             orbit2.Z = -0.6f * 1000000f;
                         }
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
@@ -408,17 +409,17 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.5f, 0.25f);
@@ -433,15 +434,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -453,14 +454,15 @@ namespace EmpyreanFrontier
                     if (game1.level1.players[j].factionType != "observer")
                     {
                         // At the start angle of pi/4 the first fleet lands near (707,107, 0,
-                        // 707,107). With three fleets the later angles step by 2*pi / (num3 - 1).
-                        orbit2.X = 1000000f * (float)Math.Cos((double)num2);
+                        // 707,107). With three fleets the later angles step by 2*pi /
+                        // (playerCount - 1).
+                        orbit2.X = 1000000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1000000f * (float)Math.Sin((double)num2);
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        orbit2.Z = 1000000f * (float)Math.Sin(fleetAngle);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
@@ -477,17 +479,17 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.5f, 0.25f);
@@ -502,15 +504,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -521,9 +523,9 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2);
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         if (game1.level1.players[j].factionName == "player")
                         {
                             orbit2.X = 0.6f * 1000000f;
@@ -544,10 +546,10 @@ namespace EmpyreanFrontier
                             orbit2.X = 0.6f * 1000000f;
                             orbit2.Z = -0.6f * 1000000f;
                         }
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
@@ -562,17 +564,17 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.5f, 0.25f);
@@ -587,15 +589,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -606,9 +608,9 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2);
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         if (game1.level1.players[j].factionName == "player")
                         {
                             orbit2.X = 0.6f * 1000000f;
@@ -629,10 +631,10 @@ namespace EmpyreanFrontier
                             orbit2.X = 0.6f * 1000000f;
                             orbit2.Z = -0.6f * 1000000f;
                         }
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
@@ -648,17 +650,17 @@ namespace EmpyreanFrontier
             distanceToSun = 150000000f;
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * new Vector3(0.8f, 0.05f, -0.5f), 5000000000f / distanceToSun, 0);
-            Vector3 vector = new Vector3(0.8f, 0.05f, -0.5f);
-            vector.Normalize();
+            Vector3 sunVector = new Vector3(0.8f, 0.05f, -0.5f);
+            sunVector.Normalize();
             Sun = new SunBillboardEffect();
-            Sun.Initialize(game1, distanceToSun * vector, 5000000000f * (2000f / distanceToSun), 0);
-            float num = (systemWidth * 2) / (distanceToSun * 0.1f);
-            if (num > 1f)
+            Sun.Initialize(game1, distanceToSun * sunVector, 5000000000f * (2000f / distanceToSun), 0);
+            float lightScale = (systemWidth * 2) / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * num) + new Vector3(0.22f, 0.21f, 0.2f)));
-            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * num) + new Vector3(0.1f, 0.1f, 0.1f)));
+            systemLight = (((new Vector3(0.525f, 0.5f, 0.375f) * lightScale) + new Vector3(0.22f, 0.21f, 0.2f)));
+            systemLightA = (((new Vector3(0.1f, 0.1f, 0.1f) * lightScale) + new Vector3(0.1f, 0.1f, 0.1f)));
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.25f;
             systemFogColor = new Vector3(0.25f, 0.5f, 0.25f);
@@ -673,15 +675,15 @@ namespace EmpyreanFrontier
             new Random(game1.RandomSeed());
             Vector3 orbit2 = new Vector3(1250000f, 0f, 0f);
             systemGame.lookAtPoint = orbit2;
-            float num2 = 0.7853982f;
-            int num3 = game1.level1.players.Count;
+            float fleetAngle = MathHelper.PiOver4;
+            int playerCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
                 if (game1.level1.players[j].factionType == "observer")
                 {
                     if (j == 1)
                     {
-                        num3--;
+                        playerCount--;
                         continue;
                     }
                 }
@@ -692,9 +694,9 @@ namespace EmpyreanFrontier
                 {
                     if (game1.level1.players[j].factionType != "observer")
                     {
-                        orbit2.X = 1500000f * (float)Math.Cos((double)num2);
+                        orbit2.X = 1500000f * (float)Math.Cos(fleetAngle);
                         orbit2.Y = 0f;
-                        orbit2.Z = 1500000f * (float)Math.Sin((double)num2);
+                        orbit2.Z = 1500000f * (float)Math.Sin(fleetAngle);
                         if (game1.level1.players[j].factionName == "player")
                         {
                             orbit2.X = 0.6f * 1000000f;
@@ -714,10 +716,10 @@ namespace EmpyreanFrontier
                             orbit2.X = 0.6f * 1000000f;
                             orbit2.Z = -0.6f * 1000000f;
                         }
-                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, num2);
+                        AddRogueFleetUnits(game1.level1.players[j], orbit2, orbit2, fleetAngle);
                         if (((game1.level1.players.Count - 1) != 0))
                         {
-                            num2 += 6.28318548f / (num3 - 1);
+                            fleetAngle += MathHelper.TwoPi / (playerCount - 1);
                         }
                     }
                 }
