@@ -35,13 +35,13 @@ namespace EmpyreanFrontier
             // The factor is capped at 1, so the directional light never exceeds 0.745, 0.71, 0.575
             // and the ambient light never exceeds 0.2. With a factor of 0.4, the light is about
             // 0.43, 0.41, 0.35 and the ambient is 0.14.
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             // Five layers are generated in order from densest to sparsest. The first argument
             // falls from 0.04 to 0.001 while the third rises from 2 to 30.
@@ -63,7 +63,7 @@ namespace EmpyreanFrontier
             // rank1 is seeded from the game seed but is not read anywhere in this method.
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             // Only an observer at index 1 reduces the count. Observers at any other index still
             // count toward the angular step.
@@ -84,21 +84,21 @@ namespace EmpyreanFrontier
                 {
                     // The starting vector set above is overwritten here, so the 1,250,000 offset
                     // never reaches a fleet.
-                    spawnPosition.X = 1f * (float)Math.Cos((double)num2);
+                    spawnPosition.X = (float)Math.Cos(fleetAngle);
                     spawnPosition.Y = 0;
-                    spawnPosition.Z = 1f * (float)Math.Sin((double)num2);
+                    spawnPosition.Z = (float)Math.Sin(fleetAngle);
                     spawnPosition.Normalize();
                     // The first faction lands at 45 degrees on the ring, at about (0.707, 0,
                     // 0.707) * systemWidth / 3.
                     spawnPosition = spawnPosition * (float)(systemWidth / 3);
 
-                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, num2);
+                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, fleetAngle);
                     if (game1.level1.players.Count - 1 != 0)
                     {
                         // The angle only advances after a faction is placed, so skipped neutrals
                         // and observers do not leave gaps. For example, with realAIs5 = 3 the step
                         // is pi and two fleets sit opposite each other.
-                        num2 = num2 + 6.28318548f / (realAIs5 - 1);
+                        fleetAngle = fleetAngle + MathHelper.TwoPi / (realAIs5 - 1);
                     }
                 }
             }
@@ -120,13 +120,13 @@ namespace EmpyreanFrontier
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * sunVector, 5000000000.0f * (2000f / distanceToSun), 0);
 
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.04f, 10000f, 2f, this);
             systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.03f, 10000f, 5f, this);
@@ -144,7 +144,7 @@ namespace EmpyreanFrontier
 
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             int realAIs5 = game1.level1.players.Count;
             for (int m = 0; m < game1.level1.players.Count; m++)
@@ -159,9 +159,9 @@ namespace EmpyreanFrontier
             {
                 if (game1.level1.players[m].factionName != "neutral" && game1.level1.players[m].factionType != "observer")
                 {
-                    spawnPosition.X = 1f * (float)Math.Cos((double)num2);
+                    spawnPosition.X = (float)Math.Cos(fleetAngle);
                     spawnPosition.Y = 0;
-                    spawnPosition.Z = 1f * (float)Math.Sin((double)num2);
+                    spawnPosition.Z = (float)Math.Sin(fleetAngle);
                     spawnPosition.Normalize();
                     spawnPosition = spawnPosition * (float)(systemWidth / 3);
 
@@ -169,16 +169,16 @@ namespace EmpyreanFrontier
                     // ring position is still passed second, together with the current angle.
                     if (game1.level1.players[m].factionName == "player")
                     {
-                        AddRogueFleetUnits(game1.level1.players[m], new Vector3(0, 0, 0), spawnPosition, num2);
+                        AddRogueFleetUnits(game1.level1.players[m], new Vector3(0, 0, 0), spawnPosition, fleetAngle);
                     }
                     else
                     {
-                        AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, num2);
+                        AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, fleetAngle);
                     }
 
                     if (game1.level1.players.Count - 1 != 0)
                     {
-                        num2 = num2 + 6.28318548f / (realAIs5 - 1);
+                        fleetAngle = fleetAngle + MathHelper.TwoPi / (realAIs5 - 1);
                     }
 
 
@@ -208,13 +208,13 @@ namespace EmpyreanFrontier
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * sunVector, 5000000000.0f * (2000f / distanceToSun), 0);
 
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             // The cloud and fog colours share the same 2:1:1 red bias, and the fog is twice as
             // bright as the clouds.
@@ -302,7 +302,7 @@ namespace EmpyreanFrontier
 
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             int realAIs5 = game1.level1.players.Count;
             for (int m = 0; m < game1.level1.players.Count; m++)
@@ -342,8 +342,8 @@ namespace EmpyreanFrontier
                         nebulaFleetVector.Z = -systemWidth / 3;
                     }
                     // The angle passed here stays at 45 degrees for every faction, because this
-                    // method never advances num2.
-                    AddRogueFleetUnits(game1.level1.players[m], mainFleetVector, nebulaFleetVector, num2);
+                    // method never advances fleetAngle.
+                    AddRogueFleetUnits(game1.level1.players[m], mainFleetVector, nebulaFleetVector, fleetAngle);
                 }
             }
         }
@@ -365,13 +365,13 @@ namespace EmpyreanFrontier
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * sunVector, 5000000000.0f * (2000f / distanceToSun), 0);
 
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             systemCloudColor = new Vector3(0.25f, 0.125f, 0.125f);
             systemCloudStrength = 0.5f;
@@ -450,7 +450,7 @@ namespace EmpyreanFrontier
 
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             int realAIs5 = game1.level1.players.Count;
             for (int m = 0; m < game1.level1.players.Count; m++)
@@ -487,7 +487,7 @@ namespace EmpyreanFrontier
                         nebulaFleetVector.X = -systemWidth / 3;
                         nebulaFleetVector.Z = -systemWidth / 3;
                     }
-                    AddRogueFleetUnits(game1.level1.players[m], mainFleetVector, nebulaFleetVector, num2);
+                    AddRogueFleetUnits(game1.level1.players[m], mainFleetVector, nebulaFleetVector, fleetAngle);
                 }
             }
         }
@@ -508,13 +508,13 @@ namespace EmpyreanFrontier
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * sunVector, 5000000000.0f * (2000f / distanceToSun), 0);
 
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             systemCloudColor = new Vector3(0.125f, 0.25f, 0.125f);
             systemCloudStrength = 0.5f;
@@ -549,7 +549,7 @@ namespace EmpyreanFrontier
             }
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             int realAIs5 = game1.level1.players.Count;
             for (int m = 0; m < game1.level1.players.Count; m++)
@@ -569,28 +569,28 @@ namespace EmpyreanFrontier
                     // (1,250,000, 0, 0).
                     if (game1.level1.players[m].factionName == "player")
                     {
-                        spawnPosition.X = 1f * (float)Math.Cos((double)num2);
+                        spawnPosition.X = (float)Math.Cos(fleetAngle);
                         spawnPosition.Y = 0;
-                        spawnPosition.Z = 1f * (float)Math.Sin((double)num2);
+                        spawnPosition.Z = (float)Math.Sin(fleetAngle);
                         spawnPosition.Normalize();
                         spawnPosition = spawnPosition * (float)(systemWidth / 3);
                     }
 
                     if (game1.level1.players[m].factionName == "enemy1")
                     {
-                        spawnPosition.X = 1f * (float)Math.Cos((double)num2);
+                        spawnPosition.X = (float)Math.Cos(fleetAngle);
                         spawnPosition.Y = 0;
-                        spawnPosition.Z = 1f * (float)Math.Sin((double)num2);
+                        spawnPosition.Z = (float)Math.Sin(fleetAngle);
                         spawnPosition.Normalize();
                         // Scaling by 1 leaves the unit vector unchanged, so enemy1 starts at
                         // distance 1 from the moon's centre.
                         spawnPosition = spawnPosition * 1f;
                     }
 
-                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, num2);
+                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, fleetAngle);
                     if (game1.level1.players.Count - 1 != 0)
                     {
-                        num2 = num2 + 6.28318548f / (realAIs5 - 1);
+                        fleetAngle = fleetAngle + MathHelper.TwoPi / (realAIs5 - 1);
                     }
 
                     if (game1.level1.players[m].factionName == "player")
@@ -621,13 +621,13 @@ namespace EmpyreanFrontier
             Sun = new SunBillboardEffect();
             Sun.Initialize(game1, distanceToSun * sunVector, 5000000000.0f * (2000f / distanceToSun), 0);
 
-            float num = systemWidth * 2 / (distanceToSun * 0.1f);
-            if (num > 1f)
+            float lightScale = systemWidth * 2 / (distanceToSun * 0.1f);
+            if (lightScale > 1f)
             {
-                num = 1f;
+                lightScale = 1f;
             }
-            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * num + new Vector3(0.22f, 0.21f, 0.2f);
-            systemLightA = Vector3.One * 0.1f * num + Vector3.One * 0.1f;
+            systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            systemLightA = Vector3.One * 0.1f * lightScale + Vector3.One * 0.1f;
 
             systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
 
@@ -641,7 +641,7 @@ namespace EmpyreanFrontier
 
             Random rank1 = new Random(game1.RandomSeed());
             Vector3 spawnPosition = new Vector3(1250000f, 0f, 0f);
-            float num2 = 0.785398185f;
+            float fleetAngle = MathHelper.PiOver4;
 
             int realAIs5 = game1.level1.players.Count;
             for (int m = 0; m < game1.level1.players.Count; m++)
@@ -657,9 +657,9 @@ namespace EmpyreanFrontier
             for (int m = 0; m < 50; m++)
             {
                 float itr = (float)(m * (Math.PI * 2 / 50));
-                spawnPosition.X = 1f * (float)Math.Cos((double)itr);
+                spawnPosition.X = (float)Math.Cos(itr);
                 spawnPosition.Y = 0;
-                spawnPosition.Z = 1f * (float)Math.Sin((double)itr);
+                spawnPosition.Z = (float)Math.Sin(itr);
                 spawnPosition.Normalize();
                 spawnPosition = spawnPosition * (systemWidth / 2.5f);
 
@@ -685,26 +685,26 @@ namespace EmpyreanFrontier
                     // faction starts at pi, on -X.
                     if (game1.level1.players[m].factionName == "player")
                     {
-                        num2 = 0;
+                        fleetAngle = 0;
                     }
                     else
                     {
-                        num2 = 3.14159274f;
+                        fleetAngle = MathHelper.Pi;
                     }
 
-                    spawnPosition.X = 1f * (float)Math.Cos((double)num2);
+                    spawnPosition.X = (float)Math.Cos(fleetAngle);
                     spawnPosition.Y = 0;
-                    spawnPosition.Z = 1f * (float)Math.Sin((double)num2);
+                    spawnPosition.Z = (float)Math.Sin(fleetAngle);
                     spawnPosition.Normalize();
                     // The fleets are placed at systemWidth / 4, against the ring's systemWidth /
                     // 2.5. For example, with a systemWidth of 1,000,000, the fleets are at 250,000
                     // and the ring is at 400,000.
                     spawnPosition = spawnPosition * (float)(systemWidth / 4);
 
-                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, num2);
+                    AddRogueFleetUnits(game1.level1.players[m], spawnPosition, spawnPosition, fleetAngle);
                     if (game1.level1.players.Count - 1 != 0)
                     {
-                        num2 = num2 + 6.28318548f / (realAIs5 - 1);
+                        fleetAngle = fleetAngle + MathHelper.TwoPi / (realAIs5 - 1);
                     }
 
                     if (game1.level1.players[m].factionName == "player")
