@@ -38,7 +38,7 @@ namespace EmpyreanFrontier
 			systemGame.level1.asteroidGenerator.CreateAsteroidBelt(1500000f, 50000, 0.005f, new Vector3(1200000f, 0.0f, 600000.0f), 4f, this);
 			// This belt is centred on the origin, around the wormhole and planets, not on the sun.
 			systemGame.level1.asteroidGenerator.CreateAsteroidBelt(2300000f, 100000, 0.05f, new Vector3(0.0f, 0.0f, 0.0f), 1f, this);
-			int num1 = 0;
+			int activeFactionCount = 0;
 			String playerName = "player";
 			// playerName becomes the first faction that is neither neutral nor an observer. If
 			// there is none, it stays "player". This name decides who owns the planets and who
@@ -47,11 +47,11 @@ namespace EmpyreanFrontier
 			{
 				if (game1.level1.players[index1].factionName != "neutral" && game1.level1.players[index1].factionType != "observer")
 				{
-					if (num1 == 0)
+					if (activeFactionCount == 0)
 					{
 						playerName = game1.level1.players[index1].factionName;
 					}
-					++num1;
+					++activeFactionCount;
 				}
 			}
 			// Both planets are owned by playerName, so their owner depends on the faction scan
@@ -62,45 +62,45 @@ namespace EmpyreanFrontier
 			{
 				for (int index2 = 0; index2 < 2; ++index2)
 				{
-					Vector3 vector3_1 = new Vector3(150000f, -50000f, -350000f);
+					Vector3 clusterCentre = new Vector3(150000f, -50000f, -350000f);
 					// Each loop index maps to an offset of -150000 or +150000. A 2x2 loop
 					// therefore places four clusters on the corners of a 300,000 square around
-					// vector3_1.
-					Vector3 vector3_2 = new Vector3((float)(300000 * index1) - 150000f, 0.0f, (float)(300000 * index2) - 150000f);
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(200000f, 100000f, 200000f), new Vector2(3000f, 3500f), 12, 1f, 1);
+					// clusterCentre.
+					Vector3 clusterOffset = new Vector3(300000 * index1 - 150000f, 0.0f, 300000 * index2 - 150000f);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(200000f, 100000f, 200000f), new Vector2(3000f, 3500f), 12, 1f, 1);
 				}
 			}
 			for (int index1 = 0; index1 < 1; ++index1)
 			{
 				for (int index2 = 0; index2 < 2; ++index2)
 				{
-					Vector3 vector3_1 = new Vector3(-550000f, -450000f, -50000f);
-					Vector3 vector3_2 = new Vector3((float)(300000 * index1) - 150000f, 0.0f, (float)(300000 * index2) - 150000f);
+					Vector3 clusterCentre = new Vector3(-550000f, -450000f, -50000f);
+					Vector3 clusterOffset = new Vector3(300000 * index1 - 150000f, 0.0f, 300000 * index2 - 150000f);
 					// Each position gets two clusters that differ only in the last argument, 1 and
 					// 0.
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 1);
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 0);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 1);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 0);
 				}
 			}
 			for (int index1 = 0; index1 < 1; ++index1)
 			{
 				for (int index2 = 0; index2 < 2; ++index2)
 				{
-					Vector3 vector3_1 = new Vector3(-650000f, -450000f, 750000f);
-					Vector3 vector3_2 = new Vector3((float)(300000 * index1) - 150000f, 0.0f, (float)(300000 * index2) - 150000f);
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 1);
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 0);
+					Vector3 clusterCentre = new Vector3(-650000f, -450000f, 750000f);
+					Vector3 clusterOffset = new Vector3(300000 * index1 - 150000f, 0.0f, 300000 * index2 - 150000f);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 1);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(600000f, 100000f, 600000f), new Vector2(7000f, 7500f), 6, 1f, 0);
 				}
 			}
 			for (int index1 = 0; index1 < 2; ++index1)
 			{
 				for (int index2 = 0; index2 < 1; ++index2)
 				{
-					Vector3 vector3_1 = new Vector3(-50000f, -50000f, -550000f);
-					Vector3 vector3_2 = new Vector3((float)(300000 * index1) - 150000f, 0.0f, (float)(300000 * index2) - 150000f);
+					Vector3 clusterCentre = new Vector3(-50000f, -50000f, -550000f);
+					Vector3 clusterOffset = new Vector3(300000 * index1 - 150000f, 0.0f, 300000 * index2 - 150000f);
 					// This loop varies only X, so it makes a row of two clusters at X = -200000
 					// and X = 100000.
-					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, vector3_1 + vector3_2, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(100000f, 50000f, 100000f), new Vector2(3000f, 3500f), 6, 1f, 0);
+					BackgroundPlane2.AddNebulaCluster(systemGame, systemGame.Content, systemGame.GraphicsDevice, clusterCentre + clusterOffset, new Vector3(0.0f, 0.0f, 0.0f), new Vector3(100000f, 50000f, 100000f), new Vector2(3000f, 3500f), 6, 1f, 0);
 				}
 			}
 			game1.lookAtPoint = new Vector3(50000f, 0.0f, -150000f);
@@ -148,7 +148,7 @@ namespace EmpyreanFrontier
 							// Random.Next excludes its upper bound, so each fleet lands within
 							// [-100000, 100000) on X and Z around the anchor. Units then scatter
 							// within [-10000, 10000) of their fleet.
-							Vector3 position = start + new Vector3((float)random2.Next(-100000, 100000), 0f, (float)random2.Next(-100000, 100000));
+							Vector3 position = start + new Vector3(random2.Next(-100000, 100000), 0f, random2.Next(-100000, 100000));
 							Fleet fleet = new Fleet();
 							fleet.owner = game1.level1.players[index2].factionName;
 							fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
@@ -161,10 +161,10 @@ namespace EmpyreanFrontier
 							{
 								for (int index3 = 0; index3 < 1; ++index3)
 								{
-									Vector3 vector3_2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+									Vector3 mcsPosition = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 									MCS mC1 = new MCS();
 									mC1.owner = game1.level1.players[index2].factionName;
-									mC1.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3_2, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+									mC1.Initialize(game1, game1.Content, game1.GraphicsDevice, mcsPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 									mC1.parentFleet = fleet;
 									game1.ActiveObjects.Add(mC1);
 									// Child units go into the object grid of the system that
@@ -177,10 +177,10 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 0; ++index3)
 							{
-								Vector3 vector3_1 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 f3Position = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								Frigate3Group f3Group = new Frigate3Group();
 								f3Group.owner = game1.level1.players[index2].factionName;
-								f3Group.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3_1, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+								f3Group.Initialize(game1, game1.Content, game1.GraphicsDevice, f3Position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 								f3Group.parentFleet = fleet;
 								game1.ActiveObjects.Add(f3Group);
 								f3Group.currentSystem = game1.level1.solarSystems[game1.FindSolarSystemWithIndex(0)];
@@ -189,7 +189,7 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 10; ++index3)
 							{
-								Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								FighterGroup fighterGroup = new FighterGroup();
 								fighterGroup.owner = game1.level1.players[index2].factionName;
 								fighterGroup.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
@@ -201,10 +201,10 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 5; ++index3)
 							{
-								Vector3 vector3 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 f4Position = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								Frigate4Group f4Group = new Frigate4Group();
 								f4Group.owner = game1.level1.players[index2].factionName;
-								f4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+								f4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, f4Position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 								f4Group.parentFleet = fleet;
 								game1.ActiveObjects.Add(f4Group);
 								f4Group.currentSystem = game1.level1.solarSystems[game1.FindSolarSystemWithIndex(0)];
@@ -219,7 +219,7 @@ namespace EmpyreanFrontier
 						{
 							// Other factions cluster tighter than the player, within [-30000,
 							// 30000) of their ring anchor.
-							Vector3 position = start + new Vector3((float)random2.Next(-30000, 30000), 0f, (float)random2.Next(-30000, 30000));
+							Vector3 position = start + new Vector3(random2.Next(-30000, 30000), 0f, random2.Next(-30000, 30000));
 							TradeFleet tradeFleet = new TradeFleet();
 							tradeFleet.owner = game1.level1.players[index2].factionName;
 							tradeFleet.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
@@ -234,10 +234,10 @@ namespace EmpyreanFrontier
 						}
 						for (int index1 = 0; index1 < 2; ++index1)
 						{
-							Vector3 vector3_1 = start + new Vector3((float)random2.Next(-30000, 30000), 0f, (float)random2.Next(-30000, 30000));
+							Vector3 escortPosition = start + new Vector3(random2.Next(-30000, 30000), 0f, random2.Next(-30000, 30000));
 							Fleet p1Fleet = new Fleet();
 							p1Fleet.owner = game1.level1.players[index2].factionName;
-							p1Fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3_1, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+							p1Fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, escortPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 							p1Fleet.currentSystem = this;
 							game1.ActiveObjects.Add(p1Fleet);
 							objectGrid.AddID(p1Fleet);
@@ -247,10 +247,10 @@ namespace EmpyreanFrontier
 							{
 								for (int index3 = 0; index3 < 1; ++index3)
 								{
-									Vector3 vector3_2 = vector3_1 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+									Vector3 mcsPosition = escortPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 									MCS mC1 = new MCS();
 									mC1.owner = game1.level1.players[index2].factionName;
-									mC1.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3_2, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+									mC1.Initialize(game1, game1.Content, game1.GraphicsDevice, mcsPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 									mC1.parentFleet = p1Fleet;
 									game1.ActiveObjects.Add(mC1);
 									mC1.currentSystem = game1.level1.solarSystems[game1.FindSolarSystemWithIndex(0)];
@@ -260,10 +260,10 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 0; ++index3)
 							{
-								Vector3 vector3_2 = vector3_1 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 f3Position = escortPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								Frigate3Group f3Group = new Frigate3Group();
 								f3Group.owner = game1.level1.players[index2].factionName;
-								f3Group.Initialize(game1, game1.Content, game1.GraphicsDevice, vector3_2, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+								f3Group.Initialize(game1, game1.Content, game1.GraphicsDevice, f3Position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
 								f3Group.parentFleet = p1Fleet;
 								game1.ActiveObjects.Add(f3Group);
 								f3Group.currentSystem = game1.level1.solarSystems[game1.FindSolarSystemWithIndex(0)];
@@ -272,7 +272,7 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 8; ++index3)
 							{
-								Vector3 position = vector3_1 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 position = escortPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								UHeavyFighterGroup haev = new UHeavyFighterGroup();
 								haev.owner = game1.level1.players[index2].factionName;
 								haev.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
@@ -284,7 +284,7 @@ namespace EmpyreanFrontier
 							}
 							for (int index3 = 0; index3 < 5; ++index3)
 							{
-								Vector3 position = vector3_1 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+								Vector3 position = escortPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
 								Frigate1GroupU f1Group = new Frigate1GroupU();
 								f1Group.owner = game1.level1.players[index2].factionName;
 								f1Group.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
@@ -301,7 +301,7 @@ namespace EmpyreanFrontier
 					// at index 1 give factionCount 5 and a step of π/2, so factions sit at 0°,
 					// 90°, 180° and 270°. The guard tests players.Count, not factionCount.
 					if (game1.level1.players.Count - 1 != 0)
-						endPointAngle += ((float)Math.PI * 2) / ((float)(factionCount - 1));
+						endPointAngle += MathHelper.TwoPi / (factionCount - 1);
 				}
 
 				start += new Vector3(100000f, 0f, 0f);
