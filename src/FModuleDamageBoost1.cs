@@ -71,11 +71,10 @@ namespace EmpyreanFrontier
             // exactly once.
             this.abilityModuleChargeTimer = this.abilityModuleChargeTimerMax;
             this.superWeaponToldToFire = false;
-            List<GameObject> list = new List<GameObject>();
             // The box is 1.5 times the radius wide and very tall, a coarse grid query that the
             // distance check below narrows to a true sphere.
             BoundingBox searchRange = new BoundingBox(this.groundTargetPosition - new Vector3(this.abilityGroundRadius * 1.5f, 1000000f, this.abilityGroundRadius * 1.5f), this.groundTargetPosition + new Vector3(this.abilityGroundRadius * 1.5f, 1000000f, this.abilityGroundRadius * 1.5f));
-            list = this.currentSystem.objectGrid.FindObjectsInRange(searchRange);
+            List<GameObject> list = this.currentSystem.objectGrid.FindObjectsInRange(searchRange);
             // Iterating backwards keeps indices valid during RemoveAt.
             for (int i = list.Count - 1; i >= 0; i--)
             {
@@ -95,14 +94,14 @@ namespace EmpyreanFrontier
                     buff.time = 30f;
                     buff.maxTime = 30f;
                     buff.strength = 1.5f;
-                    bool flag = false;
+                    bool hasDamageBuff = false;
                     // An existing damage buff is refreshed to 30 seconds and raised to at least
                     // 1.5 strength, never lowered, so repeat casts do not stack.
                     for (int k = 0; k < list[j].buffs.Count; k++)
                     {
                         if (list[j].buffs[k].type == "damageBuff")
                         {
-                            flag = true;
+                            hasDamageBuff = true;
                             list[j].buffs[k].time = buff.time;
                             list[j].buffs[k].maxTime = buff.maxTime;
                             if (list[j].buffs[k].strength < buff.strength)
@@ -112,7 +111,7 @@ namespace EmpyreanFrontier
                         }
                     }
                     // A new buff is added only when none of that type was found.
-                    if (!flag)
+                    if (!hasDamageBuff)
                     {
                         list[j].buffs.Add(buff);
                     }
@@ -141,7 +140,7 @@ namespace EmpyreanFrontier
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentLife = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].lifespan *= 1.75f;
-                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.25f + (((float) m) * 0.05f);
+                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.25f + (m * 0.05f);
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].baseAlpha *= 0.5f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].reColor = true;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].color = new Vector3(0xff, 0xff, 0f);
@@ -161,14 +160,14 @@ namespace EmpyreanFrontier
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentLife = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].lifespan *= 1.75f;
-                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.25f + (((float) n) * 0.05f);
+                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.25f + (n * 0.05f);
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].baseAlpha *= 0.5f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].reColor = true;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].color = new Vector3(0xff, 0xff, 0f);
             }
             // The center sphere pulse starts again from size 2 and grows to 7 over five spheres.
             size = 2f;
-            for (int num3 = 0; num3 < 5; num3++)
+            for (int sphere = 0; sphere < 5; sphere++)
             {
                 orien.Y += rand.Next(0, 360);
                 this.position.Y = 0f;
@@ -183,25 +182,25 @@ namespace EmpyreanFrontier
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].counter = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentLife = 0f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].lifespan *= 1.25f;
-                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.5f + (((float) num3) * 0.05f);
+                this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.5f + (sphere * 0.05f);
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].baseAlpha *= 0.25f;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].reColor = true;
                 this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].color = new Vector3(0xff, 0xff, 150f);
             }
             // Every object still in range gets five spheres and five rings, allied or not, so
             // effect count grows with ten times the object count.
-            for (int num4 = 0; num4 < list.Count; num4++)
+            for (int target = 0; target < list.Count; target++)
             {
                 // Size restarts for each target; the rings reuse the final sphere size of 7.
                 size = 2f;
-                for (int num5 = 0; num5 < 5; num5++)
+                for (int sphere = 0; sphere < 5; sphere++)
                 {
                     orien.Y += rand.Next(0, 360);
                     this.position.Y = 0f;
                     size += 1f;
                     this.game.ActiveSpriteEffects.Add(new SpriteEffectSphereExplosion1());
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].damage = 0f;
-                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].Initialize(this.game, this.game.Content, this.game.GraphicsDevice, list[num4].position, orien, 0);
+                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].Initialize(this.game, this.game.Content, this.game.GraphicsDevice, list[target].position, orien, 0);
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentSystem = this.currentSystem;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].size = size;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explode = false;
@@ -209,18 +208,18 @@ namespace EmpyreanFrontier
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].counter = 0f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentLife = 0f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].lifespan *= 1.25f;
-                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.125f + (((float) num5) * 0.025f);
+                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.125f + (sphere * 0.025f);
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].baseAlpha *= 0.25f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].reColor = true;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].color = new Vector3(0xff, 0xff, 0f);
                 }
-                for (int num6 = 0; num6 < 5; num6++)
+                for (int ring = 0; ring < 5; ring++)
                 {
                     orien.Y += rand.Next(0, 360);
                     this.position.Y += 500f;
                     this.game.ActiveSpriteEffects.Add(new SpriteEffectRingExplosion1());
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].damage = 0f;
-                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].Initialize(this.game, this.game.Content, this.game.GraphicsDevice, list[num4].position, orien, 0);
+                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].Initialize(this.game, this.game.Content, this.game.GraphicsDevice, list[target].position, orien, 0);
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentSystem = this.currentSystem;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].size = size;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explode = false;
@@ -228,7 +227,7 @@ namespace EmpyreanFrontier
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].counter = 0f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].currentLife = 0f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].lifespan *= 1.25f;
-                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.2f + (((float) num6) * 0.0125f);
+                    this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].explodeRate *= 0.2f + (ring * 0.0125f);
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].typeOfExpansion = 0;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].baseAlpha *= 0.5f;
                     this.game.ActiveSpriteEffects[this.game.ActiveSpriteEffects.Count - 1].reColor = true;
