@@ -76,35 +76,35 @@ namespace EmpyreanFrontier
 
             // The game camera target and systemGame's target are set separately; systemGame's
             // starts at the first faction's ring position.
-            Vector3 vector3 = new Vector3(450000f, 0f, -250000f);
+            Vector3 cameraTarget = new Vector3(450000f, 0f, -250000f);
 
-            game1.lookAtPoint = vector3;
+            game1.lookAtPoint = cameraTarget;
 
             // Built from a fresh call to RandomSeed; whether it matches the first generator
             // depends on what that call returns.
             Random random2 = new Random(game1.RandomSeed());
-            Vector3 vector4 = new Vector3(1050000f, 0f, 0f);
+            Vector3 factionCentre = new Vector3(1050000f, 0f, 0f);
 
-            systemGame.lookAtPoint = vector4;
+            systemGame.lookAtPoint = factionCentre;
 
-            float num = 0f;
+            float fleetAngle = 0f;
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
                 if (game1.level1.players[i].factionName != "neutral")
                 {
                     // Each faction's fleet centre sits on a circle of radius 1,050,000 around the
-                    // origin at angle num; the first faction starts at angle 0, i.e. (1050000, 0,
-                    // 0).
-                    vector4.X = 1050000f * (float)Math.Cos(num);
-                    vector4.Y = 0f;
-                    vector4.Z = 1050000f * (float)Math.Sin(num);
+                    // origin at angle fleetAngle; the first faction starts at angle 0, i.e.
+                    // (1050000, 0, 0).
+                    factionCentre.X = 1050000f * (float)Math.Cos(fleetAngle);
+                    factionCentre.Y = 0f;
+                    factionCentre.Z = 1050000f * (float)Math.Sin(fleetAngle);
                     if (game1.level1.players[i].factionName == "player")
                     {
                         for (int j = 0; j < 4; j++)
                         {
                             // Player fleets scatter up to ±100,000 on X and Z around the faction
                             // centre, while other factions' fleets scatter only ±30,000.
-                            Vector3 position = vector4 + new Vector3((float)random2.Next(-100000, 100000), 0f, (float)random2.Next(-100000, 100000));
+                            Vector3 position = factionCentre + new Vector3(random2.Next(-100000, 100000), 0f, random2.Next(-100000, 100000));
                             Fleet fleet = new Fleet();
                             fleet.owner = game1.level1.players[i].factionName;
                             // Y rotation 1.57075 is about π/2, giving every fleet and ship the
@@ -125,7 +125,7 @@ namespace EmpyreanFrontier
                                     // Ships sit within ±10,000 of their fleet on X and Z;
                                     // Random.Next's upper bound is exclusive, so the range is
                                     // -10000..9999.
-                                    Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                    Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                     MCS mcs = new MCS();
                                     mcs.owner = game1.level1.players[i].factionName;
                                     mcs.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -144,7 +144,7 @@ namespace EmpyreanFrontier
                             }
                             for (int k = 0; k < 2; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 Frigate3Group frigate = new Frigate3Group();
                                 frigate.owner = game1.level1.players[i].factionName;
                                 frigate.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -156,7 +156,7 @@ namespace EmpyreanFrontier
                             }
                             for (int k = 0; k < 4; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 FighterGroup fighterGroup = new FighterGroup();
                                 fighterGroup.owner = game1.level1.players[i].factionName;
                                 fighterGroup.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -168,7 +168,7 @@ namespace EmpyreanFrontier
                             }
                             for (int k = 0; k < 3; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 Frigate4Group frigate4Group = new Frigate4Group();
                                 frigate4Group.owner = game1.level1.players[i].factionName;
                                 frigate4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -185,7 +185,7 @@ namespace EmpyreanFrontier
                         // Non-player factions get a single fleet with no MCS.
                         for (int j = 0; j < 1; j++)
                         {
-                            Vector3 position = vector4 + new Vector3((float)random2.Next(-30000, 30000), 0f, (float)random2.Next(-30000, 30000));
+                            Vector3 position = factionCentre + new Vector3(random2.Next(-30000, 30000), 0f, random2.Next(-30000, 30000));
                             Fleet fleet = new Fleet();
                             fleet.owner = game1.level1.players[i].factionName;
                             fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -196,7 +196,7 @@ namespace EmpyreanFrontier
 
                             for (int k = 0; k < 2; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 Frigate3Group frigate = new Frigate3Group();
                                 frigate.owner = game1.level1.players[i].factionName;
                                 frigate.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -208,7 +208,7 @@ namespace EmpyreanFrontier
                             }
                             for (int k = 0; k < 4; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 FighterGroup fighterGroup = new FighterGroup();
                                 fighterGroup.owner = game1.level1.players[i].factionName;
                                 fighterGroup.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -220,7 +220,7 @@ namespace EmpyreanFrontier
                             }
                             for (int k = 0; k < 3; k++)
                             {
-                                Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                                Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                                 Frigate4Group frigate4Group = new Frigate4Group();
                                 frigate4Group.owner = game1.level1.players[i].factionName;
                                 frigate4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -238,13 +238,13 @@ namespace EmpyreanFrontier
                     // gives steps of π, placing the two factions on opposite sides of the sun.
                     if (game1.level1.players.Count - 1 != 0)
                     {
-                        num += 6.28318548f / (float)(game1.level1.players.Count - 1);
+                        fleetAngle += MathHelper.TwoPi / (game1.level1.players.Count - 1);
                     }
                 }
                 // This offset is always overwritten by the Cos/Sin assignments before the next
-                // non-neutral faction reads vector4, so it only changes vector4 after the last
-                // loop pass or on a neutral entry.
-                vector4 += new Vector3(100000f, 0f, 0f);
+                // non-neutral faction reads factionCentre, so it only changes factionCentre after
+                // the last loop pass or on a neutral entry.
+                factionCentre += new Vector3(100000f, 0f, 0f);
             }
             // The star backdrop is initialised last, after all objects are placed.
             game1.Star1.Initialize(game1.Content, game1.GraphicsDevice, new Vector3(0f, -1000f, 0f), 750000f, 0);
@@ -280,28 +280,28 @@ namespace EmpyreanFrontier
             CreatePlanets(game1, 4, 300000, 700000, "neutral");
             CreatePlanets(game1, 6, 1250000, 2300000, "neutral");
 
-            Vector3 vector3 = new Vector3(450000f, 0f, -250000f);
+            Vector3 cameraTarget = new Vector3(450000f, 0f, -250000f);
 
-            game1.lookAtPoint = vector3;
+            game1.lookAtPoint = cameraTarget;
 
             Random random2 = new Random(game1.RandomSeed());
-            Vector3 vector4 = new Vector3(1250000f, 0f, 0f);
+            Vector3 factionCentre = new Vector3(1250000f, 0f, 0f);
 
-            systemGame.lookAtPoint = vector4;
+            systemGame.lookAtPoint = factionCentre;
 
-            float num = 0f;
+            float fleetAngle = 0f;
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
                 if (game1.level1.players[i].factionName != "neutral")
                 {
-                    vector4.X = 1250000f * (float)Math.Cos(num);
-                    vector4.Y = 0f;
-                    vector4.Z = 1250000f * (float)Math.Sin(num);
+                    factionCentre.X = 1250000f * (float)Math.Cos(fleetAngle);
+                    factionCentre.Y = 0f;
+                    factionCentre.Z = 1250000f * (float)Math.Sin(fleetAngle);
                     // Every non-neutral faction, player included, receives the same three fleets
                     // of five Frigate3Group, five FighterGroup and five Frigate4Group.
                     for (int j = 0; j < 3; j++)
                     {
-                        Vector3 position = vector4 + new Vector3((float)random2.Next(-100000, 100000), 0f, (float)random2.Next(-100000, 100000));
+                        Vector3 position = factionCentre + new Vector3(random2.Next(-100000, 100000), 0f, random2.Next(-100000, 100000));
                         Fleet fleet = new Fleet();
                         fleet.owner = game1.level1.players[i].factionName;
                         fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -312,7 +312,7 @@ namespace EmpyreanFrontier
 
                         for (int k = 0; k < 5; k++)
                         {
-                            Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                            Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                             Frigate3Group frigate = new Frigate3Group();
                             frigate.owner = game1.level1.players[i].factionName;
                             frigate.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -324,7 +324,7 @@ namespace EmpyreanFrontier
                         }
                         for (int k = 0; k < 5; k++)
                         {
-                            Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                            Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                             FighterGroup fighterGroup = new FighterGroup();
                             fighterGroup.owner = game1.level1.players[i].factionName;
                             fighterGroup.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -336,7 +336,7 @@ namespace EmpyreanFrontier
                         }
                         for (int k = 0; k < 5; k++)
                         {
-                            Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                            Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                             Frigate4Group frigate4Group = new Frigate4Group();
                             frigate4Group.owner = game1.level1.players[i].factionName;
                             frigate4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -351,10 +351,10 @@ namespace EmpyreanFrontier
                     // minus one, skipped when that is zero.
                     if (game1.level1.players.Count - 1 != 0)
                     {
-                        num += 6.28318548f / (float)(game1.level1.players.Count - 1);
+                        fleetAngle += MathHelper.TwoPi / (game1.level1.players.Count - 1);
                     }
                 }
-                vector4 += new Vector3(100000f, 0f, 0f);
+                factionCentre += new Vector3(100000f, 0f, 0f);
             }
             game1.Star1.Initialize(game1.Content, game1.GraphicsDevice, new Vector3(0f, -1000f, 0f), 750000f, 0);
         }
@@ -387,16 +387,16 @@ namespace EmpyreanFrontier
             CreatePlanets(game1, 4, 300000, 700000, "neutral");
             CreatePlanets(game1, 6, 1250000, 2300000, "neutral");
 
-            Vector3 vector3 = new Vector3(450000f, 0f, -250000f);
+            Vector3 cameraTarget = new Vector3(450000f, 0f, -250000f);
 
-            game1.lookAtPoint = vector3;
+            game1.lookAtPoint = cameraTarget;
 
             Random random2 = new Random(game1.RandomSeed());
             for (int i = 0; i < 5; i++)
             {
                 // Player fleets spread ±1,000,000 around (830000, 0, -380000), so they can land
                 // anywhere over a 2,000,000-wide square, including near the sun.
-                Vector3 position = new Vector3(830000f, 0f, -380000f) + new Vector3((float)random2.Next(-1000000, 1000000), 0f, (float)random2.Next(-1000000, 1000000));
+                Vector3 position = new Vector3(830000f, 0f, -380000f) + new Vector3(random2.Next(-1000000, 1000000), 0f, random2.Next(-1000000, 1000000));
                 Fleet fleet = new Fleet();
                 fleet.owner = "player"; 
                 fleet.Initialize(game1, game1.Content, game1.GraphicsDevice, position, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -409,7 +409,7 @@ namespace EmpyreanFrontier
                 
                 for (int j = 0; j < 10; j++)
                 {
-                    Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                    Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                     Cruiser1 cruiser1 = new Cruiser1();
                     cruiser1.owner = "player";
                     cruiser1.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -421,7 +421,7 @@ namespace EmpyreanFrontier
                 }
                 for (int j = 0; j < 4; j++)
                 {
-                    Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                    Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                     FighterGroup fighterGroup = new FighterGroup();
                     fighterGroup.owner = "player";
                     fighterGroup.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -433,7 +433,7 @@ namespace EmpyreanFrontier
                 }
                 for (int j = 0; j < 3; j++)
                 {
-                    Vector3 position2 = position + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                    Vector3 position2 = position + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                     Frigate4Group frigate4Group = new Frigate4Group();
                     frigate4Group.owner = "player";
                     frigate4Group.Initialize(game1, game1.Content, game1.GraphicsDevice, position2, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
@@ -446,18 +446,18 @@ namespace EmpyreanFrontier
 
                 // Enemy fleets spread the same ±1,000,000 around (330000, 0, -280000), so the two
                 // sides' areas largely overlap.
-                Vector3 vector4 = new Vector3(330000f, 0f, -280000f) + new Vector3((float)random2.Next(-1000000, 1000000), 0f, (float)random2.Next(-1000000, 1000000));
+                Vector3 enemyFleetPosition = new Vector3(330000f, 0f, -280000f) + new Vector3(random2.Next(-1000000, 1000000), 0f, random2.Next(-1000000, 1000000));
                 Fleet fleet2 = new Fleet();
                 // The owner here is "enemy", whereas the preset's home planet uses "enemy0"; both
                 // strings are kept as they stand.
                 fleet2.owner = "enemy"; 
-                fleet2.Initialize(game1, game1.Content, game1.GraphicsDevice, vector4, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
+                fleet2.Initialize(game1, game1.Content, game1.GraphicsDevice, enemyFleetPosition, new Vector3(0f, 1.57075f, 0f), game1.FindNextNewIndex());
                 game1.ActiveObjects.Add(fleet2);
                 fleet2.currentSystem = this;
                 this.objectGrid.AddID(fleet2);
                 for (int j = 0; j < 10; j++)
                 {
-                    Vector3 position2 = vector4 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                    Vector3 position2 = enemyFleetPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                     Frigate4Group frigate4Group2 = new Frigate4Group();
                     frigate4Group2.owner = "enemy";
 
@@ -470,7 +470,7 @@ namespace EmpyreanFrontier
                     fleet2.containedObjectIDs.Add(frigate4Group2.id);
                     // This fresh position is overwritten at the top of the next pass before it is
                     // read.
-                    position2 = vector4 + new Vector3((float)random2.Next(-10000, 10000), 0f, (float)random2.Next(-10000, 10000));
+                    position2 = enemyFleetPosition + new Vector3(random2.Next(-10000, 10000), 0f, random2.Next(-10000, 10000));
                 }
             }
             game1.Star1.Initialize(game1.Content, game1.GraphicsDevice, new Vector3(0f, -1000f, 0f), 750000f, 0);
