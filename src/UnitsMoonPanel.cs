@@ -335,8 +335,8 @@ namespace EmpyreanFrontier
 		// Token: 0x0600128E RID: 4750 RVA: 0x00119E90 File Offset: 0x00118090
 		public override void Interact(double mX, double mY, bool mL, bool mR)
 		{
-			bool flag = mX > this.upperLeft.X && mX < this.lowerRight.X && mY > this.upperLeft.Y && mY < this.lowerRight.Y;
-			if (flag && this.isVisible)
+			bool cursorInside = mX > this.upperLeft.X && mX < this.lowerRight.X && mY > this.upperLeft.Y && mY < this.lowerRight.Y;
+			if (cursorInside && this.isVisible)
 			{
 				for (int i = 0; i < this.interfaceObjects.Count; i++)
 				{
@@ -353,28 +353,28 @@ namespace EmpyreanFrontier
 			// Cleared every frame so that a moon deselected since the last frame is not kept; the
 			// field's initial instance is never read after the first Update.
 			this.selectedMoon = null;
-			bool flag = false;
+			bool moonSelected = false;
 			this.visible = true;
 
 			// Moon selections are only examined when the visible system is not a solar system;
-			// otherwise flag stays false and the panel hides.
+			// otherwise moonSelected stays false and the panel hides.
 			if (!controller.controllerGame.level1.solarSystems[controller.controllerGame.FindSolarSystemWithIndex(controller.controllerGame.level1.visibleSystem)].isSolarSystem)
 			{
 				for (int i = 0; i < controller.controllerGame.selectedObjects.Count; i++)
 				{
 					// An index of -1 means the selected id no longer matches an active object, and
 					// that entry is skipped.
-					int num = controller.controllerGame.FindObjectWithIndex(controller.controllerGame.selectedObjects[i]);
-					if (num != -1)
+					int objectIndex = controller.controllerGame.FindObjectWithIndex(controller.controllerGame.selectedObjects[i]);
+					if (objectIndex != -1)
 					{
-						if (controller.controllerGame.ActiveObjects[num].isCelestialBody)
+						if (controller.controllerGame.ActiveObjects[objectIndex].isCelestialBody)
 						{
-							flag = true;
+							moonSelected = true;
 							if (this.selectedMoon == null)
 							{
 								// Only the first celestial body in the selection is shown; later
-								// ones still set flag but do not replace it.
-								this.selectedMoon = (CelestialBody)controller.controllerGame.ActiveObjects[num];
+								// ones still set moonSelected but do not replace it.
+								this.selectedMoon = (CelestialBody)controller.controllerGame.ActiveObjects[objectIndex];
 							}
 						}
 						else
@@ -387,11 +387,11 @@ namespace EmpyreanFrontier
 					}
 				}
 			}
-			if (!flag)
+			if (!moonSelected)
 			{
 				this.visible = false;
 			}
-			if (flag)
+			if (moonSelected)
 			{
 				for (int j = 0; j < this.interfaceObjects.Count; j++)
 				{
