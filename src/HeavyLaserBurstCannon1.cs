@@ -108,13 +108,13 @@ namespace EmpyreanFrontier
             this.game.ActiveProjectiles.Add(projectile);
             if (this.visibleToPlayer)
             {
-                bool flag = true;
+                bool showMuzzleFlash = true;
                 // Particle quality 0 skips the muzzle flash; the projectile is still fired.
                 if (this.game.gameSettings.particleQuality == 0)
                 {
-                    flag = false;
+                    showMuzzleFlash = false;
                 }
-                if (flag)
+                if (showMuzzleFlash)
                 {
                     Matrix matrix = Matrix.CreateFromYawPitchRoll((this.weapondDirectionRadians.Y + this.ownerObject.directionRadians.Y), (this.weapondDirectionRadians.X + this.ownerObject.directionRadians.X), (this.weapondDirectionRadians.Z + this.ownerObject.directionRadians.Z));
                     this.game.ActiveSpriteEffects.Add(new SpriteEffectExplosion5());
