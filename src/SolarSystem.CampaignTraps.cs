@@ -19,19 +19,21 @@ namespace EmpyreanFrontier
             // about 66,667.
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            // f scales sun lighting with map size and is capped at 1. For example, systemWidth
-            // 3,000,000 gives 6,000,000 / 15,000,000 = 0.4. Any width of 7,500,000 or more gives
-            // full strength.
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            // lightScale scales sun lighting with map size and is capped at 1. For example,
+            // systemWidth 3,000,000 gives 6,000,000 / 15,000,000 = 0.4. Any width of 7,500,000 or
+            // more gives full strength.
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            // With f = 0.4 the light is about (0.43, 0.41, 0.35). At f = 1 it reaches (0.745,
-            // 0.71, 0.575), and at f = 0 it stays at the base (0.22, 0.21, 0.2).
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            // The ambient term runs from 0.1 at f = 0 to 0.2 at f = 1 on every channel.
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            // With lightScale = 0.4 the light is about (0.43, 0.41, 0.35). At lightScale = 1 it
+            // reaches (0.745, 0.71, 0.575), and at lightScale = 0 it stays at the base (0.22, 0.21,
+            // 0.2).
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            // The ambient term runs from 0.1 at lightScale = 0 to 0.2 at lightScale = 1 on every
+            // channel.
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             this.systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
             // Every faction except "neutral" starts at tech level 1, observers included.
             for (int i = 0; i < game1.level1.players.Count; i++)
@@ -44,8 +46,8 @@ namespace EmpyreanFrontier
             // The seed comes from game1, so a given seed rebuilds the same random layout.
             var rand = new Random(game1.RandomSeed());
             Vector3 vector = new Vector3(1250000f, 0f, 0f);
-            // 0.7853982 is pi / 4, or 45 degrees, the same value Trap2 writes as Math.PI / 4.0.
-            float orbitalRotation = 0.7853982f;
+            // pi / 4, or 45 degrees, the same value Trap2 writes as Math.PI / 4.0.
+            float orbitalRotation = MathHelper.PiOver4;
             int totalSpawnCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
@@ -101,13 +103,13 @@ namespace EmpyreanFrontier
             v.Normalize();
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             //some cloudy stuff
             this.systemCloudColor = new Vector3(0.25f, 0.25f, 0.25f);
             this.systemCloudStrength = 0.5f;
@@ -178,13 +180,13 @@ namespace EmpyreanFrontier
             v.Normalize();
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             this.systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
@@ -198,7 +200,7 @@ namespace EmpyreanFrontier
             // for the same seed.
             Random rand = new Random(game1.RandomSeed());
             Vector3 vector = new Vector3(1250000f, 0f, 0f);
-            float orbitalRotation = 0.7853982f;
+            float orbitalRotation = MathHelper.PiOver4;
             int totalSpawnCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
@@ -321,13 +323,13 @@ namespace EmpyreanFrontier
             v.Normalize();
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             this.systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
@@ -338,7 +340,7 @@ namespace EmpyreanFrontier
             }
             Random rand = new Random(game1.RandomSeed());
             Vector3 vector = new Vector3(1250000f, 0f, 0f);
-            float orbitalRotation = 0.7853982f;
+            float orbitalRotation = MathHelper.PiOver4;
             int totalSpawnCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
@@ -388,13 +390,13 @@ namespace EmpyreanFrontier
             v.Normalize();
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             this.systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
@@ -405,7 +407,7 @@ namespace EmpyreanFrontier
             }
             Random rand = new Random(game1.RandomSeed());
             Vector3 vector = new Vector3(1250000f, 0f, 0f);
-            float orbitalRotation = 0.7853982f;
+            float orbitalRotation = MathHelper.PiOver4;
             int totalSpawnCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
@@ -516,13 +518,13 @@ namespace EmpyreanFrontier
             v.Normalize();
             this.Sun = new SunBillboardEffect();
             this.Sun.Initialize(game1, this.distanceToSun * v, 5E+09f * (2000f / this.distanceToSun), 0);
-            float f = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
-            if ((double)f > 1.0)
+            float lightScale = ((float)this.systemWidth * 2f) / (this.distanceToSun * 0.1f);
+            if (lightScale > 1.0)
             {
-                f = 1f;
+                lightScale = 1f;
             }
-            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * f + new Vector3(0.22f, 0.21f, 0.2f);
-            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * f + new Vector3(0.1f, 0.1f, 0.1f);
+            this.systemLight = new Vector3(0.525f, 0.5f, 0.375f) * lightScale + new Vector3(0.22f, 0.21f, 0.2f);
+            this.systemLightA = new Vector3(0.1f, 0.1f, 0.1f) * lightScale + new Vector3(0.1f, 0.1f, 0.1f);
             this.systemGame.level1.asteroidGenerator.CreateAsteroidMap(0.01f, 10000f, 2f, this);
             for (int i = 0; i < game1.level1.players.Count; i++)
             {
@@ -533,7 +535,7 @@ namespace EmpyreanFrontier
             }
             Random rand = new Random(game1.RandomSeed());
             Vector3 vector = new Vector3(1250000f, 0f, 0f);
-            float orbitalRotation = 0.7853982f;
+            float orbitalRotation = MathHelper.PiOver4;
             int totalSpawnCount = game1.level1.players.Count;
             for (int j = 0; j < game1.level1.players.Count; j++)
             {
