@@ -102,7 +102,7 @@ namespace EmpyreanFrontier
 			Random random = new Random(game1.RandomSeed());
 			Vector3 pos3 = new Vector3(1.25E+06f, 0f, 0f);
 			// Fleets start at 45 degrees (pi/4) and walk around the circle from there.
-			float angle3 = 0.7853982f;
+			float angle3 = MathHelper.PiOver4;
 			// The player count used for spacing drops by one only when the player at index 1 is an
 			// observer. An observer at any other index is still counted.
 			int numberOfPlayers = game1.level1.players.Count;
@@ -119,9 +119,9 @@ namespace EmpyreanFrontier
 				// angle is not advanced, so the next faction shares its bearing on a wider ring.
 				if (game1.level1.players[j2].factionName == "neutral1")
 				{
-					pos3.X = 1f * (float)Math.Cos((double)angle3);
+					pos3.X = (float)Math.Cos(angle3);
 					pos3.Y = 0f;
-					pos3.Z = 1f * (float)Math.Sin((double)angle3);
+					pos3.Z = (float)Math.Sin(angle3);
 					// Cos and sin already give a unit vector, so the normalize has no effect on a
 					// length-1 input.
 					pos3.Normalize();
@@ -130,9 +130,9 @@ namespace EmpyreanFrontier
 				}
 				else if (game1.level1.players[j2].factionName != "neutral")
 				{
-					pos3.X = 1f * (float)Math.Cos((double)angle3);
+					pos3.X = (float)Math.Cos(angle3);
 					pos3.Y = 0f;
-					pos3.Z = 1f * (float)Math.Sin((double)angle3);
+					pos3.Z = (float)Math.Sin(angle3);
 					pos3.Normalize();
 					// Other factions sit on a ring of systemWidth / 3, three times farther out
 					// than the neutral1 ring.
@@ -340,7 +340,7 @@ namespace EmpyreanFrontier
 					pos3.X = 600000f;
 					pos3.Y = 0f;
 					pos3.Z = -1400000f;
-					this.AddRogueFleetUnits(game1.level1.players[j2], pos3, pos3, 1.57079637f);
+					this.AddRogueFleetUnits(game1.level1.players[j2], pos3, pos3, MathHelper.PiOver2);
 					// The camera is aimed at the player's start so the view opens on the player's
 					// fleet.
 					if (game1.level1.players[j2].factionName == "player")
@@ -482,7 +482,7 @@ namespace EmpyreanFrontier
 					pos3.X = -2000000f;
 					pos3.Z = -2000000f;
 					// This start is facing pi/2, unlike the enemy fleets, which face 0.
-					this.AddRogueFleetUnits(game1.level1.players[j2], pos3, pos3, 1.57079637f);
+					this.AddRogueFleetUnits(game1.level1.players[j2], pos3, pos3, MathHelper.PiOver2);
 					if (game1.level1.players[j2].factionName == "player")
 					{
 						this.systemGame.lookAtPoint = pos3;
