@@ -234,7 +234,7 @@ namespace EmpyreanFrontier
             // The four missile command ships sit on the corners of a 200000 by 200000 square
             // centred on (300000, 0, 100000), each turned a different multiple of a quarter pi:
             // -π/4 here, then π/4, 5π/4 (3.9269907) and 3π/4 (2.3561945).
-            tempFleetMakeup.specialStartRot = -0.7853982f;
+            tempFleetMakeup.specialStartRot = -MathHelper.PiOver4;
             tempSSB = new SubSystemBuilding();
             tempSSB.type = "SSuperMissile";
             // Offset of the module from the ship's position, 1000 along z; all four missile ships
@@ -252,7 +252,7 @@ namespace EmpyreanFrontier
             tempFleetMakeup.hasSpecialStartRot = true;
             // π/4, mirroring the -π/4 of the ship at (200000, 0, 0) across the centre of the
             // square.
-            tempFleetMakeup.specialStartRot = 0.7853982f;
+            tempFleetMakeup.specialStartRot = MathHelper.PiOver4;
             tempSSB = new SubSystemBuilding();
             tempSSB.type = "SSuperMissile";
             tempSSB.offset = new Vector3(0, 0, 1000);
