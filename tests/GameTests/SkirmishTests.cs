@@ -169,7 +169,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J3_SkirmishBuildsTheMatchAndRunsIt()
+        public void SkirmishBuildsTheMatchAndRunsIt()
         {
             StartSkirmish();
             Assert.Equal(3, Game.level1.players.Count);
@@ -215,7 +215,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J13_EscapePausesAndQuitGoesBackToTheMainMenu()
+        public void EscapePausesAndQuitGoesBackToTheMainMenu()
         {
             StartSkirmish();
             Press(1, Keys.Escape);
@@ -263,7 +263,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J14_SelectAllThenMoveAndStop()
+        public void SelectAllThenMoveAndStop()
         {
             // Right-click orders must work in the first match after the program starts.
             fixture.Restart();
@@ -281,7 +281,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J15_CameraKeysMoveZoomResetPauseAndHideTheHud()
+        public void CameraKeysMoveZoomResetPauseAndHideTheHud()
         {
             StartSkirmish();
             Vector3 look = Game.lookAtPoint;
@@ -305,7 +305,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J16_DeployButtonBuildsTheCommandCenterAndItsBuildButtonsWork()
+        public void DeployButtonBuildsTheCommandCenterAndItsBuildButtonsWork()
         {
             StartSkirmish();
             Press(1, Keys.V);
@@ -323,7 +323,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J17_FleetConquestEntersAPlanetSystemAndComesBack()
+        public void FleetConquestEntersAPlanetSystemAndComesBack()
         {
             StartSkirmish("system1", "systemMode3", "systemMapsPanel");
             Assert.Equal("system skirmish", Game.levelTypeString);
@@ -342,7 +342,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J17_FleetConquestListsShowTheFleetsShipsThePlanetsBasesAndTheBattlesForces()
+        public void FleetConquestListsShowTheFleetsShipsThePlanetsBasesAndTheBattlesForces()
         {
             StartSkirmish("system1", "systemMode3", "systemMapsPanel");
             GameObject fleet = Game.ActiveObjects.First(o => o.owner == "player" && o.typeOfObject == "fleet" && o.containedObjectIDs.Count > 0);
@@ -385,7 +385,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J18_ComputerOpponentBuildsItsBase()
+        public void ComputerOpponentBuildsItsBase()
         {
             StartSkirmish();
             PlayerData enemy = Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral");
@@ -397,7 +397,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J11_SaveAndLoadFromThePauseMenu()
+        public void SaveAndLoadFromThePauseMenu()
         {
             StartSkirmish();
             SaveFromPauseMenu();
@@ -414,7 +414,7 @@ namespace GameTests
         }
 
         [Fact]
-        public void J10_LoadASkirmishFromTheMainMenu()
+        public void LoadASkirmishFromTheMainMenu()
         {
             StartSkirmish();
             SaveFromPauseMenu();
