@@ -208,15 +208,15 @@ namespace EmpyreanFrontier
             // The window is re-read after the mode change, so its size is the new one. The
             // window is moved to (0,0) when any edge falls outside the primary display mode. This
             // includes a negative X from a monitor placed left of the primary.
-            GameWindow winForm = this.Window;
+            GameWindow window = this.Window;
 
             //make sure the window will be in the bounds of the main monitor
-            if (winForm.Position.X < 0 || winForm.Position.Y < 0 ||
-                winForm.Position.X + winForm.ClientBounds.Width > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width ||
-                winForm.Position.Y + winForm.ClientBounds.Height > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height)
+            if (window.Position.X < 0 || window.Position.Y < 0 ||
+                window.Position.X + window.ClientBounds.Width > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Width ||
+                window.Position.Y + window.ClientBounds.Height > GraphicsAdapter.DefaultAdapter.CurrentDisplayMode.Height)
             {
                 //put the window in the top left of the screen
-                winForm.Position = new Point(0, 0);
+                window.Position = new Point(0, 0);
             }
 
 
