@@ -643,10 +643,8 @@ namespace EmpyreanFrontier
 
             // The monitors are counted as the displays MonoGame reports, one graphics adapter
             // each.
-            int scanned_drivers = GraphicsAdapter.Adapters.Count;
-
-            intGFX = scanned_drivers;
-            Console.WriteLine("Number of Monitors = " + scanned_drivers);
+            intGFX = GraphicsAdapter.Adapters.Count;
+            Console.WriteLine("Number of Monitors = " + intGFX);
 
             // Fails only when more than two monitors are reported and also more than the adapter
             // count.
