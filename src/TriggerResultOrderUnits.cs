@@ -261,7 +261,7 @@ namespace EmpyreanFrontier
                 float t = 0;
                 if (count > 1)
                 {
-                    t = (float)i / (float)(count - 1);
+                    t = (float)i / (count - 1);
                 }
                 points.Add((1 - t) * (1 - t) * start + 2 * (1 - t) * t * control + t * t * end);
             }
