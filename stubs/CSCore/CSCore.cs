@@ -65,7 +65,7 @@ namespace CSCore
 
         public static ISampleSource ToSampleSource(this IWaveSource source)
         {
-            return new Pcm16ToSample(source);
+            return new Pcm16BitToSample(source);
         }
     }
 
@@ -116,12 +116,12 @@ namespace CSCore
     /// <summary>
     /// 16-bit PCM bytes in, float samples out.
     /// </summary>
-    internal sealed class Pcm16ToSample : ISampleSource
+    internal sealed class Pcm16BitToSample : ISampleSource
     {
         private readonly IWaveSource source;
         private byte[] bytes = new byte[0];
 
-        internal Pcm16ToSample(IWaveSource source)
+        internal Pcm16BitToSample(IWaveSource source)
         {
             if (source.WaveFormat.BitsPerSample != 16)
             {
