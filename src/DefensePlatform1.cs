@@ -238,21 +238,18 @@ public class DefensePlatform1 : BuildingModule
 
                 var pointerInWindow = false;
                 var state = Mouse.GetState();
-                int x;
+                int coordinate;
                 // The click counts only while the pointer is inside the back buffer and not over
                 // the interface.
                 if (state.X > 0)
                 {
-                    var state2 = Mouse.GetState();
-                    x = state2.X;
-                    if (x < game.graphics.PreferredBackBufferWidth)
+                    coordinate = Mouse.GetState().X;
+                    if (coordinate < game.graphics.PreferredBackBufferWidth)
                     {
-                        var state3 = Mouse.GetState();
-                        if (state3.Y > 0)
+                        if (Mouse.GetState().Y > 0)
                         {
-                            var state4 = Mouse.GetState();
-                            x = state4.Y;
-                            if (x < game.graphics.PreferredBackBufferHeight) pointerInWindow = true;
+                            coordinate = Mouse.GetState().Y;
+                            if (coordinate < game.graphics.PreferredBackBufferHeight) pointerInWindow = true;
                         }
                     }
                 }
@@ -261,13 +258,11 @@ public class DefensePlatform1 : BuildingModule
                 var buttonDown = false;
                 if (game.gameSettings.placeModules == "Right Click")
                 {
-                    var state5 = Mouse.GetState();
-                    if (state5.RightButton == ButtonState.Pressed) buttonDown = true;
+                    if (Mouse.GetState().RightButton == ButtonState.Pressed) buttonDown = true;
                 }
                 else
                 {
-                    var state6 = Mouse.GetState();
-                    if (state6.LeftButton == ButtonState.Pressed) buttonDown = true;
+                    if (Mouse.GetState().LeftButton == ButtonState.Pressed) buttonDown = true;
                 }
 
                 // Placement is a press-then-release action. The press is latched here, and the
@@ -277,16 +272,14 @@ public class DefensePlatform1 : BuildingModule
                 var buttonUp = false;
                 if (game.gameSettings.placeModules == "Right Click")
                 {
-                    var state7 = Mouse.GetState();
-                    if (state7.RightButton != ButtonState.Pressed)
+                    if (Mouse.GetState().RightButton != ButtonState.Pressed)
                     {
                         buttonUp = true;
                     }
                 }
                 else
                 {
-                    var state8 = Mouse.GetState();
-                    if (state8.LeftButton != ButtonState.Pressed) buttonUp = true;
+                    if (Mouse.GetState().LeftButton != ButtonState.Pressed) buttonUp = true;
                 }
 
                 if ((mousePressed && buttonUp && pointerInWindow) || buildAI)
@@ -976,11 +969,9 @@ public class DefensePlatform1 : BuildingModule
                 {
                     // Free nodes are drawn 750 * size units lower and then moved back, so the
                     // stored position is unchanged after drawing.
-                    ref var y = ref activeNodes[i].position;
-                    y -= new Vector3(0f, 750f * size, 0f);
+                    activeNodes[i].position -= new Vector3(0f, 750f * size, 0f);
                     activeNodes[i].Draw(gameTime, graphicsDevice, View, Projection);
-                    ref var x = ref activeNodes[i].position;
-                    x += new Vector3(0f, 750f * size, 0f);
+                    activeNodes[i].position += new Vector3(0f, 750f * size, 0f);
                 }
 
             int j;
