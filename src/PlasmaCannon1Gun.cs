@@ -63,9 +63,7 @@ namespace EmpyreanFrontier
             if (isFiring == true)
             {
                 // Recoil moves wOffset.X at 2000 units per second up to the 300 cap.
-                ref Vector3 co = ref wOffset;
-
-                co.X += (float)(gameTime.ElapsedGameTime.TotalMilliseconds / 1000) * cannonMoveDir * 2000f;
+                wOffset.X += (float)(gameTime.ElapsedGameTime.TotalMilliseconds / 1000) * cannonMoveDir * 2000f;
                 if (wOffset.X >= 300)
                 {
                     // From the cap it returns at 500 units per second.

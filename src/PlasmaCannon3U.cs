@@ -65,11 +65,9 @@ namespace EmpyreanFrontier
             {
                 if (isFiring == true)
                 {
-                    ref Vector3 co = ref Weapons[i].wOffset;
-
                     // Kicks back at 2000 units per second. From 0 it reaches the 300 cap in about
                     // 0.15 s.
-                    co.X += (float)(gameTime.ElapsedGameTime.TotalMilliseconds / 1000) * cannonMoveDir * 2000f;
+                    Weapons[i].wOffset.X += (float)(gameTime.ElapsedGameTime.TotalMilliseconds / 1000) * cannonMoveDir * 2000f;
                     if (Weapons[i].wOffset.X >= 300)
                     {
                         // At the cap it returns at a quarter speed, 500 units per second, so the
