@@ -9,10 +9,8 @@ using Steamworks;
 
 namespace EmpyreanFrontier
 {
-	// Token: 0x02000171 RID: 369
 	public class UnitsMoonPanel : InterfaceObject
 	{
-		// Token: 0x0600128D RID: 4749 RVA: 0x0011887C File Offset: 0x00116A7C
 		public override void Init(string currentInterfaceName, string currentName, ContentManager content, GraphicsDeviceManager GraphicsDevice, int Sw, int Sh, double percentOffsetW, double percentOffsetH, double percentSizeW, double percentSizeH, string filename, InterfaceObject currentParent, InterfaceController currentController)
 		{
 			base.Init(currentInterfaceName, currentName, content, GraphicsDevice, Sw, Sh, percentOffsetW, percentOffsetH, percentSizeW, percentSizeH, filename, currentParent, currentController);
@@ -332,7 +330,6 @@ namespace EmpyreanFrontier
 			this.interfaceObjects.Add(interfacePanel);
 		}
 
-		// Token: 0x0600128E RID: 4750 RVA: 0x00119E90 File Offset: 0x00118090
 		public override void Interact(double mX, double mY, bool mL, bool mR)
 		{
 			bool cursorInside = mX > this.upperLeft.X && mX < this.lowerRight.X && mY > this.upperLeft.Y && mY < this.lowerRight.Y;
@@ -347,7 +344,6 @@ namespace EmpyreanFrontier
 			base.Interact(mX, mY, mL, mR);
 		}
 
-		// Token: 0x0600128F RID: 4751 RVA: 0x00119F18 File Offset: 0x00118118
 		public override void Update(double mX, double mY, bool mL, bool mR)
 		{
 			// Cleared every frame so that a moon deselected since the last frame is not kept; the
@@ -455,7 +451,6 @@ namespace EmpyreanFrontier
 			base.Update(mX, mY, mL, mR);
 		}
 
-		// Token: 0x06001290 RID: 4752 RVA: 0x0011A46C File Offset: 0x0011866C
 		public override void DrawUnitsPanel(Game1 game, int mW, int mH)
 		{
 			// Update sets selectedMoon to null whenever no celestial body is selected, so this
@@ -473,13 +468,10 @@ namespace EmpyreanFrontier
 			}
 		}
 
-		// Token: 0x04001476 RID: 5238
 		public InterfaceProgressBar commerceBar;
 
-		// Token: 0x04001477 RID: 5239
 		public InterfaceProgressBar atmoBar;
 
-		// Token: 0x04001478 RID: 5240
 		public CelestialBody selectedMoon = new CelestialBody();
 	}
 }
