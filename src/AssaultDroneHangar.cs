@@ -80,17 +80,17 @@ namespace EmpyreanFrontier
             assaultDrone.Initialize(game, game.Content, goGraphics, worldPosition, projectileDirection, id);
             assaultDrone.currentSystem = currentSystem;
             accuracy = 0.9995f;
-            Vector3 vector3 = Vector3.Zero;
+            Vector3 accuracyOffset = Vector3.Zero;
             rand = new Random(game.RandomSeed());
             // Spread per axis is distance * (1 - accuracy) * (-5..4); at 10000 units away that is
             // 10000 * 0.0005 * 5 = up to 25 units off.
-            vector3.X = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * (rand.Next(0, 10) - 5);
-            vector3.Y = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * 0.75f * (rand.Next(0, 10) - 5); // more likely to hit on the xz plane
-            vector3.Z = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * (rand.Next(0, 10) - 5);
+            accuracyOffset.X = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * (rand.Next(0, 10) - 5);
+            accuracyOffset.Y = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * 0.75f * (rand.Next(0, 10) - 5); // more likely to hit on the xz plane
+            accuracyOffset.Z = Vector3.Distance(weaponTarget.position, position) * (1 - accuracy) * (rand.Next(0, 10) - 5);
             assaultDrone.size *= 2.0f;
             assaultDrone.displaySize *= 2.0f;
             assaultDrone.targetObjects.Add(weaponTarget.id);
-            assaultDrone.destination = targetLocation + vector3;
+            assaultDrone.destination = targetLocation + accuracyOffset;
             assaultDrone.ownerObject = this;
             assaultDrone.speed = 20.0f;
             // Lifespan scales with range over speed: 50000 / (20 * 500) = 5.
