@@ -1625,10 +1625,10 @@ namespace EmpyreanFrontier
                         Matrix worldMatrix = Matrix.CreateTranslation(new Vector3(shipBuildingModules[i].position.X, shipBuildingModules[i].position.Y, shipBuildingModules[i].position.Z));
                         // Picks the module whose projected screen position is nearest the mouse.
                         // Ties go to the later module.
-                        Vector3 vector = game.GraphicsDevice.Viewport.Project(Vector3.Zero, game.projectionMatrix, game.viewMatrix, worldMatrix);
+                        Vector3 projectedPosition = game.GraphicsDevice.Viewport.Project(Vector3.Zero, game.projectionMatrix, game.viewMatrix, worldMatrix);
                         Vector2 screenPosition = new Vector2(0, 0);
-                        screenPosition.X = vector.X;
-                        screenPosition.Y = vector.Y;
+                        screenPosition.X = projectedPosition.X;
+                        screenPosition.Y = projectedPosition.Y;
                         if (Vector2.Distance(screenPosition, game.mousePosition) <= closestNode || closestNode == -1)
                         {
                             closestNode = (Vector2.Distance(screenPosition, game.mousePosition));
@@ -2399,10 +2399,10 @@ namespace EmpyreanFrontier
                 for (int i = 0; i < availableNodes.Count; i++)
                 {
                     Matrix worldMatrix4 = Matrix.CreateTranslation(new Vector3(availableNodes[i].position.X, availableNodes[i].position.Y, availableNodes[i].position.Z));
-                    Vector3 vector2 = game.GraphicsDevice.Viewport.Project(Vector3.Zero, game.projectionMatrix, game.viewMatrix, worldMatrix4);
+                    Vector3 projectedPosition = game.GraphicsDevice.Viewport.Project(Vector3.Zero, game.projectionMatrix, game.viewMatrix, worldMatrix4);
                     Vector2 screenPosition = new Vector2(0, 0);
-                    screenPosition.X = vector2.X;
-                    screenPosition.Y = vector2.Y;
+                    screenPosition.X = projectedPosition.X;
+                    screenPosition.Y = projectedPosition.Y;
                     if (Vector2.Distance(screenPosition, gPosition) <= gScore || gScore == -1)
                     {
                         gScore = Vector2.Distance(screenPosition, gPosition);
