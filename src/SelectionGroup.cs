@@ -766,36 +766,36 @@ namespace EmpyreanFrontier
                     }
                     else
                     {
-                        Vector3 vector8 = this.position;
-                        vector8.X += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Sin((double) this.directionRadians.Y));
-                        vector8.Y += 0f;
-                        vector8.Z += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Cos((double) this.directionRadians.Y));
-                        vector8.X += (((float) (0f + (this.spacing * (lateralDisplacement - 0f))))) * ((float) System.Math.Sin(this.directionRadians.Y + 1.5707963267948966));
-                        vector8.Y += 0f;
-                        vector8.Z += (((float) (0f + (this.spacing * (lateralDisplacement - 0f))))) * ((float) System.Math.Cos(this.directionRadians.Y + 1.5707963267948966));
+                        Vector3 slot = this.position;
+                        slot.X += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Sin((double) this.directionRadians.Y));
+                        slot.Y += 0f;
+                        slot.Z += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Cos((double) this.directionRadians.Y));
+                        slot.X += (((float) (0f + (this.spacing * (lateralDisplacement - 0f))))) * ((float) System.Math.Sin(this.directionRadians.Y + 1.5707963267948966));
+                        slot.Y += 0f;
+                        slot.Z += (((float) (0f + (this.spacing * (lateralDisplacement - 0f))))) * ((float) System.Math.Cos(this.directionRadians.Y + 1.5707963267948966));
                         if (lateralDisplacement < 0f)
                         {
-                            vector8.Y -= this.spacing / 4f;
+                            slot.Y -= this.spacing / 4f;
                         }
                         else
                         {
-                            vector8.Y += this.spacing / 4f;
+                            slot.Y += this.spacing / 4f;
                         }
                         // Shielded wings stack rows vertically instead of sideways.
                         if (this.isShieldedFighter)
                         {
-                            vector8 = this.position;
-                            vector8.X += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Sin((double) this.directionRadians.Y));
-                            vector8.Y += 0f;
-                            vector8.Z += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Cos((double) this.directionRadians.Y));
-                            vector8.X += (((float) (0f + (this.spacing * 0f)))) * ((float) System.Math.Sin(this.directionRadians.Y + 1.5707963267948966));
-                            vector8.Y += ((float) (0f + (this.spacing * (lateralDisplacement - 0f))));
-                            vector8.Z += (((float) (0f + (this.spacing * 0f)))) * ((float) System.Math.Cos(this.directionRadians.Y + 1.5707963267948966));
+                            slot = this.position;
+                            slot.X += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Sin((double) this.directionRadians.Y));
+                            slot.Y += 0f;
+                            slot.Z += (((float) (0f + (this.spacing * ((formationColumn - (this.formationWidth / 2f)) + 0.5f))))) * ((float) System.Math.Cos((double) this.directionRadians.Y));
+                            slot.X += (((float) (0f + (this.spacing * 0f)))) * ((float) System.Math.Sin(this.directionRadians.Y + 1.5707963267948966));
+                            slot.Y += ((float) (0f + (this.spacing * (lateralDisplacement - 0f))));
+                            slot.Z += (((float) (0f + (this.spacing * 0f)))) * ((float) System.Math.Cos(this.directionRadians.Y + 1.5707963267948966));
                         }
                         // Light and heavy unshielded fighter groups, pulled members, and members
                         // more than 500 from their slot are steered by move orders; others are
                         // held in place and only rotate.
-                        if ((((this.typeOfObject == "fighterGroup") || (this.typeOfObject == "heavyFighterGroup")) && !this.isShieldedFighter) || (this.selectionObjects[i].isPulled || (Vector3.Distance(this.selectionObjects[i].position, vector8) > 500f)))
+                        if ((((this.typeOfObject == "fighterGroup") || (this.typeOfObject == "heavyFighterGroup")) && !this.isShieldedFighter) || (this.selectionObjects[i].isPulled || (Vector3.Distance(this.selectionObjects[i].position, slot) > 500f)))
                         {
                             this.selectionObjects[i].circlingSpeed = 1f;
                             bool targetClose = false;
@@ -859,7 +859,7 @@ namespace EmpyreanFrontier
                             {
                                 this.selectionObjects[i].moveOrders.Clear();
                                 MoveOrder order5 = new MoveOrder();
-                                order5.destination = vector8;
+                                order5.destination = slot;
                                 this.selectionObjects[i].moveOrders.Add(order5);
                                 // Rotation-only orders double turning speed for the turn toward
                                 // the given target.
@@ -895,7 +895,7 @@ namespace EmpyreanFrontier
                         }
                         else
                         {
-                            this.selectionObjects[i].destination = vector8;
+                            this.selectionObjects[i].destination = slot;
                             // Held members are made immobile for this update and are made movable
                             // again at the end of the loop.
                             this.selectionObjects[i].movable = false;
