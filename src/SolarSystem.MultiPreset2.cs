@@ -20,7 +20,7 @@ namespace EmpyreanFrontier
             ObjectGrid test1;
             WormholeEntrance wormholeEntrance;
             WormholeExit wormholeExit;
-            Vector3 vector37;
+            Vector3 wormholePosition;
             Vector3 path0, path1, path2;
             Trigger trigger1;
             TriggerResultTowerDefensePath trigger2;
@@ -207,7 +207,7 @@ namespace EmpyreanFrontier
             // entrance can be linked to it. Both halves are permanent, neutral and always drawn.
             // Both go into the system's main object grid, but only the entrance is also listed in
             // a sub-region, which is where the trigger pass finds it.
-            vector37 = new Vector3(3.0e5f, 0.0f, 1.25e6f);
+            wormholePosition = new Vector3(3.0e5f, 0.0f, 1.25e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
@@ -215,17 +215,17 @@ namespace EmpyreanFrontier
             wormholeExit.hasExitBeam = false;
             // 1.57075 is the yaw used for every object placed in this setup, roughly a quarter
             // turn.
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(8.0e5f, 0.0f, 1.25e6f);
+            wormholePosition = new Vector3(8.0e5f, 0.0f, 1.25e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -238,23 +238,23 @@ namespace EmpyreanFrontier
             // This pair runs the other way along the same corridor. Its entrance sits at the
             // previous pair's exit X (and the exit at the entrance X), 150000 closer to the centre
             // on Z, and it is registered under region 3.
-            vector37 = new Vector3(8.0e5f, 0.0f, 1.1e6f);
+            wormholePosition = new Vector3(8.0e5f, 0.0f, 1.1e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(3.0e5f, 0.0f, 1.1e6f);
+            wormholePosition = new Vector3(3.0e5f, 0.0f, 1.1e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -263,23 +263,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-1.1e6f, 0.0f, 8.5e5f);
+            wormholePosition = new Vector3(-1.1e6f, 0.0f, 8.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-5.0e5f, 0.0f, 1.1e6f);
+            wormholePosition = new Vector3(-5.0e5f, 0.0f, 1.1e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -288,23 +288,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-5.0e5f, 0.0f, 1.5e6f);
+            wormholePosition = new Vector3(-5.0e5f, 0.0f, 1.5e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-1.1e6f, 0.0f, 1.25e6f);
+            wormholePosition = new Vector3(-1.1e6f, 0.0f, 1.25e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -313,23 +313,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-1.1e6f, 0.0f, 2.5e5f);
+            wormholePosition = new Vector3(-1.1e6f, 0.0f, 2.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-4.0e5f, 0.0f, 1.0e5f);
+            wormholePosition = new Vector3(-4.0e5f, 0.0f, 1.0e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -338,23 +338,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-4.0e5f, 0.0f, 4.0e5f);
+            wormholePosition = new Vector3(-4.0e5f, 0.0f, 4.0e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-1.1e6f, 0.0f, 5.5e5f);
+            wormholePosition = new Vector3(-1.1e6f, 0.0f, 5.5e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -365,23 +365,23 @@ namespace EmpyreanFrontier
 
             // This entrance and its exit both lie on the X = -1.6e6 line inside region 4, so this
             // link stays within that region.
-            vector37 = new Vector3(-1.6e6f, 0.0f, -8.5e5f);
+            wormholePosition = new Vector3(-1.6e6f, 0.0f, -8.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-1.6e6f, 0.0f, 2.5e5f);
+            wormholePosition = new Vector3(-1.6e6f, 0.0f, 2.5e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -390,23 +390,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-3.0e5f, 0.0f, -1.25e6f);
+            wormholePosition = new Vector3(-3.0e5f, 0.0f, -1.25e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-8.0e5f, 0.0f, -1.25e6f);
+            wormholePosition = new Vector3(-8.0e5f, 0.0f, -1.25e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -415,23 +415,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(-8.0e5f, 0.0f, -1.1e6f);
+            wormholePosition = new Vector3(-8.0e5f, 0.0f, -1.1e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(-3.0e5f, 0.0f, -1.1e6f);
+            wormholePosition = new Vector3(-3.0e5f, 0.0f, -1.1e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -440,23 +440,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(1.1e6f, 0.0f, -8.5e5f);
+            wormholePosition = new Vector3(1.1e6f, 0.0f, -8.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(5.0e5f, 0.0f, -1.1e6f);
+            wormholePosition = new Vector3(5.0e5f, 0.0f, -1.1e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -465,23 +465,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(5.0e5f, 0.0f, -1.5e6f);
+            wormholePosition = new Vector3(5.0e5f, 0.0f, -1.5e6f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(1.1e6f, 0.0f, -1.25e6f);
+            wormholePosition = new Vector3(1.1e6f, 0.0f, -1.25e6f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -490,23 +490,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(1.1e6f, 0.0f, -2.5e5f);
+            wormholePosition = new Vector3(1.1e6f, 0.0f, -2.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(4.0e5f, 0.0f, -1.0e5f);
+            wormholePosition = new Vector3(4.0e5f, 0.0f, -1.0e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -515,23 +515,23 @@ namespace EmpyreanFrontier
 
 
 
-            vector37 = new Vector3(4.0e5f, 0.0f, -4.0e5f);
+            wormholePosition = new Vector3(4.0e5f, 0.0f, -4.0e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(1.1e6f, 0.0f, -5.5e5f);
+            wormholePosition = new Vector3(1.1e6f, 0.0f, -5.5e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -541,23 +541,23 @@ namespace EmpyreanFrontier
 
 
             // This pair mirrors the region 4 pair above, along X = 1.6e6 inside region 6.
-            vector37 = new Vector3(1.6e6f, 0.0f, 8.5e5f);
+            wormholePosition = new Vector3(1.6e6f, 0.0f, 8.5e5f);
             wormholeExit = new WormholeExit();
             wormholeExit.wormholePermanent = true;
             wormholeExit.owner = "neutral";
             wormholeExit.alwaysDraws = true;
             wormholeExit.hasExitBeam = false;
-            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeExit.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             game1.ActiveObjects.Add(wormholeExit);
             wormholeExit.currentSystem = this;
             objectGrid.AddID(wormholeExit);
 
-            vector37 = new Vector3(1.6e6f, 0.0f, -2.5e5f);
+            wormholePosition = new Vector3(1.6e6f, 0.0f, -2.5e5f);
             wormholeEntrance = new WormholeEntrance();
             wormholeEntrance.wormholePermanent = true;
             wormholeEntrance.owner = "neutral";
             wormholeEntrance.alwaysDraws = true;
-            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, vector37, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            wormholeEntrance.Initialize(game1, game1.Content, game1.GraphicsDevice, wormholePosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             wormholeEntrance.wormholeExit = wormholeExit;
             game1.ActiveObjects.Add(wormholeEntrance);
             wormholeEntrance.currentSystem = this;
@@ -727,17 +727,17 @@ namespace EmpyreanFrontier
             systemGame.level1.asteroidGenerator.CreateScrapBelt(50000.0f, 75000, 0.02f, 1.0f, new Vector3(-1.55e6f, -35000.0f, -1.5e6f), this);
 
             ScrapSpawner scrapSpawner;
-            Vector3 vector36;
+            Vector3 spawnerPosition;
             int y;
             // Only one spawner is made per home corner. It rescans every 10 s within 200000 units,
             // and spawns 3 pieces when the scrap value found is under the threshold of 5e5.
             for (y = 0; y < 1; y++)
             {
-                vector36 = new Vector3(1.5e6f, -35000.0f, 1.5e6f);
+                spawnerPosition = new Vector3(1.5e6f, -35000.0f, 1.5e6f);
 
                 scrapSpawner = new ScrapSpawner();
                 scrapSpawner.owner = "neutral";
-                scrapSpawner.Initialize(game1, game1.Content, game1.GraphicsDevice, vector36, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+                scrapSpawner.Initialize(game1, game1.Content, game1.GraphicsDevice, spawnerPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
                 scrapSpawner.scrapScanRange = 200000.0f;
                 scrapSpawner.scrapValueThreshold = 100000.0f * 5.0f;
                 scrapSpawner.scrapScanTimerMax = 10.0f;
@@ -750,11 +750,11 @@ namespace EmpyreanFrontier
 
             for (y = 0; y < 1; y++)
             {
-                vector36 = new Vector3(-1.5e6f, -35000.0f, -1.5e6f);
+                spawnerPosition = new Vector3(-1.5e6f, -35000.0f, -1.5e6f);
 
                 scrapSpawner = new ScrapSpawner();
                 scrapSpawner.owner = "neutral";
-                scrapSpawner.Initialize(game1, game1.Content, game1.GraphicsDevice, vector36, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+                scrapSpawner.Initialize(game1, game1.Content, game1.GraphicsDevice, spawnerPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
                 scrapSpawner.scrapScanRange = 200000.0f;
                 scrapSpawner.scrapValueThreshold = 100000.0f * 5.0f;
                 scrapSpawner.scrapScanTimerMax = 10.0f;
@@ -808,10 +808,10 @@ namespace EmpyreanFrontier
 
             // The central spawner uses the same scan, threshold and spawn settings as the ones at
             // the home corners.
-            Vector3 vector114 = new Vector3(0.0f, -35000.0f, 0.0f);
+            Vector3 centralSpawnerPosition = new Vector3(0.0f, -35000.0f, 0.0f);
             ScrapSpawner scrapSpawner2 = new ScrapSpawner();
             scrapSpawner2.owner = "neutral";
-            scrapSpawner2.Initialize(game1, game1.Content, game1.GraphicsDevice, vector114, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
+            scrapSpawner2.Initialize(game1, game1.Content, game1.GraphicsDevice, centralSpawnerPosition, new Vector3(0.0f, 1.57075f, 0.0f), game1.FindNextNewIndex());
             scrapSpawner2.scrapScanRange = 200000.0f;
             scrapSpawner2.scrapValueThreshold = 100000.0f * 5.0f;
             scrapSpawner2.scrapScanTimerMax = 10.0f;
