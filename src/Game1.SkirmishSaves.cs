@@ -128,7 +128,6 @@ namespace EmpyreanFrontier
                             {
                                 // An unreadable or malformed file leaves the current campaign data
                                 // untouched and returns before anything is saved.
-                                saveData = new CampaignData();
                                 stream.Close();
                                 container.Dispose();
                                 GameSaveRequested = false;
