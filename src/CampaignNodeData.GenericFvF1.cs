@@ -43,14 +43,14 @@ namespace EmpyreanFrontier
             // the same two factions, fleets and text.
             Random sRand = new Random(inSeed);
 
-            // Pool of rival factions to draw from, each with a weight. The node owner's own side
-            // is left out, so the two rivals are never of the owner's kind.
+            // Pool of rival factions to draw from, each with a weight. The other side is left
+            // out, so the two rivals are always of the sector owner's kind.
             List<CampaignNodeChance> factionChances = new List<CampaignNodeChance>();
 
             CampaignNodeChance n = new CampaignNodeChance();
 
-            // A "corporation" owner gets only the four pirate factions in the pool. A "pirates"
-            // owner gets only the three corporations. Any other owner gets all seven, so the pool
+            // A "corporation" owner gets only the three corporations in the pool. A "pirates"
+            // owner gets only the four pirate factions. Any other owner gets all seven, so the pool
             // always holds at least three entries.
             if (owner != "corporation")
             {

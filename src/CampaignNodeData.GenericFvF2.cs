@@ -417,7 +417,8 @@ namespace EmpyreanFrontier
             newOption = new CampaignDialogueOption();
             newOption.optionText = "2. We'll think about it";
             newOption.resultType = "changeScreen";
-            // "We'll think about it" points back to screen 1 instead of starting a battle.
+            // "We'll think about it" goes back to screen 0 instead of starting a battle: with a
+            // chance of 0 the roll never picks screen 1 and falls back to the first screen.
             newOption.possibleNextScreens.Add(new CampaignPossibleNextScreen(1, 0.0f));
             newDialogue.dialogueOptions.Add(newOption);
             this.dialogueScreens.Add(newDialogue);

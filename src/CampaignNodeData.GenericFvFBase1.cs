@@ -36,7 +36,7 @@ namespace EmpyreanFrontier
             CampaignNodeChance tempChance = new CampaignNodeChance();
 
             // The candidate pool depends on the owner. An owner of "corporation" draws only from
-            // the four pirate names. An owner of "pirates" draws only from the three corporations.
+            // the three corporations. An owner of "pirates" draws only from the four pirate names.
             // Any other owner draws from all seven. Because the two checks are separate, each pool
             // still holds two or more names, so two distinct rivals can always be drawn.
             if (owner != "corporation")

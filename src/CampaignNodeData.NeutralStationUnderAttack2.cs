@@ -56,8 +56,8 @@ namespace EmpyreanFrontier
 			List<CampaignNodeChance> nodeTypes = new List<CampaignNodeChance>();
 			CampaignNodeChance tempNodeChance = new CampaignNodeChance();
 
-			// The owner's own side is left out of the draw, so the station is never attacked by
-			// its own faction group.
+			// The other side is left out of the draw, so the station is attacked by factions of
+			// the sector owner's kind.
 			if (owner != "corporation")
 			{
 				tempNodeChance = new CampaignNodeChance();
