@@ -591,6 +591,7 @@ namespace EmpyreanFrontier
             outcomeData.dialogueOptions.Add(outcomeOption);
             outcome.resultDialogueData.Add(outcomeData);
             dialogueScreen.battleOutcomes.Add(outcome);
+            dialogueScreen.dialogueOptions.Add(option);
             option = new CampaignDialogueOption();
             option.optionText = "3. Continue";
             option.resultType = "continue";

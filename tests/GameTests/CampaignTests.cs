@@ -501,5 +501,32 @@ namespace GameTests
             Assert.False(Node.playerWon);
             BackToMainMenu();
         }
+
+        [Fact]
+        public void TheFriendlyBastionsOpeningScreenOffersTheAttack()
+        {
+            StartCampaign();
+            SkipStartSector();
+            CampaignLineData line = Game.campaignData.campaignMapData.mapLines.First(l => l.index1 == 0 || l.index2 == 0);
+            int next = line.index1 == 0 ? line.index2 : line.index1;
+            fixture.Run(() =>
+            {
+                // The neighbour is rebuilt as the friendly bastion, as in the trade test above.
+                CampaignNodeData old = Game.campaignData.campaignMapData.mapNodes[next];
+                CampaignNodeData bastion = new CampaignNodeData();
+                bastion.index = old.index;
+                bastion.position = old.position;
+                bastion.seed = old.seed;
+                bastion.visited = true;
+                bastion.NodeBastion1_1(Game, old.seed);
+                Game.campaignData.campaignMapData.mapNodes[next] = bastion;
+            });
+            MoveTo(next);
+            // "2. Attack the pirate fleet"
+            Press(Keys.D2);
+            Assert.True(Game.mainInterface.rogueFleetPanel.displayBattlePanel);
+            Assert.Equal(new List<string> { "enemy1" }, Node.enemiesList);
+            BackToMainMenu();
+        }
     }
 }
