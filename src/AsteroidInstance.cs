@@ -32,18 +32,18 @@ namespace EmpyreanFrontier
         DynamicVertexBuffer instanceVertexBuffer;
         /// <summary>
         /// Each instance is one 4x4 world matrix, sent as four Vector4 rows at byte offsets
-        /// 0/16/32/48. These use Position usage indices 0-3 so the shader can rebuild the matrix.
+        /// 0/16/32/48. These use BlendWeight usage indices 0-3 so the shader can rebuild the matrix.
         /// </summary>
         static VertexDeclaration instanceVertexDeclaration = new VertexDeclaration
             (
             new VertexElement(0, VertexElementFormat.Vector4,
-                              VertexElementUsage.Position, 0),
+                              VertexElementUsage.BlendWeight, 0),
             new VertexElement(16, VertexElementFormat.Vector4,
-                              VertexElementUsage.Position, 1),
+                              VertexElementUsage.BlendWeight, 1),
             new VertexElement(32, VertexElementFormat.Vector4,
-                              VertexElementUsage.Position, 2),
+                              VertexElementUsage.BlendWeight, 2),
             new VertexElement(48, VertexElementFormat.Vector4,
-                              VertexElementUsage.Position, 3)
+                              VertexElementUsage.BlendWeight, 3)
             );
 
         public Texture2D asteroidTexture1;
