@@ -34,15 +34,15 @@ namespace EmpyreanFrontier{
                 DynamicVertexBuffer instanceVertexBuffer;   
                 DynamicVertexBuffer instanceVertexBuffer2;
                 /// <summary>
-                /// One 4x4 world matrix per instance, sent as four Vector4 rows in Position
-                /// channels 1-3 plus 0, 16 bytes apart; 64 bytes per instance.
+                /// One 4x4 world matrix per instance, sent as four Vector4 rows in BlendWeight
+                /// channels 0-3, 16 bytes apart; 64 bytes per instance.
                 /// </summary>
                 static VertexDeclaration instanceVertexDeclaration = new VertexDeclaration
                 (
-                        new VertexElement(0, VertexElementFormat.Vector4, VertexElementUsage.Position, 0),
-                        new VertexElement(16, VertexElementFormat.Vector4, VertexElementUsage.Position, 1),
-                        new VertexElement(32, VertexElementFormat.Vector4, VertexElementUsage.Position, 2),
-                        new VertexElement(48, VertexElementFormat.Vector4, VertexElementUsage.Position, 3));
+                        new VertexElement(0, VertexElementFormat.Vector4, VertexElementUsage.BlendWeight, 0),
+                        new VertexElement(16, VertexElementFormat.Vector4, VertexElementUsage.BlendWeight, 1),
+                        new VertexElement(32, VertexElementFormat.Vector4, VertexElementUsage.BlendWeight, 2),
+                        new VertexElement(48, VertexElementFormat.Vector4, VertexElementUsage.BlendWeight, 3));
 
                 /// <summary>
                 /// Second per-instance stream carrying one packed Color per instance.
