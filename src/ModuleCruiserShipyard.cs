@@ -395,17 +395,10 @@ namespace EmpyreanFrontier
                     // 2 gives X offsets of -3000, 0 and 3000.
                     Weapons[i].wSize = new Vector3(1.75f - y*0.075f, 1.75f - y*0.1f, 1);
                     Weapons[i].wOffset = (new Vector3(300*x, 0, 0) - new Vector3(300, 0, 0))*size;
-
-                    x++;
-                    if (x == xRow)
-                    {
-                        x = 0;
-                        y++;
-                    }
                 }
 
                 // This block runs after the one above for the same lights. Its alpha overwrites
-                // the earlier one, and x and y advance again.
+                // the earlier one, and x and y advance here, once per light.
                 if (Weapons[i].typeOfObject == "cruiserShipyardLights1")
                 {
                     if (buildingQueue.Count > 0)

@@ -385,6 +385,30 @@ namespace GameTests
         }
 
         [Fact]
+        public void CruiserShipyardLaysItsLightsOutThreeARow()
+        {
+            StartSkirmish();
+            List<Weapon> lights = null;
+            fixture.Run(() =>
+            {
+                ModuleCruiserShipyard yard = new ModuleCruiserShipyard();
+                yard.owner = "player";
+                yard.currentSystem = Owned("player", "mcs").currentSystem;
+                yard.Initialize(Game, Game.Content, Game.GraphicsDevice, Vector3.Zero, Vector3.Zero, 0);
+                yard.Update(Game.time);
+                lights = yard.Weapons.Where(w => w.typeOfObject == "cruiserShipyardLights1").ToList();
+            });
+            QuitToMainMenu();
+            // 54 lights, three a row (X offsets -3000, 0, 3000), rows numbered from 1.
+            Assert.Equal(54, lights.Count);
+            for (int k = 0; k < lights.Count; k++)
+            {
+                Assert.Equal((k % 3 - 1) * 3000f, lights[k].wOffset.X, 2);
+                Assert.Equal(1.75f - (1 + k / 3) * 0.075f, lights[k].wSize.X, 4);
+            }
+        }
+
+        [Fact]
         public void ComputerOpponentBuildsItsBase()
         {
             StartSkirmish();
