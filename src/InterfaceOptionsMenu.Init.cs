@@ -1771,8 +1771,7 @@ namespace EmpyreanFrontier
                             attackMoveMouseDropDown = new InterfaceDropDown();
                             attackMoveMouseDropDown.Init(currentInterfaceName, "attackMoveMouseDropDown", content, GraphicsDevice, Sw, Sh, 0.55, 0.385, 0.4, 0.1, "MM\\BlankButtonUp", controlOptionsPanel, currentController);
                             attackMoveMouseDropDown.InitDropDown("MM\\BlankButtonDown", content);
-                            // This dropdown's label is read from the placeAbilities setting.
-                            if (controller.controllerGame.gameSettings.placeAbilities == "Left Click")
+                            if (controller.controllerGame.gameSettings.attackMove == "Left Click")
                             {
                                 attackMoveMouseDropDown.objectText = "Left Click";
                             }

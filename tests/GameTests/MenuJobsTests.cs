@@ -194,6 +194,8 @@ namespace GameTests
         [Fact]
         public void OptionsApplySavesKeyBindingsAndBackDropsUnappliedOnes()
         {
+            // Attack-move saved apart from ability placement: Apply keeps what the menu opened on.
+            fixture.Run(() => Game.gameSettings.attackMove = "Right Click");
             fixture.Click("MainMenu", "Options");
             Assert.Equal(3, Game.mainInterface.type);
             InterfaceButton apply = null;
@@ -207,6 +209,7 @@ namespace GameTests
             Press(fixture, apply);
             string file = Path.Combine(fixture.DataFolder, "EmpyreanFrontier", "EmpyreanFrontier", "keyBindings.ini");
             Assert.Contains("<Keys>K</Keys>", File.ReadAllText(file));
+            Assert.Equal("Right Click", Game.gameSettings.attackMove);
 
             fixture.Run(() => Game.keyBindings.savedKeyBindings.Stop = new List<Keys> { Keys.J });
             Press(fixture, back);
@@ -216,6 +219,8 @@ namespace GameTests
             {
                 Game.keyBindings.SetDefaultValues();
                 Game.SaveKeyBindings();
+                Game.gameSettings.attackMove = "Left Click";
+                Game.SaveSettings();
             });
         }
 
