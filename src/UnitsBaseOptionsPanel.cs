@@ -242,9 +242,6 @@ namespace EmpyreanFrontier
             {
                 this.visible = true;
             }
-            // This line runs after the check above, so the panel ends every frame visible whatever
-            // the selection.
-            this.visible = true;
             base.Update(mX, mY, mL, mR);
         }
         

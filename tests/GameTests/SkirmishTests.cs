@@ -501,5 +501,17 @@ namespace GameTests
             Assert.Equal(1, Game.mainInterface.type);
             Assert.Equal(saved, loaded);
         }
+
+        [Fact]
+        public void BaseOptionsPanelHidesWhileAMovableUnitIsSelected()
+        {
+            StartSkirmish();
+            fixture.Frames(1);
+            Assert.True(Game.mainInterface.unitsBaseOptionsPanel.visible);
+            Press(1, Keys.V);
+            Assert.Equal(new List<int> { Owned("player", "mcs").id }, Game.selectedObjects);
+            Assert.False(Game.mainInterface.unitsBaseOptionsPanel.visible);
+            QuitToMainMenu();
+        }
     }
 }
