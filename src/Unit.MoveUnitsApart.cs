@@ -110,10 +110,9 @@ namespace EmpyreanFrontier
                     }
                 }
             }
-            // A push buff is only added when the pushed unit's pushStrength is strictly greater
-            // than the pusher's. Equal strengths always cancel whatever pushEffectTime was chosen
-            // above.
-            if (unitToPush.pushStrength <= unitPushing.pushStrength)
+            // A push buff is only added when the pusher's pushStrength is at least the pushed
+            // unit's. A stronger unit to push cancels whatever pushEffectTime was chosen above.
+            if (unitToPush.pushStrength > unitPushing.pushStrength)
             {
                 pushEffectTime = 0.0f;
             }

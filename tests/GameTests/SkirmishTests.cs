@@ -513,5 +513,34 @@ namespace GameTests
             Assert.False(Game.mainInterface.unitsBaseOptionsPanel.visible);
             QuitToMainMenu();
         }
+
+        [Fact]
+        public void AStrongerMovingUnitPushesAWeakerOneAndNotTheOtherWayRound()
+        {
+            StartSkirmish();
+            Unit stronger = (Unit)Owned("player", "mcs");
+            GameObject weaker = Owned(Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral").factionName, "mcs");
+            int strongPushes = 0;
+            int weakPushes = 0;
+            fixture.Run(() =>
+            {
+                // A cruiser's strength against the default 1, the pusher moving under an order.
+                stronger.pushStrength = 10;
+                weaker.modelRadius = stronger.modelRadius;
+                weaker.destination = weaker.position;
+                stronger.moving = true;
+                stronger.moveOrders.Add(new MoveOrder { destination = weaker.position });
+                stronger.pushUnitAway(stronger, weaker, 1.0f);
+                strongPushes = weaker.buffs.Count(b => b.type == "pushEffect");
+                weaker.moving = true;
+                weaker.moveOrders.Add(new MoveOrder { destination = stronger.position });
+                stronger.destination = stronger.position;
+                stronger.pushUnitAway(weaker, stronger, 1.0f);
+                weakPushes = stronger.buffs.Count(b => b.type == "pushEffect");
+            });
+            QuitToMainMenu();
+            Assert.Equal(1, strongPushes);
+            Assert.Equal(0, weakPushes);
+        }
     }
 }
