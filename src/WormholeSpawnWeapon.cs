@@ -34,10 +34,6 @@ namespace EmpyreanFrontier
             chargeTime = 1.5f;
             reloadTime = 1.605f;
             resetTime = .15f;
-            //Testing
-            chargeTime = 0.031f;
-            reloadTime = 0.031f;
-            resetTime = 0.031f;            
             baseWeaponVolume = 1.0f;
             game1.soundController.AddSound("Sounds\\SE\\laserHum1");
             game1.soundController.AddSound("Sounds\\SE\\laserHum1");
