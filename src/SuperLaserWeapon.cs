@@ -35,9 +35,6 @@ namespace EmpyreanFrontier
             this.chargeTime = 1.5f;
             this.reloadTime = 1.605f;
             this.resetTime = 0.15f;
-            this.chargeTime = 0.031f;
-            this.reloadTime = 0.031f;
-            this.resetTime = 0.031f;
             this.baseWeaponVolume = 1.0f;
             this.alwaysPlaysSound = true;
             // The sound controller registers the sound before it is played.

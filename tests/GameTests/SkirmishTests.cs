@@ -542,5 +542,24 @@ namespace GameTests
             Assert.Equal(1, strongPushes);
             Assert.Equal(0, weakPushes);
         }
+
+        [Fact]
+        public void SuperLaserRingWaitsItsChargeTimeBeforeSpinningUp()
+        {
+            StartSkirmish();
+            float ringSpeed = -1;
+            fixture.Run(() =>
+            {
+                ModuleSuperLaser module = new ModuleSuperLaser { owner = "player" };
+                module.Initialize(Game, Game.Content, Game.GraphicsDevice, Vector3.Zero, Vector3.Zero, Game.FindNextNewIndex());
+                SuperLaserWeapon weapon = module.Weapons.OfType<SuperLaserWeapon>().Single();
+                // The rings spin up 0, 0.5 and 1 s into a shot, the weapon's own ring at 1.5 s.
+                weapon.superLaserFiring = true;
+                weapon.Update(new AdjustedGameTime { ElapsedGameTime = TimeSpan.FromSeconds(0.5) });
+                ringSpeed = weapon.ringSpeed;
+            });
+            QuitToMainMenu();
+            Assert.Equal(0, ringSpeed);
+        }
     }
 }
