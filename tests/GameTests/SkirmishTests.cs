@@ -311,7 +311,8 @@ namespace GameTests
             Press(1, Keys.V);
             ClickOn("deploy");
             Assert.True(((MCS)Owned("player", "mcs")).spawningCC);
-            FramesUntil(() => Owned("player", "CommandCenter") != null && Owned("player", "CommandCenter").percentBuilt >= 100, 200);
+            // Some 8 s of game time, which follows the clock.
+            FramesUntil(() => Owned("player", "CommandCenter") != null && Owned("player", "CommandCenter").percentBuilt >= 100, 600);
             GameObject cc = Owned("player", "CommandCenter");
             fixture.Run(() => Game.selectedObjects.Clear());
             Press(1, Keys.V);
@@ -414,8 +415,9 @@ namespace GameTests
             StartSkirmish();
             PlayerData enemy = Game.level1.players.Single(p => p.subSystemAI != null && p.factionName != "neutral");
             float credits = enemy.credits + enemy.metal;
-            // It deploys its construction ship, then builds and spends.
-            FramesUntil(() => Owned(enemy.factionName, "CommandCenter") != null && Game.ActiveObjects.Count(o => o.owner == enemy.factionName) > 2, 400);
+            // It deploys its construction ship, then builds and spends: some 12 s of game time,
+            // which follows the clock, so a fast machine takes more frames for it.
+            FramesUntil(() => Owned(enemy.factionName, "CommandCenter") != null && Game.ActiveObjects.Count(o => o.owner == enemy.factionName) > 2, 1500);
             Assert.True(enemy.credits + enemy.metal < credits);
             QuitToMainMenu();
         }
